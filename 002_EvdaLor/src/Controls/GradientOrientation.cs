@@ -1,0 +1,11 @@
+namespace EvdaLor.Controls
+{
+    /// <summary>
+    /// Direction in which a gradient runs.
+    /// </summary>
+    public enum GradientOrientation
+    {
+        Vertical,
+        Horizontal
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvdaLor.DataModel
+{
+    /// <summary>
+    /// Kind of achievement reward.
+    /// </summary>
+    public enum AchivemtType
+    {
+		Badge,
+		Skin
+    }
+}

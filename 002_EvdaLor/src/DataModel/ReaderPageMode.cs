@@ -1,0 +1,11 @@
+namespace EvdaLor.DataModel
+{
+	/// <summary>
+	/// Whether the reader shows a single page or a centrefold.
+	/// </summary>
+	public enum ReaderPageMode
+	{
+		Page,
+		Centrefold
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvdaLor.DataModel
+{
+    /// <summary>
+    /// Whether the reader shows the whole page or a zoomed area.
+    /// </summary>
+    public enum ReaderReadMode
+    {
+		Overview,
+		Focused
+    }
+}

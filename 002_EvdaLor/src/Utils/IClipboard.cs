@@ -1,0 +1,7 @@
+namespace EvdaLor.Utils
+{
+	interface IClipboard
+	{
+		void Copy(string text);
+	}
+}

@@ -1,0 +1,12 @@
+using EvdaLor.Utils;
+
+namespace EvdaLor.ViewModels.Widgets
+{
+	interface ICleanable
+	{
+		/// <summary>
+		/// Clean is the single member.
+		/// </summary>
+		void Clean();
+	}
+}

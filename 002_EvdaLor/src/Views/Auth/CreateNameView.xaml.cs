@@ -1,0 +1,17 @@
+using EvdaLor.Api.Protocol;
+using EvdaLor.Api.Services;
+using EvdaLor.Controls;
+using Xamarin.Forms;
+
+namespace EvdaLor.Views.Auth
+{
+	public partial class CreateNameView : SubPageView
+	{
+		public CreateNameView()
+		{
+			// Builds the XAML; bindings such as IsBusy resolve against BindingContext, which is
+			// not set here.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using Autofac;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+using EvdaLor.Api.Types;
+
+namespace EvdaLor.Views.Dialogs
+{
+    public partial class AchievementNoProgressView : DialogViewBase
+    {
+        public AchievementNoProgressView()
+        {
+            // Loads the XAML, whose bindings need Achievement and BackCommand on the binding
+            // context.
+            InitializeComponent();
+        }
+    }
+}

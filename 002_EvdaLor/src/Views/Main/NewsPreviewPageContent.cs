@@ -1,0 +1,24 @@
+using Xamarin.Forms;
+using EvdaLor.Controls;
+using EvdaLor.ViewModels.Readers;
+using EvdaLor.Views.Readers;
+using EvdaLor.Utils;
+using EvdaLor.ViewModels.Main;
+using EvdaLor.Mvvm;
+using FFImageLoading.Forms;
+using EvdaLor.Views.Widgets.General;
+using EvdaLor.Views.Widgets.Singles;
+
+namespace EvdaLor.Views.Main
+{
+    /// <summary>
+    /// View for the news preview, typed to NewsPreviewViewModel; the constructor adds nothing of
+    /// its own.
+    /// </summary>
+    class NewsPreviewPageContent : NativeContentView<NewsPreviewViewModel>
+    {
+        public NewsPreviewPageContent()
+        {
+        }
+    }
+}

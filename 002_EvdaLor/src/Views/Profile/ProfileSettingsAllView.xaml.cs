@@ -1,0 +1,6 @@
+namespace EvdaLor.Views.Profile
+{
+	public partial class ProfileSettingsAllView
+	{
+	}
+}

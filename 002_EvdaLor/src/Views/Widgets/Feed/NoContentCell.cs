@@ -1,0 +1,19 @@
+using Autofac;
+using EvdaLor.Helpers;
+using EvdaLor.Models;
+using EvdaLor.Shared.Helpers;
+using EvdaLor.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace EvdaLor.Views.Widgets.Feed
+{
+    public partial class NoContentCell : ContentView
+    {
+        public NoContentCell()
+        {
+            // Builds the XAML layout; the shop button's command is the BindingContext itself.
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using FFImageLoading.Work;
+
+namespace EvdaLor.Views.Widgets.Feed
+{
+    public partial class SeriesReviewCell : ContentView
+    {
+        public SeriesReviewCell()
+        {
+            // Builds the XAML tree; named elements like Root exist only afterwards.
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Android.Graphics.Drawables;
+using EvdaLor.Controls;
+using Xamarin.Forms.Platform.Android;
+using ExtFrame = EvdaLor.Controls.ExtFrame;
+using FFImageLoading.Extensions;
+
+namespace EvdaLor.Droid.Renderers {
+    /// <summary>
+    /// Draws the frame's rounded background from its colour and corner radius.
+    /// </summary>
+    internal class ExtFrameRenderer : VisualElementRenderer<ExtFrame>
+    {
+		/// <summary>
+		/// The background is set before the base call. NewElement is used without a null check, so
+		/// this runs only when an element is attached, and later colour or radius changes are not
+		/// applied again.
+		/// </summary>
+		protected override void OnElementChanged(ElementChangedEventArgs<ExtFrame> e) {
+			var element = e.NewElement;
+		    var drawable = new GradientDrawable();
+		    drawable.SetColor((int)element.BackgroundColor.ToAndroid());
+		    drawable.SetCornerRadius(element.CornerRadius.DpToPixels());
+		    this.SetBackgroundDrawable(drawable);
+			base.OnElementChanged(e);
+		}
+	}
+}
