@@ -19,11 +19,9 @@ using EvdaLor.Views.Main.Tablet;
 using Xamarin.Forms;
 using EvdaLor.Views.Dialogs;
 using EvdaLor.ViewModels.Auth;
-using EvdaLor.ViewModels.Social;
 using EvdaLor.Localization;
 using EvdaLor.Views.Reader;
 using EvdaLor.Views.Profile;
-using EvdaLor.Views.Social;
 using EvdaLor.Models;
 
 namespace EvdaLor

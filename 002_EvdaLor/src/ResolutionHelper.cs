@@ -7,8 +7,8 @@ namespace EvdaLor
         #region Public methods
         public AssetDpi GetScreenDpi()
         {
-            double width = Device.Display.Width;
-            double height = Device.Display.Height;
+            double width = App.DeviceInfo.Width;
+            double height = App.DeviceInfo.Height;
             System.Diagnostics.Debug.WriteLine(width);
             System.Diagnostics.Debug.WriteLine(height);
 

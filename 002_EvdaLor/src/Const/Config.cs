@@ -10,7 +10,7 @@ namespace EvdaLor.Const
 	public static class Config
 	{
         public const string TestConnectionUrl = "http://apple.com";
-        public const string ApiPath = "http://app.example/api/";
+        public static string ApiPath { get; set; } = "http://app.example/api/";
 		public const bool CacheAllCommandExceptions = false;
 		/// <summary>
 		/// Units follow the suffix: Ms is milliseconds (30000 is 30 s, the maximum 90 s), Sec is

@@ -3,8 +3,6 @@ using System.Globalization;
 using System.Runtime;
 using EvdaLor.Const;
 using FFImageLoading.Forms;
-using FFImageLoading.Forms.Args;
-using FFImageLoading.Transformations;
 using Xamarin.Forms;
 using ImageSource = Xamarin.Forms.ImageSource;
 

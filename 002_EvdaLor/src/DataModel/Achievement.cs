@@ -1,5 +1,5 @@
 using EvdaLor.Localization;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel
 {

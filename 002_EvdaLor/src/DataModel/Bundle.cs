@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using EvdaLor.Localization;
 using EvdaLor.Utils;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel
 {

@@ -1,5 +1,5 @@
 using EvdaLor.Models.Reader.ComicsMath;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel
 {

@@ -5,7 +5,7 @@ using EvdaLor.Localization;
 using EvdaLor.Mvvm;
 using EvdaLor.Services;
 using EvdaLor.ViewModels.Widgets;
-using SQLite.Net.Attributes;
+using SQLite;
 using Xamarin.Forms;
 
 namespace EvdaLor.DataModel

@@ -1,6 +1,6 @@
 using EvdaLor.Models;
 using EvdaLor.Models.Reader.ComicsMath;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 using EvdaLor.Mvvm;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel {
     [Table("leaderBoardRow")]

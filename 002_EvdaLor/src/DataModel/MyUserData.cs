@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using EvdaLor.Const;
 using EvdaLor.Mvvm;
 using EvdaLor.Utils;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel {
     [Table("myUser")]

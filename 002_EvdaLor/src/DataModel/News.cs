@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Input;
 using EvdaLor.Mvvm;
 using EvdaLor.Utils;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel {
     [Table("news")]

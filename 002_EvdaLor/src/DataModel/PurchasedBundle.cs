@@ -1,5 +1,5 @@
-using SQLite.Net.Attributes;
-using TableAttribute = SQLite.Net.Attributes.TableAttribute;
+using SQLite;
+using TableAttribute = SQLite.TableAttribute;
 
 namespace EvdaLor.DataModel
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using EvdaLor.ViewModels.Dialogs;
 using Newtonsoft.Json;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel {
     [Table("readingState")]

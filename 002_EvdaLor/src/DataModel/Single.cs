@@ -6,7 +6,7 @@ using EvdaLor.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Input;
 using EvdaLor.Localization;
 using EvdaLor.Mvvm;
-using SQLite.Net.Attributes;
+using SQLite;
 
 namespace EvdaLor.DataModel
 {

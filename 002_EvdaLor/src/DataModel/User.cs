@@ -1,6 +1,6 @@
 using EvdaLor.Const;
 using EvdaLor.Mvvm;
-using SQLite.Net.Attributes;
+using SQLite;
 using Xamarin.Forms;
 
 namespace EvdaLor.DataModel {

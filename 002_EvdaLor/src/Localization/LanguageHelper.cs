@@ -56,7 +56,7 @@ namespace EvdaLor.Localization
 			
 			CultureInfo culture;
 
-			if (language == Language.Default)
+			if (language == Language.System)
 			{
 				culture = localize.GetCurrentCultureInfo();
 			}

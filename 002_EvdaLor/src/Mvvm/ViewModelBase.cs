@@ -32,7 +32,7 @@ namespace EvdaLor.Mvvm
 		}
 
 		public bool HasInternet {
-			get { return App.NetworkState != NetworkState.None; }
+			get { return App.NetworkState != NetworkState.Disconnected; }
 		}
 
 		public bool ServerTimeout {

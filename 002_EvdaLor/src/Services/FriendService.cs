@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using EvdaLor.DataModel;
 using EvdaLor.Models;
-using EvdaLor.Services.Network;
 
 namespace EvdaLor.Services
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using EvdaLor.DataModel;
-using SQLite.Net;
+using SQLite;
 using Xamarin.Forms;
 using Frame = EvdaLor.DataModel.Frame;
 using Page = EvdaLor.DataModel.Page;

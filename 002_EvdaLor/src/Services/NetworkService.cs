@@ -14,28 +14,6 @@ using Xamarin.Forms;
 
 namespace EvdaLor.Services
 {
-    interface INetworkService
-    {
-        bool Authorized { get; }
-
-        NetworkState NetworkState { get; }
-
-        Response<MyUserData> SayHello(MyUserData user);
-        Response<MyUserData> Login(string email, string password);
-        Response<MyUserData> LoginByReceipt(ReceiptRequest receiptRequest);
-        Response<MyUserData> Login(string socialId, string socialToken, AuthType authType);
-        Response<MyUserData> Register(string email, string password, DateTime birthDate);
-        Response<MyUserData> RegisterAnonymus();
-        void Logout();
-
-        APIResponse<T> SendRequest<T>(ApiAnonimysDelegate<T> request,[System.Runtime.CompilerServices.CallerMemberName]string callerMember=null,int timeout=30000);
-        APIResponse<T> SendRequest<T>(ApiAuthorizedDelegate<T> request,[System.Runtime.CompilerServices.CallerMemberName] string callerMember = null, bool needAuth = true, int timeout = 30000);
-        APIResponse<bool> SendRequest(ApiAuthorizedDelegate request,[System.Runtime.CompilerServices.CallerMemberName]string callerMember=null,bool needAuth = true,int timeout=30000);
-
-        Task<byte[]> GetByteArrayAsync(string url);
-
-    }
-
     /// <summary>
     /// Keeps one backend session. Every public call that touches session state takes apiLocker, so
     /// sign-in and requests run one at a time.
@@ -271,7 +249,7 @@ namespace EvdaLor.Services
             // Attempts a sayHello on a worker thread once before giving up on the download.
             if (!Authorized && !await Task.Run(()=> SayHelloImpl(login).IsSuccess))
                 throw new UnauthorizedAccessException();
-            if (NetworkState == NetworkState.NoInternet)
+            if (NetworkState == NetworkState.Disconnected)
             {
                 // The delay slows callers that retry in a loop while the device is offline.
                 await Task.Delay(5000);
@@ -303,7 +281,7 @@ namespace EvdaLor.Services
                 // An API version mismatch is reported as Timeout rather than as an error.
                 if (apiMismatch)
                     return APIResponse<T>.Timeout();
-                if (NetworkState == NetworkState.NoInternet)
+                if (NetworkState == NetworkState.Disconnected)
                 {
                     Logger.Debug("No network","SendRequestImpl");
                     return APIResponse<T>.NoInternet();
@@ -552,7 +530,7 @@ namespace EvdaLor.Services
                         ("X-BC-ACCESS-TOKEN", sessionId)
                 };
 
-                transport = new THttpClient("https://server.example/api/",90000, headers);
+                transport = new THttpClient(Const.Config.ApiPath,90000, headers);
                 lastClient = new API.ServerApi.Client(new TJSONProtocol(transport));
             }
             // The per-call timeout is applied to the shared transport on every call.

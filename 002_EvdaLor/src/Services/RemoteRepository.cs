@@ -9,7 +9,6 @@ using EvdaLor.Localization;
 using EvdaLor.Utils;
 using EvdaLor.ViewModels.Dialogs;
 using Plugin.Media.Abstractions;
-using EvdaLor.ViewModels.SettingsViewModel;
 
 namespace EvdaLor.Services
 {

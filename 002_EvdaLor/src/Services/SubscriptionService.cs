@@ -2,7 +2,6 @@ using EvdaLor.Const;
 using EvdaLor.DataModel;
 using EvdaLor.Models;
 using EvdaLor.Services;
-using EvdaLor.Services.Network;
 using EvdaLor.Services.Purchses;
 using EvdaLor.Utils;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Autofac;
-using EvdaLor.Api;
 using EvdaLor.DataModel;
 using EvdaLor.Localization;
 using EvdaLor.Models;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Xamarin.Forms;
 using EvdaLor.Mvvm;
-using EvdaLor.Controls.Fonts;
 using EvdaLor.Const;
 using EvdaLor.Utils;
 using System.Collections.Specialized;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using EvdaLor.Mvvm;
-using EvdaLor.Controls.Fonts;
 using EvdaLor.Const;
 using System.Collections.Specialized;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using EvdaLor.DataModel;
 using EvdaLor.Models.Reader.ComicsMath;
 using EvdaLor.Utils;
-using EvdaLor.Utils.Comics;
 
 namespace EvdaLor.Models.Reader
 {

@@ -1,6 +1,5 @@
 using System;
 using EvdaLor.Models.Reader.ComicsMath;
-using EvdaLor.Utils.Comics;
 
 namespace EvdaLor.Models.Reader
 {

@@ -2,7 +2,6 @@ using EvdaLor.DataModel;
 using EvdaLor.Localization;
 using EvdaLor.Services;
 using EvdaLor.Mvvm;
-using EvdaLor.Api;
 using EvdaLor.Navigation;
 
 

@@ -1,6 +1,5 @@
 using System;
 using Autofac;
-using EvdaLor.Api.Rpc;
 using EvdaLor.DataModel;
 using EvdaLor.Models;
 using EvdaLor.Mvvm;

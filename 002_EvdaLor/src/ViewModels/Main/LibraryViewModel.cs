@@ -1,6 +1,5 @@
 using Autofac;
 
-using EvdaLor.Api;
 using EvdaLor.Const;
 using EvdaLor.DataModel;
 using EvdaLor.Localization;

@@ -1,6 +1,5 @@
 using Autofac;
 
-using EvdaLor.Api;
 using EvdaLor.DataModel;
 using EvdaLor.Localization;
 using EvdaLor.Mvvm;
@@ -8,7 +7,6 @@ using EvdaLor.Navigation;
 using EvdaLor.Services;
 using EvdaLor.Utils;
 using EvdaLor.ViewModels.Dialogs;
-using EvdaLor.Utils.dCore;
 
 using System;
 using System.Threading.Tasks;

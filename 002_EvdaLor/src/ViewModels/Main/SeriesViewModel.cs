@@ -5,8 +5,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using EvdaLor.Api;
-using EvdaLor.Api.Provider;
 using EvdaLor.DataModel;
 using EvdaLor.Localization;
 using EvdaLor.Mvvm;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using EvdaLor.Api.HttpApi;
 using EvdaLor.DataModel;
 using EvdaLor.Localization;
 using EvdaLor.Models;

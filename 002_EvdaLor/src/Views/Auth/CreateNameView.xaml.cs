@@ -1,5 +1,3 @@
-using EvdaLor.Api.Protocol;
-using EvdaLor.Api.Services;
 using EvdaLor.Controls;
 using Xamarin.Forms;
 

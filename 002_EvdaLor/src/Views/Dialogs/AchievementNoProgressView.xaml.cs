@@ -2,7 +2,6 @@ using Autofac;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using EvdaLor.Api.Types;
 
 namespace EvdaLor.Views.Dialogs
 {

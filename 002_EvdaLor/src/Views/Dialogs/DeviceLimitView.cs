@@ -1,6 +1,4 @@
-using EvdaLor.LogicInterfaces;
 using EvdaLor.Models;
-using EvdaLor.Support;
 using EvdaLor.ViewModels.Dialogs;
 using Xamarin.Forms;
 

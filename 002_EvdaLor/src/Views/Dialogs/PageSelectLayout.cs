@@ -6,10 +6,7 @@ using EvdaLor.ViewModels.Profile;
 using FFImageLoading.Forms;
 using EvdaLor.Localization;
 using EvdaLor.Services;
-using FFImageLoading.Transformations;
-using EvdaLor.Views.Post;
 using EvdaLor.Converters;
-using EvdaLor.Views.BaseContentPage;
 
 namespace EvdaLor.Views.Dialogs
 {

@@ -1,10 +1,8 @@
 using EvdaLor.Controls;
 using EvdaLor.Controls.Collections;
 using EvdaLor.Converters;
-using EvdaLor.Core.Images;
 using EvdaLor.Localization;
 using EvdaLor.Mvvm;
-using EvdaLor.ViewModels.Widgets.CollectionAdapters.SeriesGroupper;
 using EvdaLor.ViewModels.Main;
 using Xamarin.Forms;
 using EvdaLor.Const;

@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using EvdaLor.ViewModels.Readers;
 using EvdaLor.ViewModels.Main;
 using FFImageLoading.Forms;
 using EvdaLor.Views.Widgets.Singles;

@@ -1,5 +1,3 @@
-using EvdaLor.Api;
-using EvdaLor.Api.Abstractions;
 using EvdaLor.Const;
 using EvdaLor.Controls;
 using EvdaLor.Localization;

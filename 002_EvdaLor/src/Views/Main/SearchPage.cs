@@ -1,5 +1,4 @@
 using System;
-using EvdaLor.Api;
 using EvdaLor.Controls;
 using EvdaLor.Effects;
 using EvdaLor.Localization;

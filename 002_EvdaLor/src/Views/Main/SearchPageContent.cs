@@ -4,7 +4,6 @@ using EvdaLor.Services;
 using EvdaLor.ViewModels.Main;
 using EvdaLor.Mvvm;
 using FFImageLoading.Forms;
-using EvdaLor.ViewModels.Readers;
 using EvdaLor.Views.Widgets.General;
 using EvdaLor.Const;
 using EvdaLor.Localization;

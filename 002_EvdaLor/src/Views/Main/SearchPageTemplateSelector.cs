@@ -1,6 +1,5 @@
 using System;
 using Xamarin.Forms;
-using EvdaLor.ViewModels.Readers;
 using EvdaLor.ViewModels.Main;
 using FFImageLoading.Forms;
 using EvdaLor.ViewModels.Widgets;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
-using EvdaLor.ViewModels.Readers;
 using EvdaLor.ViewModels.Main;
 using FFImageLoading.Forms;
 using EvdaLor.Views.Widgets.General;

@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using EvdaLor.Controls;
-using EvdaLor.ViewModels.Readers;
-using EvdaLor.Views.Readers;
 using EvdaLor.Utils;
 using EvdaLor.ViewModels.Main;
 using EvdaLor.Mvvm;

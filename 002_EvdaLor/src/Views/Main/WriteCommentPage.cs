@@ -1,6 +1,4 @@
 using System;
-using EvdaLor.Api;
-using EvdaLor.Api.Abstractions;
 using EvdaLor.Const;
 using EvdaLor.Controls;
 using EvdaLor.Localization;

@@ -1,8 +1,6 @@
 using EvdaLor.Controls;
 using EvdaLor.Converters;
 using EvdaLor.Effects;
-using EvdaLor.Extensions;
-using EvdaLor.Helpers;
 using EvdaLor.Localization;
 using EvdaLor.Mvvm;
 using EvdaLor.ViewModels.Profile;

@@ -8,7 +8,6 @@ using EvdaLor.Controls;
 using EvdaLor.Views;
 using EvdaLor.Services;
 using EvdaLor.ViewModels.Widgets;
-using EvdaLor.ViewModels.Widgets.Templateselectors;
 using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Widgets.CollectionAdapters;
 using EvdaLor.Views.Widgets.Singles;

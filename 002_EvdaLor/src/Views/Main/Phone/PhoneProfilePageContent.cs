@@ -1,20 +1,13 @@
 using Xamarin.Forms;
 using EvdaLor.Services;
-using EvdaLor.Ui;
 using EvdaLor.Controls;
 using EvdaLor.Models;
-using EvdaLor.Views.Main.Interfaces;
 using EvdaLor.Views.Main.Phone;
-using EvdaLor.Extensions;
 using EvdaLor.Const;
 using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Profile;
 using EvdaLor.ViewModels.Widgets.CollectionAdapters;
-using EvdaLor.ViewModels.Widgets.CollectionAdapters.SeriesGroupper;
-using EvdaLor.ViewModels.Widgets.Helpers;
-using EvdaLor.Views.Models.Main;
 using EvdaLor.Mvvm;
-using EvdaLor.Resources;
 using EvdaLor.Effects;
 
 namespace EvdaLor.Views.Main.Phone

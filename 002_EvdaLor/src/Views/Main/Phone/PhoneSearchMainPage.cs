@@ -4,12 +4,9 @@ using EvdaLor.Services;
 using EvdaLor.Mvvm;
 using EvdaLor.Controls;
 using EvdaLor.Models;
-using EvdaLor.Resources;
 using EvdaLor.ViewModels.Main;
-using EvdaLor.ViewModels.Widgets.CollectionAdapters.SeriesGroupper;
 using EvdaLor.Const;
 using EvdaLor.ViewModels.Widgets.CollectionAdapters;
-using EvdaLor.Extensions;
 using EvdaLor.Effects;
 
 namespace EvdaLor.Views.Main.Phone

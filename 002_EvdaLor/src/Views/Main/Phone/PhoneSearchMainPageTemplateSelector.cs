@@ -7,7 +7,6 @@ using EvdaLor.ViewModels;
 using EvdaLor.Services;
 using EvdaLor.Views.Widgets;
 using EvdaLor.ViewModels.Widgets;
-using EvdaLor.ViewModels.Main.SearchViewModel;
 using EvdaLor.Views.Widgets.Singles;
 using EvdaLor.Views.Widgets.Series;
 using EvdaLor.Controls;

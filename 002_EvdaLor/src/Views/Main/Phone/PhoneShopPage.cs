@@ -8,7 +8,6 @@ using EvdaLor.Controls;
 using EvdaLor.Views;
 using EvdaLor.ViewModels;
 using EvdaLor.ViewModels.Widgets;
-using EvdaLor.ViewModels.Widgets.Templateselectors;
 using EvdaLor.ViewModels.Main;
 
 namespace EvdaLor.Views.Main.Phone

@@ -1,5 +1,4 @@
 using System;
-using EvdaLor.Binding;
 using EvdaLor.Controls;
 using EvdaLor.Const;
 using EvdaLor.Localization;

@@ -1,10 +1,7 @@
 using EvdaLor.Const;
 using EvdaLor.Controls;
-using EvdaLor.DataModel.Cell;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Main;
-using EvdaLor.ViewModels.Widgets.Shops;
-using EvdaLor.Views.Widgets.Shops;
 using Xamarin.Forms;
 
 namespace EvdaLor.Views.Main.Tablet

@@ -1,11 +1,9 @@
 using System;
 using EvdaLor.Controls;
-using EvdaLor.Binding;
 using EvdaLor.Const;
 using EvdaLor.Mvvm;
 using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Widgets.CollectionAdapters;
-using EvdaLor.Views.Widgets.Shops;
 using Xamarin.Forms;
 
 namespace EvdaLor.Views.Main.Tablet

@@ -1,5 +1,4 @@
 using EvdaLor.Const;
-using EvdaLor.Resources;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

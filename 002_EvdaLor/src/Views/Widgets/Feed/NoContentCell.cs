@@ -1,7 +1,5 @@
 using Autofac;
-using EvdaLor.Helpers;
 using EvdaLor.Models;
-using EvdaLor.Shared.Helpers;
 using EvdaLor.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using FFImageLoading.Work;
 
 namespace EvdaLor.Views.Widgets.Feed
 {

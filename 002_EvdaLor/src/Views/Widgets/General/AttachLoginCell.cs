@@ -1,5 +1,4 @@
 using EvdaLor.Const;
-using EvdaLor.Container;
 using EvdaLor.Controls;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Main;

@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using EvdaLor.Services;
-using FFImageLoading;
-using EvdaLor.Definitions;
 using Xamarin.Forms.Xaml;
 
 namespace EvdaLor.Views.Widgets.General

@@ -9,7 +9,6 @@ using EvdaLor.Utils;
 using EvdaLor.Views.Main;
 using Xamarin.Forms;
 using System.Collections.ObjectModel;
-using EvdaLor.Controls.Pull.Refresh;
 
 
 namespace EvdaLor.Views.Widgets.Hero

@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using EvdaLor.Controls;
 using FFImageLoading.Forms;
 using Autofac;
-using EvdaLor.Managers;
 using EvdaLor.Views.Widgets.General;
 using EvdaLor.Const;
 using EvdaLor.Localization;

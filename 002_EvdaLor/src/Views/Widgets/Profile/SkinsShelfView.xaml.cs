@@ -6,7 +6,6 @@ using EvdaLor.Const;
 using EvdaLor.Models;
 using EvdaLor.Views.Widgets.General;
 
-using EvdaLor.Serialization.Models;
  
 namespace EvdaLor.Views.Widgets.Profile
 {

@@ -1,6 +1,5 @@
 using EvdaLor.Const;
 using EvdaLor.Controls;
-using EvdaLor.Controls.Borders;
 using EvdaLor.Controls.Collections;
 using EvdaLor.Effects;
 using EvdaLor.Localization;

@@ -1,0 +1,10 @@
+namespace EvdaLor
+{
+	public enum AssetDpi
+	{
+		Xhdpi,
+		Xxdpi,
+		Xxxdpi,
+		XdpiiPad
+	}
+}
