@@ -7,9 +7,11 @@ using System.Collections.Generic;
 
 namespace Android.Runtime
 {
+    /// <summary>
+    /// What every Java peer (Java.Lang.Object and the bound Java interfaces) is.
+    /// </summary>
     public interface IJavaObject
     {
-        IntPtr Handle { get; }
     }
 
     public enum JniHandleOwnership
@@ -23,19 +25,12 @@ namespace Android.Runtime
     {
         public RegisterAttribute(string name)
         {
-            Name = name;
         }
 
         public RegisterAttribute(string name, string signature, string connector)
-            : this(name)
         {
-            Signature = signature;
-            Connector = connector;
         }
 
-        public string Name { get; }
-        public string Signature { get; }
-        public string Connector { get; }
         public bool DoNotGenerateAcw { get; set; }
     }
 

@@ -1,0 +1,21 @@
+using Android.Runtime;
+using System;
+
+namespace BelmeMex.API.Models;
+
+[Register("com/vk/sdk/api/model/VKApiUserFull", DoNotGenerateAcw = true)]
+public class VKApiUserFull : VKApiUser
+{
+    internal new static IntPtr java_class_handle;
+
+    internal new static IntPtr class_ref => JNIEnv.FindClass("com/vk/sdk/api/model/VKApiUserFull", ref java_class_handle);
+
+    protected override IntPtr ThresholdClass => class_ref;
+
+    protected override Type ThresholdType => typeof(VKApiUserFull);
+
+    protected VKApiUserFull(IntPtr javaReference, JniHandleOwnership transfer)
+        : base(javaReference, transfer)
+    {
+    }
+}
