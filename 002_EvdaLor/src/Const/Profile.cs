@@ -120,7 +120,7 @@ namespace EvdaLor.Const
 
             // Both branches are identical; the cast to int truncates to whole units, so three
             // skins and four spacings may leave a remainder of up to one unit.
-            AllSkinWidth = SubPage.IsPhone 
+            AllSkinWidth = General.IsPhone 
 					? (int)((SubPage.Width - 4 * General.Spacing) / 3) 
 					: (int)((SubPage.Width - 4 * General.Spacing) / 3);
             // int times int over int is integer arithmetic here, so the height is truncated too:

@@ -126,7 +126,7 @@ namespace EvdaLor.DataModel
             try
             {
                 var result = new FormattedString();
-                if (action.ActionType == FriendActionType.Register)
+                if (action.ActionType == FriendActionType.Registering)
                 {
                     // For a registration the lead-in is the user's full name plus the registered
                     // text, and the nickname is bold.

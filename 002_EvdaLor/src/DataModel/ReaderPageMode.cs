@@ -6,6 +6,7 @@ namespace EvdaLor.DataModel
 	public enum ReaderPageMode
 	{
 		Page,
-		Centrefold
+		Centrefold,
+		Single = Page
     }
 }

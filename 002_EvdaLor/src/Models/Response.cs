@@ -9,7 +9,6 @@ namespace EvdaLor.Models
     {
         public bool IsSuccess { get; internal set; }
         public string Message { get; internal set; }
-        public bool NoInternet { get; internal set; }
         public bool ServerEnabled { get; internal set; } = true;
         public bool HasCustomDialog => !IsSuccess && Message == null;
 
@@ -40,7 +39,7 @@ namespace EvdaLor.Models
 
         public static Response<T> NoInternet<T>()
         {
-            return new Response<T>(default(T)) { IsSuccess = false, ServerEnabled = false, NoInternet = true, Message = Localization.AppResources.LoadingNoNetwork };
+            return new Response<T>(default(T)) { IsSuccess = false, ServerEnabled = false, Message = Localization.AppResources.LoadingNoNetwork };
         }
 
         public static Response<T> FromCahce<T>(T data)
@@ -62,7 +61,7 @@ namespace EvdaLor.Models
         /// <summary>Keeps the outcome and hands on the data as TOut.</summary>
         public Response<TOut> Cast<TOut>()
         {
-            return new Response<TOut>((TOut)(object)Data) { IsSuccess = IsSuccess, Message = Message, NoInternet = NoInternet, ServerEnabled = ServerEnabled };
+            return new Response<TOut>((TOut)(object)Data) { IsSuccess = IsSuccess, Message = Message, ServerEnabled = ServerEnabled };
         }
     }
 }

@@ -32,7 +32,7 @@ namespace EvdaLor.Mvvm
 		}
 
 		public bool HasInternet {
-			get { return App.NetworkState != NetworkState.Disconnected; }
+			get { return App.NetworkState != Services.NetworkState.Disconnected; }
 		}
 
 		public bool ServerTimeout {

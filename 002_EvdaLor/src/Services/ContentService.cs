@@ -8,6 +8,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Thrift.Collections;
 using Xamarin.Forms;
+using Single = EvdaLor.DataModel.Single;
 
 namespace EvdaLor.Services
 {

@@ -13,10 +13,10 @@ namespace EvdaLor.Services
         /// <summary>
         /// Looks an item up by its integer id.
         /// </summary>
-        T Get<T>(int id) where T : class;
-        List<T> GetAll<T>() where T : class;
+        T Get<T>(int id) where T : class, new();
+        List<T> GetAll<T>() where T : class, new();
 
-        List<T> Where<T>(Expression<Func<T, bool>> predicate) where T : class;
+        List<T> Where<T>(Expression<Func<T, bool>> predicate) where T : class, new();
 
         void InsertAll<T>(IEnumerable<T> collection) where T : class;
         void Insert<T>(T item);
@@ -29,7 +29,7 @@ namespace EvdaLor.Services
 
         void Delete<T>(int itemId);
         void Delete<T>(IEnumerable<int> ids);
-        void Delete<T>(Expression<Func<T, bool>> predicate) where T : class;
+        void Delete<T>(Expression<Func<T, bool>> predicate) where T : class, new();
 
         /// <summary>
         /// Removes the whole table for T.

@@ -3,6 +3,15 @@ using EvdaLor.API;
 using EvdaLor.DataModel;
 using EvdaLor.Models;
 using Thrift.Collections;
+using Achievement = EvdaLor.DataModel.Achievement;
+using Bundle = EvdaLor.DataModel.Bundle;
+using Friend = EvdaLor.DataModel.Friend;
+using FriendAction = EvdaLor.DataModel.FriendAction;
+using News = EvdaLor.DataModel.News;
+using PageComment = EvdaLor.DataModel.PageComment;
+using Subscription = EvdaLor.DataModel.Subscription;
+using SubscriptionType = EvdaLor.DataModel.SubscriptionType;
+using SupportMessage = EvdaLor.DataModel.SupportMessage;
 
 namespace EvdaLor.Services
 {

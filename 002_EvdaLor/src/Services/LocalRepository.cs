@@ -87,19 +87,19 @@ namespace EvdaLor.Services
             GetApiInfo();
         }
 
-        public T Get<T>(int id) where T : class
+        public T Get<T>(int id) where T : class, new()
         {
             lock (_locker)
                 return _conn.Find<T>(id);
         }
 
-        public List<T> GetAll<T>() where T : class
+        public List<T> GetAll<T>() where T : class, new()
         {
             lock (_locker)
                 return _conn.Table<T>().ToList();
         }
 
-        public List<T> Where<T>(Expression<Func<T,bool>> predicate) where T : class
+        public List<T> Where<T>(Expression<Func<T,bool>> predicate) where T : class, new()
         {
             lock (_locker)
                 return _conn.Table<T>().Where(predicate).ToList();
@@ -163,7 +163,7 @@ namespace EvdaLor.Services
             }
         }
 
-        public void Delete<T>(Expression<Func<T, bool>> predicate) where T : class
+        public void Delete<T>(Expression<Func<T, bool>> predicate) where T : class, new()
         {
             lock (_locker)
             {

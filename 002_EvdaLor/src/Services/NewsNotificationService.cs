@@ -92,7 +92,7 @@ namespace EvdaLor.Services
             }
 		    catch (Exception e)
 		    {
-		        DebugHelper.Log(e);
+		        Logger.Error(e);
 		    }
 			Task.Run(() => this.remoteRepository.SetNotificationToSeries(seriesId, needNotify));
 		}
@@ -123,7 +123,7 @@ namespace EvdaLor.Services
                 }
                 catch (Exception e)
                 {
-                    DebugHelper.Log(e);
+                    Logger.Error(e);
                 }
             }
 			// Newsletter choice is sent only after the series flags call finishes, whether or not

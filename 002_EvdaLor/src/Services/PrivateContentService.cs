@@ -10,6 +10,7 @@ using EvdaLor.API;
 using Single = EvdaLor.DataModel.Single;
 using Page = EvdaLor.DataModel.Page;
 using Frame = EvdaLor.DataModel.Frame;
+using HiddenObject = EvdaLor.DataModel.HiddenObject;
 
 namespace EvdaLor.Services
 {

@@ -291,7 +291,7 @@ namespace EvdaLor.Services
             var request = new UpdateAvatarRequest();
             // Image bytes are sent only for a phone source. For any other source, data is ignored
             // and the server is asked to use its own avatar.
-            if (source == AvatarSource.PHONE)
+            if (source == AvatarSource.Image)
             {
                 request.Avatar = data;
                 request.AvatarSource = API.AvatarSource.PHONE;
@@ -409,7 +409,7 @@ namespace EvdaLor.Services
             // the two-argument form without the user flag.
             return networkService
                 .SendRequest((client, sesionId) => client.getAvailableAchievements(sesionId, userId), "GetUserAchievements")
-                .Convert(set => set.Convert(processed: true));
+                .Convert(set => set.Convert(onlyUnlocked: true));
         }
 
         public Response ConsumeAchievement(DataModel.Achievement achievement)
@@ -719,10 +719,10 @@ namespace EvdaLor.Services
 
         public Response<FriendshipRequest> SendRequestTo(int friendId)
         {
-            // The request status becomes REQUEST_TO only when the server reports OPEN. Any other
-            // status is mapped to REQUEST_FROM.
+            // The request status becomes Invited only when the server reports OPEN. Any other
+            // status is mapped to Requested.
             return networkService.SendRequest((client, sessionId, userId) => client.sendFriendshipRequest(sessionId, userId, friendId), "SendRequestTo", true)
-                                 .Convert(r => new FriendshipRequest{ Id = r.Id, Status = r.Status == API.FriendshipRequestStatus.OPEN ? DataModel.FriendStatus.REQUEST_TO : DataModel.FriendStatus.REQUEST_FROM});
+                                 .Convert(r => new FriendshipRequest{ Id = r.Id, Status = r.Status == API.FriendshipRequestStatus.OPEN ? DataModel.FriendStatus.Invited : DataModel.FriendStatus.Requested});
         }
 
         public Response CancelRequestTo(int requestId)

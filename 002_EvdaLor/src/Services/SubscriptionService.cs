@@ -141,11 +141,11 @@ namespace EvdaLor.Services
 			{
 				return;
 			}
-			// Season subscriptions count as expiring within 15 days, annual ones within one month;
+			// Monthly subscriptions count as expiring within 15 days, annual ones within one month;
 			// only active, renewable ones are counted.
 			var expiredSubscriptions = subscriptions.Where(s => s.IsActive 
 				&& s.CanSubscribe
-				&& (s.SubscriptionType == SubscriptionType.Season && s.ExpirationDate < DateTime.Now.AddDays(15)
+				&& (s.SubscriptionType == SubscriptionType.Monthly && s.ExpirationDate < DateTime.Now.AddDays(15)
 				  || s.SubscriptionType == SubscriptionType.Annual && s.ExpirationDate < DateTime.Now.AddMonths(1))).ToList();
 
 			if (expiredSubscriptions.Count > 0)

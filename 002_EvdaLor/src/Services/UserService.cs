@@ -256,7 +256,7 @@ namespace EvdaLor.Services
                     return Response.Error<bool>(result.Message);
                 }
             }
-            else if (receipt.State == ReceiptState.Fail)
+            else if (receipt.State == ReceiptState.Error)
             {
                 return Response.Success(false);
             }

@@ -12,7 +12,7 @@ namespace EvdaLor.Utils
     /// source only ids that are missing or marked dirty.
     /// </summary>
     internal class DataCache<T> : IDataCache<T>
-        where T : class, IIdentity
+        where T : class, IIdentity, new()
     {
         private readonly ILocalRepository localRepository;
         private readonly Func<IEnumerable<int>, Response<List<T>>> getRemoteData;

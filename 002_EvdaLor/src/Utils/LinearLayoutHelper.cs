@@ -23,7 +23,7 @@ namespace EvdaLor.Utils
         /// <summary>
         /// Items and spacings are laid out in the order they are added; adding after Build throws.
         /// </summary>
-        public LinearLayoutHelper AddItem(object key, double size)
+        public LinearLayoutHelper AddItem(object key, double size = Star)
         {
             if (result != null)
                 throw new InvalidOperationException("Container has already builded");

@@ -814,7 +814,7 @@ namespace EvdaLor.Utils
 			return result;
 		}
 
-		public static List<DataModel.Achievement> Convert(this IEnumerable<API.Achievement> remote, bool isNew, bool onlyUnlocked)
+		public static List<DataModel.Achievement> Convert(this IEnumerable<API.Achievement> remote, bool isNew = false, bool onlyUnlocked = false)
 		{
 		    var result = new List<DataModel.Achievement>();
 		    if (remote == null) {
@@ -825,7 +825,7 @@ namespace EvdaLor.Utils
                 // ones are left out.
                 if (!onlyUnlocked || achievement.IsUnlocked) {
                     result.Add(new DataModel.Achievement {
-                        Type = achievement.RewardType == API.AchievementRewardType.Category ? AchivemtType.Title : AchivemtType.Badge,
+                        Type = achievement.RewardType == API.AchievementRewardType.Category ? AchivemtType.Skin : AchivemtType.Badge,
                         Id = achievement.Id,
                         TitleEn = achievement.TitleEn,
                         TitleRu = achievement.TitleRu,

@@ -11,7 +11,7 @@ namespace EvdaLor.Utils
     /// differs from the cached one.
     /// </summary>
     internal class VersionableDataCache<T> : IDataCache<T>
-        where T : class, IVersionable
+        where T : class, IVersionable, new()
     {
         private readonly DataCache<T> dataCache;
 

@@ -199,7 +199,7 @@ namespace EvdaLor.Controls.Collections
 
             // Places the child within the slot using its layout options rather than forcing the
             // exact rectangle.
-            Layout.LayoutChildIntoBoundingRegion(item, new Rectangle(x, y, childSize.Width, childSize.Height));
+            Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(item, new Rectangle(x, y, childSize.Width, childSize.Height));
         }
 
         void Clear()

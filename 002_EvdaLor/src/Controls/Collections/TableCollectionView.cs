@@ -178,7 +178,7 @@ namespace EvdaLor.Controls.Collections
             double x = col * childSize.Width + col * Spacing + Padding.Left;
             double y = row * childSize.Height + row * Spacing + Padding.Top;
 
-            Layout.LayoutChildIntoBoundingRegion(item, new Rectangle(x, y, childSize.Width, childSize.Height));
+            Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(item, new Rectangle(x, y, childSize.Width, childSize.Height));
         }
 
         void Clear()

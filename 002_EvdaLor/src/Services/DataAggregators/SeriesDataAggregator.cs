@@ -118,7 +118,7 @@ namespace EvdaLor.Services.DataAggregators
             foreach (var single in noFoliants)
             {
                 var episode = single.GetEpisodeType(seriesId);
-                if (episode == SeriesSingleEpisodeType.Episode)
+                if (episode == EpisodeType.MainStory)
                 {
                     singlesSeries.Add(single);
                 }

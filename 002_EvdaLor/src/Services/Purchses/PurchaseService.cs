@@ -4,6 +4,8 @@ using EvdaLor.DataModel;
 using EvdaLor.Localization;
 using EvdaLor.Models;
 using EvdaLor.Utils;
+using Bundle = EvdaLor.DataModel.Bundle;
+using Subscription = EvdaLor.DataModel.Subscription;
 
 namespace EvdaLor.Services.Purchses
 {

@@ -127,7 +127,7 @@ namespace EvdaLor.ViewModels.Auth
 
 			IsBusy = true;
 
-			var response = await userService.RegisterAsync (Email, Password);
+			var response = await userService.RegisterAsync (Email, Password, Birthday);
 
 			// Cleared before OnSuccess or the dialog runs, so the screen is not left busy while
 			// they await.

@@ -50,7 +50,7 @@ namespace EvdaLor.ViewModels.Dialogs
 			if (isFirstTime) {
 				// Runs only on first show, so GetUserData must be assigned before the dialog is
 				// shown.
-				DialogState = GetUserData().AuthType.HasFlag (AuthType.BelmeMex) ? PickAvatarDialogState.Attacted : PickAvatarDialogState.NotAttacted;
+				DialogState = GetUserData().AuthType.HasFlag (AuthType.BelmeMex) ? PickAvatarDialogState.HasVk : PickAvatarDialogState.None;
 			}
 
 		}

@@ -18,7 +18,9 @@ namespace EvdaLor.ViewModels.Dialogs
 		/// <summary>
 		/// The three reading modes are focused, page and centrefold.
 		/// </summary>
-		Centrefold
+		Centrefold,
+		LongStrip,
+		Frame = Focused
 	}
 
 	public interface IDialogViewModel : IViewModel

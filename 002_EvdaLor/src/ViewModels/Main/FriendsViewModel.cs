@@ -115,7 +115,7 @@ namespace EvdaLor.ViewModels.Main
 
             // Also runs after success, when the loader has already been removed from the list.
             // ServerEnabled decides between the "no items" and "no connection" states.
-            loader.State = response.ServerEnabled ? LoaderState.NoItems : LoaderState.NoInternedConnection;
+            loader.State = response.ServerEnabled ? LoaderState.NoOneItem : LoaderState.NetworkError;
             loader.RaiseStateChanged();
         }
 

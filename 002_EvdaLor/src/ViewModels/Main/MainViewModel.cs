@@ -215,7 +215,7 @@ namespace EvdaLor.ViewModels.Main
             screenManager.ShowCarrier();
             screenManager.SetScreenshotEnabled(true);
 
-            if (General.IsPhone)
+            if (Const.General.IsPhone)
                 screenManager.LockOrientation(ScreenOrientation.Portrait);
             else
                 screenManager.UnlockOrientation();

@@ -373,9 +373,9 @@ namespace EvdaLor.ViewModels.Main
 				return;
 			}
 
-			// Set from the total count before the groups are filled, so the state can read Found
+			// Set from the total count before the groups are filled, so the state can read Normal
 			// while a group is still empty.
-			SearchState = response.Data.Count > 0 ? SearchState.Found : SearchState.NotFound;
+			SearchState = response.Data.Count > 0 ? SearchState.Normal : SearchState.NotFound;
 
 			series = CreateCollection(AppResources.SearchBarGroupSeries, response.Data.Series);
 			AllItemsCollection.NodeChanged("series");

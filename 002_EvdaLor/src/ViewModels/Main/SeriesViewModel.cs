@@ -472,7 +472,7 @@ namespace EvdaLor.ViewModels.Main
         void OnUserDataChanged(MyUserData data) 
         {
             // Signing out clears the user's own review; other auth changes leave it as is.
-            if(data.AuthType == UserAuthType.NotAuthorized)
+            if(data.AuthType == AuthType.None)
                 MyReview = null;
         }
     }

@@ -429,7 +429,7 @@ namespace EvdaLor.ViewModels.Main
 
         private void OnUserDataChanged(MyUserData data)
         {
-            if (data.AuthType == AuthenticationType.None)
+            if (data.AuthType == AuthType.None)
             {
                 // Sign-out drops the own review locally. Nothing is refetched here.
                 MyReview = null;

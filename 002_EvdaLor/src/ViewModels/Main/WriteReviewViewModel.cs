@@ -144,7 +144,7 @@ namespace EvdaLor.ViewModels.Main
                     new List<SelectableBadgeViewModel>(userBadges.Where(b => b.IsEnabled)
                         .OrderBy(b => b.IsDefault)
                         .ThenBy(b => b.Order).Take(6).Select(
-                            b => new SelectableBadgeViewModel(b, this) {IsSelected = Badge == b}));
+                            b => new SelectableBadgeViewModel(b, this, true) {IsSelected = Badge == b}));
                 // Pads the strip to exactly six badge slots with disabled empty placeholders, so
                 // the layout keeps a fixed shape even when the reader owns fewer than six enabled
                 // badges.

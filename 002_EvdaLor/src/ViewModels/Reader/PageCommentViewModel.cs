@@ -86,7 +86,7 @@ namespace EvdaLor.ViewModels.Reader
             // items.
             for (int i = result.Count; i < 6; i++)
                 result.Add(new SelectableBadgeViewModel(UserBadge.Empty, null, false));
-            result.Add(new SelectableBadgeViewModel(UserBadge.SelectButton, this));
+            result.Add(new SelectableBadgeViewModel(UserBadge.SelectButton, this, false));
             
             CurrentBadges = new UICollection<ISelectableBadgeViewModel>(result);
 
@@ -105,9 +105,9 @@ namespace EvdaLor.ViewModels.Reader
                 if (resp.IsSuccess)
                 {
                     collection = GetCollection(resp.Data);
-                    // An empty result leaves the loader visible in the Done state; otherwise it
-                    // stays in the list but hidden.
-                    loader.State = collection.Count == 0 ? LoaderState.Done : LoaderState.Hide;
+                    // An empty result leaves the loader visible in the NoOneItem state; otherwise it
+                    // stays in the list as Completed.
+                    loader.State = collection.Count == 0 ? LoaderState.NoOneItem : LoaderState.Completed;
                     collection.Add(loader);
                     AllItemsCollection.NodeChanged(nameof(collection));
                 }
@@ -184,7 +184,7 @@ namespace EvdaLor.ViewModels.Reader
                 // does so before updateCommentsCount is assigned below, so the callback from the
                 // previous Setup is the one that gets called.
                 collection = GetCollection(comments);
-                loader.State = collection.Count > 0 ? LoaderState.Hide : LoaderState.Done;
+                loader.State = collection.Count > 0 ? LoaderState.Completed : LoaderState.NoOneItem;
                 collection.Add(loader);
             }
             else

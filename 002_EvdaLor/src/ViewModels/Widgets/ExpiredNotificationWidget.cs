@@ -5,6 +5,7 @@ using EvdaLor.Mvvm;
 using EvdaLor.Services;
 using EvdaLor.Utils;
 using Xamarin.Forms;
+using ImageButton = EvdaLor.Controls.ImageButton;
 
 namespace EvdaLor.ViewModels.Widgets
 {

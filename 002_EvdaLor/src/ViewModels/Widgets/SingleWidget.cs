@@ -262,7 +262,7 @@ namespace EvdaLor.ViewModels.Widgets
                     AppResources.Error,
                     AppResources.SingleContentError,
                     AppResources.Ok,
-                    logError : false);
+                    isModal: false);
             }
             await this.uiActionsSerivice.ShowDownloadDialogAsync();
         }
@@ -286,7 +286,7 @@ namespace EvdaLor.ViewModels.Widgets
                     AppResources.Error,
                     AppResources.SingleContentError,
                     AppResources.Ok,
-                    logError: false);
+                    isModal: false);
             }
             else
             {
@@ -325,7 +325,7 @@ namespace EvdaLor.ViewModels.Widgets
                 // Results that already showed their own dialog are not reported twice.
                 if (!result.IsSuccess && !result.HasCustomDialog)
                 {
-                    await this.UiFacadeService.DialogService.DisplayAlert(AppResources.Error, result.Message, AppResources.Ok, logError: false);
+                    await this.UiFacadeService.DialogService.DisplayAlert(AppResources.Error, result.Message, AppResources.Ok, isModal: false);
                 }
             }
             finally

@@ -3,9 +3,12 @@ using EvdaLor.Controls;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Dialogs;
 using Xamarin.Forms;
+using ImageButton = EvdaLor.Controls.ImageButton;
 
 namespace EvdaLor.Views.Dialogs
 {
+    using Profile = EvdaLor.Const.Profile;
+
     // ReSharper disable once ClassNeverInstantiated.Global
     internal class PickAvatarDialogView : DialogViewBase
     {

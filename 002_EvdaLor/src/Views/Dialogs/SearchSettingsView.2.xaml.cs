@@ -8,6 +8,8 @@ using Xamarin.Forms;
 
 namespace EvdaLor.Views.Dialogs
 {
+    using Profile = EvdaLor.Const.Profile;
+
     class SearchSelectLayout : StackLayout
     {
         public SearchSelectLayout()

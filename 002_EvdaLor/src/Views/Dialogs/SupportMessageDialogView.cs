@@ -5,6 +5,7 @@ using EvdaLor.ViewModels.Dialogs;
 using Xamarin.Forms;
 using EvdaLor.Const;
 using EvdaLor.Localization;
+using ImageButton = EvdaLor.Controls.ImageButton;
 
 namespace EvdaLor.Views.Dialogs
 {

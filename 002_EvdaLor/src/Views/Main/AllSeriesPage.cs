@@ -6,6 +6,7 @@ using EvdaLor.Mvvm;
 using EvdaLor.ViewModels.Main;
 using Xamarin.Forms;
 using EvdaLor.Const;
+using static EvdaLor.ViewModels.Widgets.CollectionAdapters.SeriesGroupper;
 
 namespace EvdaLor.Views.Main
 {

@@ -4,6 +4,7 @@ using EvdaLor.ViewModels.Main;
 using EvdaLor.Controls;
 using EvdaLor.Views.Widgets.General;
 using EvdaLor.Mvvm;
+using ImageButton = EvdaLor.Controls.ImageButton;
 
 namespace EvdaLor.Views.Main
 {

@@ -59,13 +59,14 @@ namespace EvdaLor.Views.Reader
         /// Null means the count has not arrived yet; any string, including an empty one, switches
         /// to the label.
         /// </summary>
-        public static readonly BindableProperty CountProperty = BindableProperty.Create<CommentButton, string>(
-            p => p.Count,
+        public static readonly BindableProperty CountProperty = BindableProperty.Create(
+            nameof(Count), typeof(string), typeof(CommentButton),
             null,
             BindingMode.OneWay,
             null,
-            (p, oldValue, newValue) =>
+            (bindable, oldValue, newValue) =>
             {
+                var p = (CommentButton)bindable;
                 // Contains checks keep each child in the panel at most once, so repeated or
                 // same-kind updates never add duplicates.
                 var s = newValue as string;

@@ -29,15 +29,14 @@ namespace EvdaLor.Views.Reader
         
 		#region Child views
 
-		[GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "0.0.0.0")]
-		private OrientedAbsoluteLayout RootLayout;
-
-		[GeneratedCode("Xamarin.Forms.Build.Tasks.XamlG", "0.0.0.0")]
-		private WriteReviewWiget ReviewControl;
 
 		#endregion
 
 		#region Bindable properties
+
+		public static readonly BindableProperty CommentsProperty = BindableProperty.Create(
+			nameof(Comments), typeof(object), typeof(ReaderView), null,
+			propertyChanged: (bindable, oldValue, newValue) => ((ReaderView)bindable).OnCommentsPropertyChanged(newValue));
 
 		/// <summary>
 		/// Gets or sets the page comments.
@@ -73,7 +72,7 @@ namespace EvdaLor.Views.Reader
 				}
 
 				this.comments = new CommentPage {BindingContext = newValue};
-				this.comments.ViewModel.OnWillShow(initialShow: !this.commentsShown);
+				this.comments.ViewModel.OnWillShow(isFirstTime: !this.commentsShown);
 				await Task.Delay(10);
 				await this.ShowAsync(this.comments);
 

@@ -5,6 +5,7 @@ using EvdaLor.Models;
 using EvdaLor.Utils;
 using EvdaLor.ViewModels.Widgets;
 using Xamarin.Forms;
+using ImageButton = EvdaLor.Controls.ImageButton;
 
 namespace EvdaLor.Views.Widgets
 {

@@ -55,8 +55,8 @@ namespace EvdaLor.Views.Main.Phone
 
             // These bindings are what drive UpdatePageState. The shop state comes from the view
             // model's State.
-            SetBinding(ShopStateProperty, (SearchMainViewModel vm) => vm.State);
-            SetBinding(SerachStateProperty, (SearchMainViewModel vm) => vm.SearchViewModel.SearchState);
+            this.SetBinding(ShopStateProperty, (SearchMainViewModel vm) => vm.State);
+            this.SetBinding(SerachStateProperty, (SearchMainViewModel vm) => vm.SearchViewModel.SearchState);
 
             Children.Add(topbar);
 

@@ -7,6 +7,7 @@ using EvdaLor.Models;
 using EvdaLor.ViewModels.Main;
 using EvdaLor.Const;
 using EvdaLor.ViewModels.Widgets.CollectionAdapters;
+using static EvdaLor.ViewModels.Widgets.CollectionAdapters.SeriesGroupper;
 
 namespace EvdaLor.Views.Main.Phone
 {

@@ -309,11 +309,11 @@ namespace EvdaLor.Views.Main.Tablet
         {
             switch (page.DisplayType)
             {
-                case NavigationDisplayType.TOP:
-                // Any display type other than BOTTOM goes to the top panel.
+                case PageType.SubPage:
+                // Any display type other than RootPage goes to the top panel.
                 default:
                     return topContainer;
-                case NavigationDisplayType.BOTTOM:
+                case PageType.RootPage:
                     return bottomContainer;
             }
         }

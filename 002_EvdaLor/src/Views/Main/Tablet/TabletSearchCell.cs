@@ -17,8 +17,8 @@ namespace EvdaLor.Views.Main.Tablet
             var child = new SearchPanel();
             // The border is applied to the inner panel, not to this cell, so the padding stays
             // outside the border.
-            Effects.BorderEffect.SetThickness(child, FeedLayout.CellsBorder);
-            Effects.BorderEffect.SetColor(child, Themes.AccordionHeaderColor);
+            EvdaLor.Effects.BorderEffect.SetThickness(child, FeedLayout.CellsBorder);
+            EvdaLor.Effects.BorderEffect.SetColor(child, Themes.AccordionHeaderColor);
             Content = child;
         }
     }

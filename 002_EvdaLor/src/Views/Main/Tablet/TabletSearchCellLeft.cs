@@ -29,8 +29,8 @@ namespace EvdaLor.Views.Main.Tablet
             
             // Here the border goes on the cell itself, so it wraps both the panel and the keyboard
             // box.
-            Effects.BorderEffect.SetThickness(this, FeedLayout.CellsBorder);
-            Effects.BorderEffect.SetColor(this, Themes.AccordionHeaderColor);
+            EvdaLor.Effects.BorderEffect.SetThickness(this, FeedLayout.CellsBorder);
+            EvdaLor.Effects.BorderEffect.SetColor(this, Themes.AccordionHeaderColor);
         }
     }
 }

@@ -31,9 +31,9 @@ namespace EvdaLor.Views.Main.Tablet
         
         public TabletiOSShopPageContent()
         {
-            SetValue(PortraitBoundsProperty, RootPage.PortraitContentBounds);
-            SetValue(LandscapeBoundsProperty, RootPage.LandscapeContentBounds);
-            SetValue(LayoutFlagsProperty, RootPage.Flags);
+            SetValue(OrientedAbsoluteLayout.PortraitBoundsProperty, RootPage.PortraitContentBounds);
+            SetValue(OrientedAbsoluteLayout.LandscapeBoundsProperty, RootPage.LandscapeContentBounds);
+            SetValue(OrientedAbsoluteLayout.LayoutFlagsProperty, RootPage.Flags);
         }
 
         

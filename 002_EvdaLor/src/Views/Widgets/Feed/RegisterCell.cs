@@ -4,6 +4,8 @@ using Xamarin.Forms;
 
 namespace EvdaLor.Views.Widgets.Feed
 {
+    using General = EvdaLor.Const.General;
+
     internal class RegisterCell : ContentView
     {
         public RegisterCell()

@@ -13,6 +13,8 @@ using System.Collections.ObjectModel;
 
 namespace EvdaLor.Views.Widgets.Hero
 {
+    using Profile = EvdaLor.Const.Profile;
+
     /// <summary>
     /// Floating row for the current user, shown only while that user's row lies outside the list's
     /// visible range; it sits above the list when the row is higher up and below it when lower
@@ -254,11 +256,11 @@ namespace EvdaLor.Views.Widgets.Hero
                     var index = this.AllItems.IndexOf(this.currentRow);
                     if (index < 0)
                     {
-                        this.Scroller.ScrollToPosition(0, ScrollToPosition.End);
+                        this.Scroller.ScrollToPosition(0, ScrollToPosition.End, true);
                     }
                     else
                     {
-                        this.Scroller.ScrollToPosition(index, ScrollToPosition.Center);
+                        this.Scroller.ScrollToPosition(index, ScrollToPosition.Center, true);
                     }
                 });
             this.RefreshState();

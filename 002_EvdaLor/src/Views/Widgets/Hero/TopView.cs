@@ -7,6 +7,8 @@ using Xamarin.Forms;
 
 namespace EvdaLor.Views.Widgets.Hero
 {
+    using Profile = EvdaLor.Const.Profile;
+
     /// <summary>
     /// Podium of the top three rows: first is centred at the top and second and third sit to the
     /// left and right, lowered by two spacings.

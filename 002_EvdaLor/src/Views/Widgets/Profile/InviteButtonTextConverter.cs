@@ -27,7 +27,7 @@ namespace EvdaLor.Views.Widgets.Profile
             }
 
             // None and NotFriend both give the add-friend label.
-            if (friend.Status == FriendStatus.None || friend.Status == FriendStatus.NotFriend)
+            if (friend.Status == FriendStatus.None || friend.Status == FriendStatus.None)
             {
                 return AppResources.UserProfileAddFriend;
             }

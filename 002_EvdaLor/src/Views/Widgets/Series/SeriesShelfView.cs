@@ -8,6 +8,8 @@ using Xamarin.Forms;
 
 namespace EvdaLor.Views.Widgets.Series
 {
+    using General = EvdaLor.Const.General;
+
     /// <summary>
     /// Phone shelf of series covers; the arrows are placed inside the view with no negative
     /// offsets.

@@ -11,6 +11,8 @@ using Xamarin.Forms;
 
 namespace EvdaLor.Views.Widgets.Series
 {
+    using General = EvdaLor.Const.General;
+
     /// <summary>
     /// Tablet shelf that stacks covers two per column, so each list item is one column holding two
     /// covers.

@@ -8,6 +8,8 @@ using Xamarin.Forms;
 
 namespace EvdaLor.Views.Widgets.Series
 {
+    using General = EvdaLor.Const.General;
+
     /// <summary>
     /// Tablet shelf of single-row series covers with a header, a "show all" button and arrows drawn
     /// outside the padded content area.

@@ -5,6 +5,8 @@ using EvdaLor.ViewModels.Widgets;
 
 namespace EvdaLor.Views.Widgets.Singles
 {
+    using General = EvdaLor.Const.General;
+
     /// <summary>
     /// Maps a shelf's type and item count to cover size and item template, so the list views and
     /// the shelf measurement agree on one layout.

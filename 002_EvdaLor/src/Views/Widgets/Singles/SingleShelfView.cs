@@ -9,6 +9,8 @@ using EvdaLor.Effects;
 
 namespace EvdaLor.Views.Widgets.Singles
 {
+    using General = EvdaLor.Const.General;
+
     /// <summary>
     /// Shelf with a title row, a horizontal list of covers and scroll arrows. It rebuilds the list
     /// when the bound shelf changes or its item count crosses the compact threshold.

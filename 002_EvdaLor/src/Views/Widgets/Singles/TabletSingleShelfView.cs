@@ -9,6 +9,8 @@ using EvdaLor.Controls;
 
 namespace EvdaLor.Views.Widgets.Singles
 {
+    using General = EvdaLor.Const.General;
+
     /// <summary>
     /// Tablet variant of the shelf. A bordered background box sits behind the title and list, and
     /// the arrows are set outside the padding.
