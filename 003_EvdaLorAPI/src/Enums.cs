@@ -190,10 +190,10 @@ namespace EvdaLor.API
     Season = 3
   }
 
-  public enum PaymentTransactionStatus
+  public enum PaymantTransactionStatus
   {
     Open = 1,
-    Committed = 2,
+    Successful = 2,
     Canceled = 3
   }
 

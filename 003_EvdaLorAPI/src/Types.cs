@@ -10996,7 +10996,7 @@ namespace EvdaLor.API
   public partial class PaymentTransaction : Thrift.Protocol.TBase
   {
     private string _transactionId;
-    private PaymentTransactionStatus _status;
+    private PaymantTransactionStatus _status;
 
     public string TransactionId
     {
@@ -11011,7 +11011,7 @@ namespace EvdaLor.API
       }
     }
 
-    public PaymentTransactionStatus Status
+    public PaymantTransactionStatus Status
     {
       get
       {
@@ -11055,7 +11055,7 @@ namespace EvdaLor.API
             break;
           case 2:
             if (field.Type == Thrift.Protocol.TType.I32) {
-              Status = (PaymentTransactionStatus)iprot.ReadI32();
+              Status = (PaymantTransactionStatus)iprot.ReadI32();
             } else { 
               Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
             }
