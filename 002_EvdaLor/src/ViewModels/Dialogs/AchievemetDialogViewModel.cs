@@ -33,4 +33,8 @@ namespace EvdaLor.ViewModels.Dialogs
     class AchievementNewViewModel : AchievemetDialogViewModel
     {
     }
+
+    class AchievementUnlockedViewModel : AchievemetDialogViewModel
+    {
+    }
 }

@@ -7,6 +7,7 @@ using EvdaLor.ViewModels;
 using EvdaLor.Services;
 using EvdaLor.Views.Widgets;
 using EvdaLor.ViewModels.Widgets;
+using static EvdaLor.ViewModels.Main.SearchViewModel;
 using EvdaLor.Views.Widgets.Singles;
 using EvdaLor.Views.Widgets.Series;
 using EvdaLor.Controls;
