@@ -21,6 +21,8 @@ namespace EvdaLor
 				builder.RegisterModule (module);
 			}
 			builder.RegisterInstance (map);
+			// DialogService's Func<Page>: the page on screen, for Forms' own action sheet.
+			builder.Register<Page> (c => Application.Current.MainPage).ExternallyOwned ();
 		}
 
 		public void RegiterView<TViewModel, TView> () where TViewModel : class, IViewModel where TView : class, IView
@@ -40,10 +42,19 @@ namespace EvdaLor
 			return builder.Build ();
 		}
 
-		public void StartApp<TViewModel> (Application application, IContainer container) where TViewModel : IViewModel
+		public void StartApp<TViewModel> (Application application, IContainer container) where TViewModel : class, IViewModel
 		{
+			// On Android the first page enters the modal stack of DroidModalNavigationProvider, so modal
+			// pages pushed later pop back to it; the modal navigator runs its view model's show and reload.
+			if (Device.RuntimePlatform == Device.Android) {
+				container.Resolve<Navigation.IModalNavigator> ().PushModalAsync<TViewModel> ();
+				return;
+			}
 			var view = container.Resolve<IViewFactory> ().Resolve<TViewModel> ();
+			view.ViewModel.OnWillShow (true);
 			application.MainPage = (Page)view;
+			view.ViewModel.OnDidShow ();
+			view.ViewModel.ReloadDataAysnc ();
 		}
 	}
 }

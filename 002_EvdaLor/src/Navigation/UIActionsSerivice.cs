@@ -65,13 +65,24 @@ namespace EvdaLor.Navigation
 			if (Device.OS == TargetPlatform.iOS)
 			{
 				var iOSLogin = await MainPageNavigator.PushSubStackAsync<iOSLoginViewModel>();
-				return iOSLogin != null && await iOSLogin.GetResultAsync;
+				return await AfterClosing(iOSLogin != null && await iOSLogin.GetResultAsync);
 			}
 
 			// Null when the push was dropped by the navigation throttle; that counts as not
 			// signed in.
 			var login = await MainPageNavigator.PushSubStackAsync<LoginViewModel>();
-			return login != null && await login.GetResultAsync;
+			return await AfterClosing(login != null && await login.GetResultAsync);
+		}
+
+		/// <summary>
+		/// The sign-in screens report as they start closing, and what asked for the sign-in navigates
+		/// next, which the navigator drops while the closing runs: a sign-in waits for it to end.
+		/// </summary>
+		private static async Task<bool> AfterClosing(bool signedIn)
+		{
+			if (signedIn)
+				await Task.Delay(2 * (int)Const.General.AnimationDuration);
+			return signedIn;
 		}
 
 		/// <summary>
