@@ -1,19 +1,17 @@
 using System;
 using Android.Content.PM;
 using Autofac;
-using EvdaLor.Api.RestApi;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
-using EvdaLor.Droid.Infrastructure.Purchases;
 using EvdaLor.Localization;
 using EvdaLor.Mvvm;
 using EvdaLor.Services;
 using EvdaLor.Services.Purchses;
 using EvdaLor.Utils;
 using FFImageLoading;
-using SQLite.Net;
-using SQLite.Net.Platform.XamarinAndroid;
+using SQLite;
 using Xamarin.Forms;
+using PurchaseService = EvdaLor.Droid.Infrastructure.PurchaseService;
 
 namespace EvdaLor.Droid
 {
@@ -30,7 +28,7 @@ namespace EvdaLor.Droid
         {
             // The connection opens before anything is registered, and one instance serves the
             // whole container as a singleton.
-            var db = new SQLiteConnection(new SQLitePlatformAndroid(), FileRepository.GetDbPath());
+            var db = new SQLiteConnection(FileRepository.GetDbPath());
 
             // These three register with the Xamarin.Forms dependency service first, so Get below
             // resolves the same instances that Autofac then registers.

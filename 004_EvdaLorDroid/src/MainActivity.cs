@@ -21,9 +21,9 @@ using EvdaLor.DataModel;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Infrastructure.Loggers;
-using EvdaLor.Droid.Infrastructure.Purchases;
 using EvdaLor.Droid.Renderers;
 using EvdaLor.Localization;
+using EvdaLor.Mvvm;
 using EvdaLor.Utils;
 using FFImageLoading;
 using FFImageLoading.Config;
@@ -35,12 +35,11 @@ using Xamarin.Forms.Platform.Android;
 using App = EvdaLor.App;
 using View = Android.Views.View;
 using Point = Android.Graphics.Point;
+using Bundle = Android.OS.Bundle;
 using Configuration = Android.Content.Res.Configuration;
 using Orientation = Android.Content.Res.Orientation;
 using ScreenOrientation = Android.Content.PM.ScreenOrientation;
 using EvdaLor.ViewModels.Dialogs;
-using EvdaLor.Utils.Log;
-using EvdaLor.Utils.Purchses;
 
 namespace EvdaLor.Droid
 {
@@ -231,7 +230,7 @@ namespace EvdaLor.Droid
                 // A message is sent only when both ids are known.
                 if (seriesId!= -1 && singleId != -1)
                 {
-                    MessagingCenter.Send(new EvdaLor.Services.NotificationsSingleInfo(singleId, seriesId), "NotificationSingle");  
+                    MessagingCenter.Send(new EvdaLor.Services.NotificationsSingleInfo(seriesId, singleId), "NotificationSingle");  
                     return true;
                 }
             }

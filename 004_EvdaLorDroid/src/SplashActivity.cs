@@ -3,7 +3,8 @@ using Android.Content.PM;
 using Android.OS;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Infrastructure.Loggers;
-using EvdaLor.Utils.Logger;
+using EvdaLor.Utils;
+using static EvdaLor.Utils.Logger;
 using Com.Appsflyer;
 
 namespace EvdaLor.Droid

@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's Android.Runtime: the JNI bridge that generated bindings call
 // (JNIEnv, JValue, JniHandleOwnership, the Register and GeneratedEnum attributes, JNINativeWrapper,
-// JavaDictionary<,>, IJavaObject). There is no Java VM here: every JNI call does nothing and returns
+// JavaDictionary<,>, IJavaObject), the JavaCast extension and the resource designer's hooks. There is
+// no Java VM here: every JNI call does nothing and returns
 // its default (a zero handle, null, false, 0).
 using System;
 using System.Collections.Generic;
@@ -12,6 +13,41 @@ namespace Android.Runtime
     /// </summary>
     public interface IJavaObject
     {
+    }
+
+    public static class Extensions
+    {
+        /// <summary>
+        /// On Android this asks the Java object for the interface; here the peer is the object.
+        /// </summary>
+        public static TResult JavaCast<TResult>(this IJavaObject instance)
+            where TResult : class, IJavaObject
+        {
+            return (TResult)instance;
+        }
+    }
+
+    /// <summary>
+    /// Names the generated Resource class of an assembly (Resource.designer.cs).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class ResourceDesignerAttribute : Attribute
+    {
+        public ResourceDesignerAttribute(string fullName)
+        {
+        }
+
+        public bool IsApplication { get; set; }
+    }
+
+    public static class ResourceIdManager
+    {
+        /// <summary>
+        /// On Android this hands the application's resource ids to its libraries; here there are none.
+        /// </summary>
+        public static void UpdateIdValues()
+        {
+        }
     }
 
     public enum JniHandleOwnership

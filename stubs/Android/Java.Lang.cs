@@ -1,12 +1,13 @@
 // Stand-in for Mono.Android's Java.Lang: Java.Lang.Object, the managed peer every bound Java type
-// derives from, and the Enum and Class peers. No Java object stands behind a peer here: its handle
-// stays zero and GetObject finds no peer.
+// derives from, the Enum and Class peers, IRunnable, the Throwable/Exception peers, Integer and
+// JavaSystem. No Java object stands behind a peer here: its handle stays zero and GetObject finds no
+// peer; no Java class can be loaded by name.
 using System;
 using Android.Runtime;
 
 namespace Java.Lang
 {
-    public class Object : IJavaObject
+    public class Object : IJavaObject, IDisposable
     {
         public Object()
         {
@@ -32,6 +33,11 @@ namespace Java.Lang
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
             Handle = value;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
         }
 
         protected virtual void Dispose(bool disposing)
@@ -72,5 +78,75 @@ namespace Java.Lang
 
     public sealed class Class : Object
     {
+        /// <summary>
+        /// There are no Java classes here to load.
+        /// </summary>
+        public static Class ForName(string className)
+        {
+            throw new ClassNotFoundException(className);
+        }
+
+        public Object NewInstance()
+        {
+            return new Object();
+        }
+
+        public Java.Lang.Reflect.Field GetField(string name)
+        {
+            throw new NoSuchFieldException(name);
+        }
+    }
+
+    public interface IRunnable : IJavaObject
+    {
+        void Run();
+    }
+
+    public class Throwable : System.Exception
+    {
+        public Throwable(string message)
+            : base(message)
+        {
+        }
+    }
+
+    public class Exception : Throwable
+    {
+        public Exception(string message)
+            : base(message)
+        {
+        }
+    }
+
+    public class ClassNotFoundException : Exception
+    {
+        public ClassNotFoundException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    public class NoSuchFieldException : Exception
+    {
+        public NoSuchFieldException(string message)
+            : base(message)
+        {
+        }
+    }
+
+    public sealed class Integer : Object
+    {
+        public static int ParseInt(string s)
+        {
+            return int.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    public static class JavaSystem
+    {
+        public static long CurrentTimeMillis()
+        {
+            return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        }
     }
 }

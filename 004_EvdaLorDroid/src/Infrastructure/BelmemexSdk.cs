@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using EvdaLor.Api.Ext;
 using EvdaLor.Utils;
 using BelmeMex;
 using BelmeMex.API;
@@ -63,7 +62,7 @@ namespace EvdaLor.Droid.Infrastructure
 
 		public async Task InviteFriends(int vkuserId)
 		{
-			var request = VKApi.Users().Get(VKParameters.From(VKApiConst.UserId, vkuserId, VKApiConst.Fields, "bdate"));
+			var request = VKApi.Users.Get(VKParameters.From(VKApiConst.UserId, vkuserId, VKApiConst.Fields, "bdate"));
 			var response = await request.ExecuteAsync();
 			var userArray = (VKUsersArray)response.ParsedModel;
 			var list = new List<VKRequest>();

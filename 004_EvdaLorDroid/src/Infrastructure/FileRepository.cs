@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Android.OS;
 using EvdaLor.Services;
+using Environment = System.Environment;
 
 namespace EvdaLor.Droid.Infrastructure
 {

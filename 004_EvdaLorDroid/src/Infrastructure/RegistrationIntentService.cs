@@ -1,0 +1,48 @@
+using System;
+using Android.App;
+using Android.Content;
+using Android.Gms.Gcm;
+using Android.Gms.Gcm.Iid;
+using Logger = EvdaLor.Utils.Logger;
+
+namespace EvdaLor.Droid.Infrastructure
+{
+    /// <summary>
+    /// Gets this install's push token from Google Cloud Messaging off the UI thread and hands it to
+    /// the shared app, which sends it to the server with the next request. MainActivity starts it
+    /// when Play Services are available.
+    /// </summary>
+    [Service(Exported = false)]
+    class RegistrationIntentService : IntentService
+    {
+        // placeholder for the GCM sender id (the Google project number)
+        private const string GcmSenderId = "YOUR_GCM_SENDER_ID";
+
+        private static readonly object Locker = new object();
+
+        public RegistrationIntentService() : base("RegistrationIntentService")
+        {
+        }
+
+        protected override void OnHandleIntent(Intent intent)
+        {
+            try
+            {
+                // One registration at a time: the token call blocks while it talks to Google.
+                lock (Locker)
+                {
+                    var instanceId = InstanceID.GetInstance(this);
+                    var token = instanceId.GetToken(GcmSenderId, GoogleCloudMessaging.InstanceIdScope, null);
+
+                    Logger.Info("GCM token received", "OnHandleIntent");
+                    App.NotificationToken = token;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Without a token the app works on; it just gets no pushes until the next start.
+                Logger.Error(ex.ToString(), "OnHandleIntent");
+            }
+        }
+    }
+}

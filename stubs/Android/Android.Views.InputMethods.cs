@@ -1,0 +1,24 @@
+// Stand-in for Mono.Android's Android.Views.InputMethods: InputMethodManager. There is no soft
+// keyboard here to hide.
+using System;
+
+namespace Android.Views.InputMethods
+{
+    [Flags]
+    public enum HideSoftInputFlags
+    {
+        None = 0,
+    }
+
+    public sealed class InputMethodManager : Java.Lang.Object
+    {
+        internal InputMethodManager()
+        {
+        }
+
+        public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags)
+        {
+            return false;
+        }
+    }
+}
