@@ -1,8 +1,11 @@
 // Stands in for the Android head's DroidModule: the platform's registrations, in the same order and with
-// the same lifetimes. The SQLite connection opens on the database under the data folder; the platform
-// services are the Android head's own where they run here, the host's stand-ins (StandIns/) elsewhere.
+// the same lifetimes, of the Android head's own platform services (they run on the stand-ins of
+// stubs/Android), except where those can't work here: the VK and Facebook sign-ins (they log in inside
+// Android's Java runtime) and the dialog host (MainActivity shows dialogs as Android fragments), which
+// are the host's (StandIns/). The database and FileRepository's files are under the data folder.
 using Autofac;
-using EvdaLor.Host.StandIns;
+using EvdaLor.Droid;
+using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Mvvm;
 using EvdaLor.Services;
 using EvdaLor.Services.Purchses;
@@ -23,27 +26,34 @@ namespace EvdaLor.Host
 
         protected override void Load(ContainerBuilder builder)
         {
-            var fileRepository = new FolderFileRepository(host.FilesFolder);
-            var db = new SQLiteConnection(fileRepository.GetDbPath());
+            var activity = host.Activity;
+            var db = new SQLiteConnection(FileRepository.GetDbPath());
             host.Database = db;
 
             // As DroidModule: the screen manager, file repository and image resizer are also the
-            // dependency service's, for the views that ask it.
-            var screenManager = host.ScreenManager;
-            DependencyService.RegisterSingleton<IDeviceScreenManager>(screenManager);
+            // dependency service's (fresh ones for each app built in this process).
+            var deviceScreenManager = new DeviceScreenManager();
+            var fileRepository = new FileRepository();
+            DependencyService.RegisterSingleton<IDeviceScreenManager>(deviceScreenManager);
             DependencyService.RegisterSingleton<IFileRepository>(fileRepository);
-            DependencyService.RegisterSingleton<IImageResizer>(new HostImageResizer());
+            DependencyService.RegisterSingleton<IImageResizer>(new ImageResizer());
 
-            builder.RegisterInstance(host.AppsFlyer).As<IAppsFlyer>().SingleInstance();
-            builder.RegisterInstance(screenManager).As<IDeviceScreenManager>().SingleInstance();
+            var networkConnectionManager = new NetworkConnectionManager(activity);
+            var appsFlyer = new AppsFlyer(activity);
+
+            builder.RegisterInstance(appsFlyer).As<IAppsFlyer>().SingleInstance();
+            builder.RegisterInstance(deviceScreenManager).As<IDeviceScreenManager>().SingleInstance();
             builder.RegisterInstance(fileRepository).As<IFileRepository>().SingleInstance();
-            builder.RegisterInstance(host.NetworkConnection).As<INetworkConnectionManager>();
+            builder.RegisterInstance(networkConnectionManager).As<INetworkConnectionManager>();
             builder.RegisterInstance(host.VkSignIn).As<IBelmeMexSdk>().SingleInstance();
             builder.RegisterInstance(host.FacebookSignIn).As<IFacebookSdk>().SingleInstance();
-            builder.RegisterType<HostPurchaseService>().As<INativePurchaseService>().As<INativeInAppsProvider>().SingleInstance();
+            builder.RegisterType<EvdaLor.Droid.Infrastructure.PurchaseService>().As<INativePurchaseService>().As<INativeInAppsProvider>().SingleInstance();
+            // The activity stays the services' own (PurchaseService, NotificationServiceImpl); the
+            // dialog host is the host's.
+            builder.RegisterInstance(activity).AsSelf().SingleInstance();
             builder.RegisterInstance(host.DialogHost).As<IDialogHost>().SingleInstance();
             builder.RegisterInstance(db).AsSelf().SingleInstance();
-            builder.RegisterType<HostNotificationService>().As<NotificationService>().SingleInstance();
+            builder.RegisterType<NotificationServiceImpl>().As<NotificationService>().SingleInstance();
             builder.RegisterType<EmptyAppReceiptProvider>().As<IAppStoreReceiptProvider>().SingleInstance();
 
             // The host keeps the container, to find the current page and for tests.

@@ -10,6 +10,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
 using EvdaLor.Const;
+using EvdaLor.Droid;
+using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Host.Platform;
 using EvdaLor.Host.Rendering;
 using EvdaLor.Host.StandIns;
@@ -31,6 +33,8 @@ namespace EvdaLor.Host
         private readonly PlatformAlerts alerts;
         private readonly HostLogger logger;
         private readonly InputHandler input;
+        private const string DocumentsVariable = "XDG_DOCUMENTS_DIR";
+        private readonly string previousDocuments;
         private Page shownPage;
         private bool disposed;
 
@@ -60,15 +64,21 @@ namespace EvdaLor.Host
                 DependencyService.RegisterSingleton<Xamarin.Forms.Internals.ISystemResourcesProvider>(new HostSystemResourcesProvider());
                 alerts = new PlatformAlerts();
 
+                // Android's app files folder (SpecialFolder.Personal, FileRepository's) is the data
+                // folder's "files"; Android's activity, as the Android head's services know it.
+                previousDocuments = Environment.GetEnvironmentVariable(DocumentsVariable);
+                Environment.SetEnvironmentVariable(DocumentsVariable, FilesFolder);
+                Activity = Loop.Invoke(() => new MainActivity());
+
                 // MainActivity.Init (Localize) and the platform services 002 asks for that 004 lacks.
-                DependencyService.RegisterSingleton<EvdaLor.Localization.ILocalize>(new HostLocalize());
+                DependencyService.RegisterSingleton<EvdaLor.Localization.ILocalize>(new Localize());
                 DependencyService.RegisterSingleton<IMailSender>(MailSender);
                 DependencyService.RegisterSingleton<EvdaLor.Services.IGameAppManager>(GameAppManager);
 
                 // SplashActivity's loggers, then MainActivity's Logger.Init and main thread helper.
                 Logger.SetLoggers(logger, new Logger.CustomStorageLogger(new Logger.InMemoryLogStorage(100)));
                 Logger.Init();
-                MainThread.Initialize(new HostMainThread(Loop));
+                MainThread.Initialize(new MainThreadHelper());
                 Config.VerisionNoText = typeof(HostedApp).Assembly.GetName().Version?.ToString(3);
                 Config.ApiPath = Settings.ApiUrl;
 
@@ -89,7 +99,8 @@ namespace EvdaLor.Host
 
         public string DataFolder { get; }
 
-        /// <summary>FileRepository's folder (the database is db/club.db3 in it, as on the phone).</summary>
+        /// <summary>FileRepository's folder, Android's app files (the database is db/club.db3 in it, as on
+        /// the phone; the downloaded pages are under lib/).</summary>
         public string FilesFolder { get; }
 
         public MainLoop Loop { get; }
@@ -108,15 +119,15 @@ namespace EvdaLor.Host
 
         public SQLiteConnection Database { get; internal set; }
 
+        /// <summary>Android's activity (the stand-in's), as the Android head's services know it.</summary>
+        internal MainActivity Activity { get; }
+
         internal HostDialogHost DialogHost { get; } = new HostDialogHost();
         internal PlatformAlerts Alerts => alerts;
         internal VkSignIn VkSignIn { get; }
         internal FacebookSignIn FacebookSignIn { get; }
         internal HostMailSender MailSender { get; } = new HostMailSender();
         internal HostGameAppManager GameAppManager { get; } = new HostGameAppManager();
-        internal HostScreenManager ScreenManager { get; } = new HostScreenManager();
-        internal HostNetworkConnectionManager NetworkConnection { get; } = new HostNetworkConnectionManager();
-        internal HostAppsFlyer AppsFlyer { get; } = new HostAppsFlyer();
         internal HostPlatformServices PlatformServices => platformServices;
 
         /// <summary>Errors the app logged (Logger.Error), newest last.</summary>
@@ -182,12 +193,8 @@ namespace EvdaLor.Host
         /// <summary>A service of the app's container.</summary>
         public T Resolve<T>() => Run(() => Container.Resolve<T>());
 
-        /// <summary>Marks the billing stand-in's purchases of the tier paid ("*": every tier).</summary>
-        public static void SetPaid(string tierId)
-        {
-            lock (HostPurchaseService.PaidTiers)
-                HostPurchaseService.PaidTiers.Add(tierId);
-        }
+        /// <summary>Makes the billing stand-in's next purchase of the product (a price tier id) paid.</summary>
+        public static void SetNextPurchasePaid(string productId) => Xamarin.InAppBilling.InAppBillingStandIn.SetNextPurchasePaid(productId);
 
         public void Dispose()
         {
@@ -211,8 +218,7 @@ namespace EvdaLor.Host
                 Loop.Dispose();
                 Database?.Close();
                 ClearMessagingCenter();
-                lock (HostPurchaseService.PaidTiers)
-                    HostPurchaseService.PaidTiers.Clear();
+                Environment.SetEnvironmentVariable(DocumentsVariable, previousDocuments);
             }
             finally
             {

@@ -92,7 +92,7 @@ namespace EvdaLor.Host.Rendering
             var page = host.ShownPage();
             if (page != null && page.SendBackButtonPressed())
                 return "page";
-            host.ScreenManager.HideApplication();
+            DependencyService.Get<EvdaLor.Utils.IDeviceScreenManager>()?.HideApplication();
             return "background";
         }
 

@@ -475,6 +475,8 @@ namespace EvdaLor.Host.Rendering
             indent = saved + (depth > 0 ? 1 : 0);
             try
             {
+                if (item.GetType() == typeof(object))
+                    return; // a layout's placeholder row (the tablet's mirrored first row)
                 switch (item)
                 {
                     case string text:
@@ -541,12 +543,15 @@ namespace EvdaLor.Host.Rendering
                 lines.Add(line);
 
                 var buttons = new Line { Indent = indent + 1 };
+                var price = PriceOf(item);
                 foreach (var command in commands)
                 {
                     if (command == primary)
                         continue;
                     var c = command;
-                    buttons.Segments.Add(new Segment { Display = "[" + c.Name + "]", Match = c.Name, Tap = () => c.Run() });
+                    // A buy button shows the price, as the native cell's does.
+                    var label = !string.IsNullOrWhiteSpace(price) && (c.Name.StartsWith("Buy", StringComparison.Ordinal) || c.Name.StartsWith("Purchase", StringComparison.Ordinal)) ? c.Name + " " + price : c.Name;
+                    buttons.Segments.Add(new Segment { Display = "[" + label + "]", Match = label, Tap = () => c.Run() });
                 }
                 if (buttons.Segments.Count > 0)
                     lines.Add(buttons);
@@ -711,6 +716,17 @@ namespace EvdaLor.Host.Rendering
             {
                 return false;
             }
+        }
+
+        /// <summary>The price of what an item sells (its data's in-app offer), or null.</summary>
+        private static string PriceOf(object item)
+        {
+            foreach (var target in new[] { item }.Concat(DataOf(item)))
+            {
+                if (SafeGet(target.GetType().GetProperty("InApp", BindingFlags.Public | BindingFlags.Instance), target) is DataModel.InApp inApp)
+                    return inApp.IsFree ? Localization.AppResources.Free : inApp.Price;
+            }
+            return null;
         }
 
         /// <summary>The view models a row object holds in its properties.</summary>
