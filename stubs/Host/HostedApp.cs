@@ -187,6 +187,10 @@ namespace EvdaLor.Host
         /// of the active section (or of the modal page shown).</summary>
         public IViewModel CurrentViewModel => Run(() => TopView()?.ViewModel);
 
+        /// <summary>The top view on screen (the open dialog, else the active section's current page, or
+        /// the modal page shown).</summary>
+        public IView CurrentView => Run(TopView);
+
         /// <summary>The current view model as T (null when it is another type).</summary>
         public T ViewModel<T>() where T : class => CurrentViewModel as T;
 

@@ -64,6 +64,7 @@ namespace EvdaLor.Host.Rendering
         private const int MaxDepth = 4;
         private static readonly Regex textName = new Regex(
             @"^(Title|Name|Nick[Nn]ame|Nick|Text|Message|Description|Sub[Tt]itle|Caption|Header|Date|DateString|Price|PriceString|NumberString|ButtonText|CrystalText|InSeriesName|OwnerName|Level|LevelName|Email|FirstName|LastName|City|Result|Status|State)$|(Title|Name|Text|Message|String)$");
+        private static readonly Regex numberName = new Regex(@"^(Position|Score|Stars|LikeCount|CommentsCount)$");
         private static readonly Regex notText = new Regex(@"(Url|Image|Icon|Avatar|Cover|Path|Color|Font|Key|Token|Serialized|Logo|Id|Password)", RegexOptions.IgnoreCase);
 
         private readonly HostedApp host;
@@ -502,10 +503,13 @@ namespace EvdaLor.Host.Rendering
 
                 if (item == pageViewModel)
                 {
-                    // The page's header row, drawn from the page's view model itself.
-                    var header = Texts(item, includeData: true);
+                    // The page's header row, drawn from the page's view model itself: its texts, and
+                    // the data it shows (a profile's user, a leaderboard's podium).
+                    var header = Texts(item, includeData: false);
                     if (header.Count > 0)
                         Add(string.Join(" — ", header));
+                    foreach (var data in DataOf(item))
+                        RenderItem(data, pageViewModel, depth + 1);
                     return;
                 }
 
@@ -523,7 +527,7 @@ namespace EvdaLor.Host.Rendering
                         return;
                     }
                 }
-                var primary = commands.FirstOrDefault(c => c.Name.StartsWith("NavigateTo", StringComparison.Ordinal) || c.Name.StartsWith("ToDetails", StringComparison.Ordinal) || c.Name.StartsWith("Open", StringComparison.Ordinal));
+                var primary = commands.FirstOrDefault(c => c.Name.StartsWith("Navigate", StringComparison.Ordinal) || c.Name.StartsWith("ToDetails", StringComparison.Ordinal) || c.Name.StartsWith("Open", StringComparison.Ordinal));
                 var line = new Line { Indent = indent };
                 if (texts.Count == 0)
                     texts.Add(Describe(item));
@@ -792,12 +796,14 @@ namespace EvdaLor.Host.Rendering
         private List<string> Texts(object target, bool includeData)
         {
             var result = new List<string>();
-            AddTexts(target, result);
+            var numbers = new List<string>();
+            AddTexts(target, result, numbers);
             if (includeData)
             {
                 foreach (var data in DataOf(target))
-                    AddTexts(data, result);
+                    AddTexts(data, result, numbers);
             }
+            result.AddRange(numbers);
             return result;
         }
 
@@ -831,7 +837,7 @@ namespace EvdaLor.Host.Rendering
             }
         }
 
-        private void AddTexts(object target, List<string> result)
+        private void AddTexts(object target, List<string> result, List<string> numbers)
         {
             var properties = target.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .GroupBy(p => p.Name)
@@ -839,8 +845,14 @@ namespace EvdaLor.Host.Rendering
                 .OrderBy(p => TextPriority(p.Name));
             foreach (var property in properties)
             {
-                if (property.GetIndexParameters().Length > 0 || !textName.IsMatch(property.Name) || notText.IsMatch(property.Name))
+                if (property.GetIndexParameters().Length > 0 || notText.IsMatch(property.Name) || !textName.IsMatch(property.Name) && !numberName.IsMatch(property.Name))
                     continue;
+                if (property.PropertyType == typeof(int) && numberName.IsMatch(property.Name))
+                {
+                    // Numbers a cell shows: a place, a score, counts.
+                    numbers.Add(property.Name + " " + SafeGet(property, target));
+                    continue;
+                }
                 if (property.PropertyType != typeof(string) && property.PropertyType != typeof(FormattedString))
                     continue;
                 var value = SafeGet(property, target)?.ToString();
