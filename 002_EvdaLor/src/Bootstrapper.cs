@@ -44,17 +44,12 @@ namespace EvdaLor
 
 		public void StartApp<TViewModel> (Application application, IContainer container) where TViewModel : class, IViewModel
 		{
-			// On Android the first page enters the modal stack of DroidModalNavigationProvider, so modal
-			// pages pushed later pop back to it; the modal navigator runs its view model's show and reload.
-			if (Device.RuntimePlatform == Device.Android) {
-				container.Resolve<Navigation.IModalNavigator> ().PushModalAsync<TViewModel> ();
-				return;
-			}
-			var view = container.Resolve<IViewFactory> ().Resolve<TViewModel> ();
-			view.ViewModel.OnWillShow (true);
-			application.MainPage = (Page)view;
-			view.ViewModel.OnDidShow ();
-			view.ViewModel.ReloadDataAysnc ();
+			// The first page enters the modal stack, so modal pages pushed later pop back to it; the modal
+			// navigator runs its view model's show and reload. On Android DroidModalNavigationProvider
+			// makes it the main page; on iOS it goes on Forms' modal stack, over a blank main page.
+			if (Device.RuntimePlatform != Device.Android)
+				application.MainPage = new ContentPage ();
+			container.Resolve<Navigation.IModalNavigator> ().PushModalAsync<TViewModel> ();
 		}
 	}
 }

@@ -312,6 +312,9 @@ namespace EvdaLor.ViewModels.Main
         {
             if (Device.OS == TargetPlatform.iOS)
             {
+                // The start's own section display has just run: the gate waits out the
+                // navigator's 250 ms throttle, which would drop it.
+                await Task.Delay((int)Const.General.AnimationDuration);
                 await uiActionsSerivice.TryAuthAsync();
             }
         }
