@@ -21,7 +21,7 @@ namespace EvdaLor.Host.Rendering
         /// <summary>
         /// TEXT is matched against what the elements show: exactly first (case and spacing aside), then
         /// as a prefix, then as a part. "A > B" looks for B after A, within A's item; "B#2" takes the
-        /// second match.
+        /// second match (a "#2" after a space is text: "Keepers #2").
         /// </summary>
         public void Tap(string text)
         {
@@ -128,7 +128,7 @@ namespace EvdaLor.Host.Rendering
             var list = matches.ToList();
             var index = 0;
             var hash = query.LastIndexOf('#');
-            if (hash > 0 && int.TryParse(query.Substring(hash + 1), out var n) && n >= 1)
+            if (hash > 0 && query[hash - 1] != ' ' && int.TryParse(query.Substring(hash + 1), out var n) && n >= 1)
                 index = n - 1;
             return index < list.Count ? list[index].Segment : null;
         }
@@ -137,7 +137,7 @@ namespace EvdaLor.Host.Rendering
         private static IEnumerable<(Line Line, Segment Segment)> Matches(List<Line> lines, string query, Func<Segment, bool> accepts)
         {
             var hash = query.LastIndexOf('#');
-            if (hash > 0 && int.TryParse(query.Substring(hash + 1), out _))
+            if (hash > 0 && query[hash - 1] != ' ' && int.TryParse(query.Substring(hash + 1), out _))
                 query = query.Substring(0, hash);
             var wanted = Normalize(query);
             var all = lines.SelectMany(l => l.Segments.Where(accepts).Select(s => (Line: l, Segment: s))).ToList();

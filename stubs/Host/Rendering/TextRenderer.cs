@@ -443,6 +443,13 @@ namespace EvdaLor.Host.Rendering
             else if (viewModel is IListOrientedPageViewModel oriented)
                 items = host.Screen.Width > host.Screen.Height ? oriented.LandscapeCollection : oriented.PortraitCollection;
 
+            // A gallery (004's preview pager): the images it pages through.
+            if (viewModel.GetType().GetProperty("Images")?.GetValue(viewModel) is IEnumerable<string> images)
+            {
+                foreach (var image in images)
+                    Add("image: " + (Uri.TryCreate(image ?? "", UriKind.Absolute, out var uri) ? uri.AbsolutePath : image));
+            }
+
             if (items != null)
             {
                 var count = Math.Min(items.Count, MaxItems);
@@ -476,8 +483,8 @@ namespace EvdaLor.Host.Rendering
             indent = saved + (depth > 0 ? 1 : 0);
             try
             {
-                if (item.GetType() == typeof(object))
-                    return; // a layout's placeholder row (the tablet's mirrored first row)
+                if (item.GetType() == typeof(object) || item is bool)
+                    return; // a layout's placeholder row (the tablet's mirrored first row, the series list's spacer)
                 switch (item)
                 {
                     case string text:
@@ -492,6 +499,16 @@ namespace EvdaLor.Host.Rendering
                         return;
                     case ILoader loader:
                         RenderLoader(loader);
+                        return;
+                    case IEnumerable<DataModel.Subscription> _:
+                        return; // drawn in the series' header (004's FullSeriesCell)
+                    case DataModel.Subscription subscription:
+                        // 004's SubscriptionView: the running one with its end, the offer with its buy button.
+                        if (subscription.IsActive)
+                            Add("• " + subscription.ActivityTitle + " " + subscription.ExpirationDateString);
+                        Add("• " + string.Join(" — ", new[] { subscription.IsActive ? subscription.RenewTitle : subscription.Title, subscription.Discount > 0 && subscription.Discount < 100 ? subscription.DiscountString : null, subscription.Description }.Where(t => !string.IsNullOrWhiteSpace(t))));
+                        if (subscription.SubscribeCommand != null && CanExecute(subscription.SubscribeCommand, subscription))
+                            lines.Add(new Line { Indent = indent + 1, Segments = { new Segment { Display = "[Subscribe " + subscription.Price + "]", Match = "Subscribe " + subscription.Price, Tap = () => { if (subscription.SubscribeCommand.CanExecute(subscription)) subscription.SubscribeCommand.Execute(subscription); } } } });
                         return;
                     case ViewModels.Main.ProfileAttacher attacher:
                         // 004's AttachSocialLoginView.
@@ -510,6 +527,31 @@ namespace EvdaLor.Host.Rendering
                         Add(string.Join(" — ", header));
                     foreach (var data in DataOf(item))
                         RenderItem(data, pageViewModel, depth + 1);
+                    // The series or single the page is about (004's FullSeriesCell, the single's cell).
+                    foreach (var widget in WrappedItems(item).OfType<IWidget>().Where(w => !(w is ViewModels.Widgets.ShelfWidget)))
+                        RenderItem(widget, pageViewModel, depth + 1);
+                    return;
+                }
+
+                if (item is ViewModels.Widgets.CollectionAdapters.SeriesGroupList.Group group && group.HeaderData is ViewModels.Main.SeriesGroupViewModel groupHeader)
+                {
+                    // 004's AccordionHeaderCell: the years and numbers (tapping folds the group), and
+                    // unless folded the group's bundles, with a buy button showing the price.
+                    var titles = new[] { groupHeader.Model.LeftTitle, groupHeader.Model.RightTitle }.Where(t => !string.IsNullOrWhiteSpace(t)).ToList();
+                    if (group.ShowAccordionHeader && titles.Count > 0)
+                        AddTappable(string.Join(" — ", titles), () => group.CollapseCommand.Execute(null), null);
+                    foreach (var bundle in group.IsCollapsed ? new List<ViewModels.Main.BundleViewModel>() : groupHeader.Bundles)
+                    {
+                        if (bundle.IsPurchased)
+                        {
+                            Add("• " + bundle.Model.PurchasedBundleDescription);
+                            continue;
+                        }
+                        Add("• " + string.Join(" — ", new[] { bundle.Model.Title, bundle.Discount > 0 && bundle.Discount < 100 ? bundle.DiscountString : null, bundle.Model.Description }.Where(t => !string.IsNullOrWhiteSpace(t))));
+                        var b = bundle;
+                        if (b.PurchaseCommand != null && CanExecute(b.PurchaseCommand, b))
+                            lines.Add(new Line { Indent = indent + 1, Segments = { new Segment { Display = "[Purchase " + b.Price + "]", Match = "Purchase " + b.Price, Tap = () => { if (b.PurchaseCommand.CanExecute(b)) b.PurchaseCommand.Execute(b); } } } });
+                    }
                     return;
                 }
 
