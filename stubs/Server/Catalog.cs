@@ -186,7 +186,12 @@ namespace EvdaLor.Server
         public List<SocialData> Social { get; set; } = new List<SocialData>();
         /// <summary>Singles the user bought before the server started.</summary>
         public List<int> Owns { get; set; } = new List<int>();
+        /// <summary>Series subscriptions the user paid before the server started, each ending that many
+        /// days after the start (a month long).</summary>
+        public List<SubscriptionSeed> Subscriptions { get; set; } = new List<SubscriptionSeed>();
     }
+
+    public class SubscriptionSeed { public int SeriesId { get; set; } public int DaysLeft { get; set; } }
 
     /// <summary>A social account as the social network would vouch for it: its user id and access token.</summary>
     public class SocialData { public SocialNetwork Network { get; set; } public string Id { get; set; } public string Token { get; set; } }

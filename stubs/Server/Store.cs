@@ -304,6 +304,8 @@ namespace EvdaLor.Server
                 }
                 foreach (var singleId in data.Owns)
                     AddToLibrary(user, singleId, at);
+                foreach (var subscription in data.Subscriptions)
+                    user.Subscriptions[subscription.SeriesId] = (DateTime.UtcNow.AddDays(subscription.DaysLeft).AddMonths(-1), DateTime.UtcNow.AddDays(subscription.DaysLeft));
                 nextId = Math.Max(nextId, data.Id);
             }
             foreach (var pair in Catalog.Friendships)
