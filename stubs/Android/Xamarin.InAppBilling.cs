@@ -1,9 +1,9 @@
 // Stand-in for Xamarin.InAppBilling (Google Play in-app billing): the service connection, its billing
 // handler, Product, Purchase and the error type, as the Android head's PurchaseService calls them.
 //
-// The store here takes no money. It lists every product it is asked for (with no price: it has no
-// price list), owns nothing, and a purchase is not paid: buying reports that the user cancelled.
-// Only a test's own call to InAppBillingStandIn.SetNextPurchasePaid(productId) makes the next
+// The store here takes no money. It lists every product it is asked for (at the price of its tier, by
+// a plain rule: it has no price list), owns nothing, and a purchase is not paid: buying reports that
+// the user cancelled. Only a test's own call to InAppBillingStandIn.SetNextPurchasePaid(productId) makes the next
 // purchase of that product paid; that purchase is then owned until it is consumed. The connection
 // connects at once; every answer comes back on the caller's thread before the call returns.
 using System;
@@ -168,16 +168,24 @@ namespace Xamarin.InAppBilling
         public event Action<int, string> OnPurchaseConsumedError;
 
         /// <summary>
-        /// Every product asked for (a product id is never empty), with no price.
+        /// Every product asked for (a product id is never empty), at the price of its tier: a product id
+        /// ending in "tierN" costs N dollars less a cent ("evdalor.tier2": $1.99), any other one $0.99.
         /// </summary>
         public Task<IList<Product>> QueryInventoryAsync(IList<string> skuList, string itemType)
         {
             IList<Product> products = skuList
                 .Where(sku => !string.IsNullOrWhiteSpace(sku))
                 .Distinct()
-                .Select(sku => new Product { ProductId = sku, Type = itemType, Price = string.Empty, Price_Currency_Code = string.Empty })
+                .Select(sku => new Product { ProductId = sku, Type = itemType, Price = PriceOf(sku), Price_Currency_Code = "USD" })
                 .ToList();
             return Task.FromResult(products);
+        }
+
+        private static string PriceOf(string productId)
+        {
+            var tier = productId.LastIndexOf("tier", StringComparison.Ordinal);
+            var dollars = tier >= 0 && int.TryParse(productId.Substring(tier + 4), out var n) && n > 0 ? n : 1;
+            return "$" + (dollars - 0.01m).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public IList<Purchase> GetPurchases(string itemType)
