@@ -58,6 +58,9 @@ namespace EvdaLor.Host
                 // Forms.Init: the platform services, the device, the idiom, the system resources.
                 platformServices = new HostPlatformServices(Loop, Settings.IsIos ? Device.iOS : Device.Android, Path.Combine(DataFolder, "storage"));
                 Device.PlatformServices = platformServices;
+                // Forms keeps its animation ticker in a static, made from the platform services once a
+                // process: this app's loop gets one of its own (the last app's ran on its stopped loop).
+                Xamarin.Forms.Internals.Ticker.SetDefault(null);
                 Device.SetIdiom(Settings.IsTablet ? TargetIdiom.Tablet : TargetIdiom.Phone);
                 Screen = Settings.IsTablet ? new ScreenSize(800, 1232, 2, 24, 48) : new ScreenSize(360, 592, 3, 24, 48);
                 Device.Info = new HostDeviceInfo(Screen.Width, Screen.Height, Screen.Scale);
@@ -256,6 +259,10 @@ namespace EvdaLor.Host
             logger.ErrorLogged -= OnErrorLogged;
             logger.ErrorLogged += OnErrorLogged;
             Starts++;
+            // The app's sections live in a static (ScreenSectionConfig.Instance), new in each process on a
+            // phone: a new app here gets new ones (no pages of the last app, the platform's shop).
+            var fresh = (IScreenSectionConfig)Activator.CreateInstance(typeof(ScreenSectionConfig), nonPublic: true);
+            typeof(ScreenSectionConfig).GetProperty(nameof(IScreenSectionConfig.Sections)).SetValue(ScreenSectionConfig.Instance, fresh.Sections);
             var deviceInfo = new DeviceInfo(Settings.DeviceId, Settings.IsIos ? "iOS 12.0 (host)" : "Android 9 (host)", "EvdaLor Host",
                 Screen.Width, Screen.Height, Screen.Scale, Screen.CarrierHeight, Screen.MenuHeight, Screen.ShadowSize);
             var app = new App(deviceInfo, Restart, new HostModule(this));
