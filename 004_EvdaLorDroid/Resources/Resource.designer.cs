@@ -44,13 +44,175 @@ namespace EvdaLor.Droid
 		{
 			
 			// aapt resource value: 0x7F020000
-			public const int icon = 2130837504;
+			public const int AcceptUserArrow = 2130837504;
 			
 			// aapt resource value: 0x7F020001
-			public const int main_logo_grey = 2130837505;
+			public const int age0 = 2130837505;
 			
 			// aapt resource value: 0x7F020002
-			public const int shadow = 2130837506;
+			public const int age12 = 2130837506;
+			
+			// aapt resource value: 0x7F020003
+			public const int age16 = 2130837507;
+			
+			// aapt resource value: 0x7F020004
+			public const int age18 = 2130837508;
+			
+			// aapt resource value: 0x7F020005
+			public const int age6 = 2130837509;
+			
+			// aapt resource value: 0x7F020006
+			public const int AnonymIcon = 2130837510;
+			
+			// aapt resource value: 0x7F020007
+			public const int arrow_down = 2130837511;
+			
+			// aapt resource value: 0x7F020008
+			public const int arrow_top = 2130837512;
+			
+			// aapt resource value: 0x7F020009
+			public const int BubbleShape = 2130837513;
+			
+			// aapt resource value: 0x7F02000A
+			public const int card_shadow_effect = 2130837514;
+			
+			// aapt resource value: 0x7F02000B
+			public const int check = 2130837515;
+			
+			// aapt resource value: 0x7F02000C
+			public const int close = 2130837516;
+			
+			// aapt resource value: 0x7F02000D
+			public const int comment_off = 2130837517;
+			
+			// aapt resource value: 0x7F02000E
+			public const int comment_on = 2130837518;
+			
+			// aapt resource value: 0x7F02000F
+			public const int default_avatar_small = 2130837519;
+			
+			// aapt resource value: 0x7F020010
+			public const int Disclosure = 2130837520;
+			
+			// aapt resource value: 0x7F020011
+			public const int download_11 = 2130837521;
+			
+			// aapt resource value: 0x7F020012
+			public const int download_3 = 2130837522;
+			
+			// aapt resource value: 0x7F020013
+			public const int download_7 = 2130837523;
+			
+			// aapt resource value: 0x7F020014
+			public const int ic_arrow_right2 = 2130837524;
+			
+			// aapt resource value: 0x7F020015
+			public const int ic_mode_edit_white = 2130837525;
+			
+			// aapt resource value: 0x7F020016
+			public const int icon = 2130837526;
+			
+			// aapt resource value: 0x7F020017
+			public const int icon_author = 2130837527;
+			
+			// aapt resource value: 0x7F020018
+			public const int icon_bundle_blue = 2130837528;
+			
+			// aapt resource value: 0x7F020019
+			public const int icon_right_arrow = 2130837529;
+			
+			// aapt resource value: 0x7F02001A
+			public const int icon_series_upgate = 2130837530;
+			
+			// aapt resource value: 0x7F02001B
+			public const int leaderboard_top = 2130837531;
+			
+			// aapt resource value: 0x7F02001C
+			public const int leaderboardCupOrange = 2130837532;
+			
+			// aapt resource value: 0x7F02001D
+			public const int leaderboardCupWhite = 2130837533;
+			
+			// aapt resource value: 0x7F02001E
+			public const int LeftArrow = 2130837534;
+			
+			// aapt resource value: 0x7F02001F
+			public const int like_off = 2130837535;
+			
+			// aapt resource value: 0x7F020020
+			public const int like_on = 2130837536;
+			
+			// aapt resource value: 0x7F020021
+			public const int login_pregl_select = 2130837537;
+			
+			// aapt resource value: 0x7F020022
+			public const int main_logo_grey = 2130837538;
+			
+			// aapt resource value: 0x7F020023
+			public const int new_label = 2130837539;
+			
+			// aapt resource value: 0x7F020024
+			public const int orange_cup = 2130837540;
+			
+			// aapt resource value: 0x7F020025
+			public const int profile_message = 2130837541;
+			
+			// aapt resource value: 0x7F020026
+			public const int profile_setting_icon = 2130837542;
+			
+			// aapt resource value: 0x7F020027
+			public const int profile_users = 2130837543;
+			
+			// aapt resource value: 0x7F020028
+			public const int reject = 2130837544;
+			
+			// aapt resource value: 0x7F020029
+			public const int RejectUserArrow = 2130837545;
+			
+			// aapt resource value: 0x7F02002A
+			public const int resume_white = 2130837546;
+			
+			// aapt resource value: 0x7F02002B
+			public const int RigtArrow = 2130837547;
+			
+			// aapt resource value: 0x7F02002C
+			public const int rune_5_orange_ext = 2130837548;
+			
+			// aapt resource value: 0x7F02002D
+			public const int series_tick = 2130837549;
+			
+			// aapt resource value: 0x7F02002E
+			public const int shadow = 2130837550;
+			
+			// aapt resource value: 0x7F02002F
+			public const int spoiler_ic = 2130837551;
+			
+			// aapt resource value: 0x7F020030
+			public const int star_empty_rect = 2130837552;
+			
+			// aapt resource value: 0x7F020031
+			public const int star_rect = 2130837553;
+			
+			// aapt resource value: 0x7F020032
+			public const int StarsOf = 2130837554;
+			
+			// aapt resource value: 0x7F020033
+			public const int StarsOn = 2130837555;
+			
+			// aapt resource value: 0x7F020034
+			public const int sub_more = 2130837556;
+			
+			// aapt resource value: 0x7F020035
+			public const int trash_can_white = 2130837557;
+			
+			// aapt resource value: 0x7F020036
+			public const int update_network = 2130837558;
+			
+			// aapt resource value: 0x7F020037
+			public const int White_Background = 2130837559;
+			
+			// aapt resource value: 0x7F020038
+			public const int white_cup = 2130837560;
 			
 			static Drawable()
 			{
@@ -108,6 +270,9 @@ namespace EvdaLor.Droid
 			
 			// aapt resource value: 0x7F050001
 			public const int ThemeSplash = 2131034113;
+			
+			// aapt resource value: 0x7F050002
+			public const int SmallProgressBar = 2131034114;
 			
 			static Style()
 			{

@@ -77,6 +77,11 @@ namespace Android.App
             get { return actionBar ?? (actionBar = new ActionBar()); }
         }
 
+        public IWindowManager WindowManager
+        {
+            get { return (IWindowManager)GetSystemService(WindowService); }
+        }
+
         public FragmentManager FragmentManager
         {
             get { return fragmentManager ?? (fragmentManager = new FragmentManager()); }

@@ -12,10 +12,91 @@ namespace Android.Graphics.Drawables
 
     public abstract class Drawable : Java.Lang.Object
     {
+        public Rect Bounds { get; set; } = new Rect();
+
+        public virtual int IntrinsicWidth
+        {
+            get { return -1; }
+        }
+
+        public virtual int IntrinsicHeight
+        {
+            get { return -1; }
+        }
+
+        public virtual bool IsStateful
+        {
+            get { return false; }
+        }
+
+        public virtual int Opacity
+        {
+            get { return 0; }
+        }
+
+        public virtual void Draw(Canvas canvas)
+        {
+        }
+
+        public virtual void SetAlpha(int alpha)
+        {
+        }
+
+        public virtual void SetColorFilter(ColorFilter colorFilter)
+        {
+        }
+
+        protected virtual bool OnStateChange(int[] state)
+        {
+            return false;
+        }
+
+        public void InvalidateSelf()
+        {
+        }
+    }
+
+    public class ColorDrawable : Drawable
+    {
+        public ColorDrawable(Color color)
+        {
+            Color = color;
+        }
+
+        public Color Color { get; set; }
+    }
+
+    public class ShapeDrawable : Drawable
+    {
+        public ShapeDrawable(Android.Graphics.Drawables.Shapes.Shape s)
+        {
+            Shape = s;
+        }
+
+        public Android.Graphics.Drawables.Shapes.Shape Shape { get; set; }
+
+        public Paint Paint { get; } = new Paint();
     }
 
     public class GradientDrawable : Drawable
     {
+        public GradientDrawable()
+        {
+        }
+
+        public GradientDrawable(Orientation orientation, int[] colors)
+        {
+            Colors = colors;
+        }
+
+        public int[] Colors { get; private set; }
+
+        public enum Orientation
+        {
+            TopBottom = 0,
+            LeftRight = 6,
+        }
+
         public ShapeType Shape { get; private set; }
 
         public float CornerRadius { get; private set; }
@@ -42,9 +123,9 @@ namespace Android.Graphics.Drawables
             StrokeColor = color;
         }
 
-        public void SetColor(Color argb)
+        public void SetColor(int argb)
         {
-            Color = argb;
+            Color = new Color(argb);
         }
     }
 

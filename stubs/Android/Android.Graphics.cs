@@ -1,8 +1,10 @@
 // Stand-in for Mono.Android's Android.Graphics: Color, Point, Bitmap (with its Config and
-// CompressFormat), BitmapFactory, Canvas, Paint and Typeface, as the Android head calls them.
+// CompressFormat), BitmapFactory, Canvas, Paint, Typeface, the rectangles, points, Matrix, Path and
+// shaders, as the Android head calls them.
 // Bitmaps are real here: SkiaSharp decodes, scales, draws and encodes them. The application's own
 // resources are not packaged here, so a bitmap decoded from a resource is blank (1x1), as the
-// placeholder images are. A typeface loads no font: nothing is drawn with text.
+// placeholder images are. A typeface loads no font: nothing is drawn with text; a canvas draws
+// bitmaps and moves, and no shapes or paths.
 using System.IO;
 using System.Threading.Tasks;
 using SkiaSharp;
@@ -11,6 +13,11 @@ namespace Android.Graphics
 {
     public struct Color
     {
+        public Color(int argb)
+            : this((argb >> 16) & 0xff, (argb >> 8) & 0xff, argb & 0xff, (argb >> 24) & 0xff)
+        {
+        }
+
         public Color(int r, int g, int b, int a)
         {
             R = (byte)r;
@@ -27,9 +34,25 @@ namespace Android.Graphics
 
         public byte B { get; set; }
 
+        public static Color Transparent { get; } = new Color(0, 0, 0, 0);
+
+        public static Color Black { get; } = new Color(0, 0, 0, 255);
+
+        public static Color White { get; } = new Color(255, 255, 255, 255);
+
         public int ToArgb()
         {
             return (A << 24) | (R << 16) | (G << 8) | B;
+        }
+
+        public static Color Argb(int alpha, int red, int green, int blue)
+        {
+            return new Color(red, green, blue, alpha);
+        }
+
+        public static implicit operator int(Color color)
+        {
+            return color.ToArgb();
         }
     }
 
@@ -218,6 +241,13 @@ namespace Android.Graphics
             return Task.Run(() => DecodeByteArray(data, offset, length, opts));
         }
 
+        public static Bitmap DecodeStream(Stream stream)
+        {
+            var bytes = new MemoryStream();
+            stream.CopyTo(bytes);
+            return DecodeByteArray(bytes.ToArray(), 0, (int)bytes.Length);
+        }
+
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id)
         {
             return Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
@@ -236,11 +266,91 @@ namespace Android.Graphics
         public Canvas(Bitmap bitmap)
         {
             native = new SKCanvas(bitmap.Native);
+            Width = bitmap.Width;
+            Height = bitmap.Height;
+        }
+
+        public int Width { get; }
+
+        public int Height { get; }
+
+        public Rect ClipBounds
+        {
+            get { return new Rect(0, 0, Width, Height); }
         }
 
         public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint)
         {
             native.DrawBitmap(bitmap.Native, left, top);
+        }
+
+        public void DrawBitmap(Bitmap bitmap, Rect src, RectF dst, Paint paint)
+        {
+            native.DrawBitmap(bitmap.Native, src == null ? new SKRect(0, 0, bitmap.Width, bitmap.Height) : new SKRect(src.Left, src.Top, src.Right, src.Bottom), new SKRect(dst.Left, dst.Top, dst.Right, dst.Bottom));
+        }
+
+        public void DrawBitmap(Bitmap bitmap, Rect src, Rect dst, Paint paint)
+        {
+            DrawBitmap(bitmap, src, new RectF(dst.Left, dst.Top, dst.Right, dst.Bottom), paint);
+        }
+
+        public int Save()
+        {
+            return native.Save();
+        }
+
+        public int Save(SaveFlags saveFlags)
+        {
+            return native.Save();
+        }
+
+        public void Restore()
+        {
+            native.Restore();
+        }
+
+        public void Translate(float dx, float dy)
+        {
+            native.Translate(dx, dy);
+        }
+
+        public void Scale(float sx, float sy)
+        {
+            native.Scale(sx, sy);
+        }
+
+        public void Concat(Matrix matrix)
+        {
+        }
+
+        public bool ClipRect(RectF rect, Region.Op op)
+        {
+            return true;
+        }
+
+        public bool ClipPath(Path path)
+        {
+            return true;
+        }
+
+        public void DrawRect(float left, float top, float right, float bottom, Paint paint)
+        {
+        }
+
+        public void DrawRoundRect(RectF rect, float rx, float ry, Paint paint)
+        {
+        }
+
+        public void DrawCircle(float cx, float cy, float radius, Paint paint)
+        {
+        }
+
+        public void DrawPath(Path path, Paint paint)
+        {
+        }
+
+        public void DrawPaint(Paint paint)
+        {
         }
 
         protected override void Dispose(bool disposing)
@@ -250,8 +360,303 @@ namespace Android.Graphics
         }
     }
 
+    [System.Flags]
+    public enum SaveFlags
+    {
+        Matrix = 1,
+    }
+
+    public class Region : Java.Lang.Object
+    {
+        public enum Op
+        {
+            Difference = 0,
+            Intersect = 1,
+        }
+    }
+
+    public enum TypefaceStyle
+    {
+        Normal = 0,
+        Bold = 1,
+        Italic = 2,
+    }
+
     public class Paint : Java.Lang.Object
     {
+        public Paint()
+        {
+        }
+
+        public Paint(PaintFlags flags)
+        {
+        }
+
+        public Color Color { get; set; }
+
+        public int Alpha { get; set; } = 255;
+
+        public float StrokeWidth { get; set; }
+
+        public bool AntiAlias { get; set; }
+
+        public float TextSize { get; set; }
+
+        public int[] DrawableState { get; set; }
+
+        public Typeface Typeface { get; private set; }
+
+        public Shader Shader { get; private set; }
+
+        public Xfermode Xfermode { get; private set; }
+
+        public Style PaintStyle { get; private set; }
+
+        public void SetStyle(Style style)
+        {
+            PaintStyle = style;
+        }
+
+        public Typeface SetTypeface(Typeface typeface)
+        {
+            return Typeface = typeface;
+        }
+
+        public Shader SetShader(Shader shader)
+        {
+            return Shader = shader;
+        }
+
+        public Xfermode SetXfermode(Xfermode xfermode)
+        {
+            return Xfermode = xfermode;
+        }
+
+        public float MeasureText(string text)
+        {
+            return (text?.Length ?? 0) * TextSize / 2;
+        }
+
+        public enum Style
+        {
+            Fill = 0,
+            Stroke = 1,
+            FillAndStroke = 2,
+        }
+    }
+
+    [System.Flags]
+    public enum PaintFlags
+    {
+        AntiAlias = 1,
+        UnderlineText = 8,
+    }
+
+    public class Rect : Java.Lang.Object
+    {
+        public Rect()
+        {
+        }
+
+        public Rect(int left, int top, int right, int bottom)
+        {
+            Set(left, top, right, bottom);
+        }
+
+        public int Left { get; set; }
+
+        public int Top { get; set; }
+
+        public int Right { get; set; }
+
+        public int Bottom { get; set; }
+
+        public int Width()
+        {
+            return Right - Left;
+        }
+
+        public int Height()
+        {
+            return Bottom - Top;
+        }
+
+        public void Set(int left, int top, int right, int bottom)
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+    }
+
+    public class RectF : Java.Lang.Object
+    {
+        public RectF()
+        {
+        }
+
+        public RectF(float left, float top, float right, float bottom)
+        {
+            Set(left, top, right, bottom);
+        }
+
+        public float Left { get; set; }
+
+        public float Top { get; set; }
+
+        public float Right { get; set; }
+
+        public float Bottom { get; set; }
+
+        public float Width()
+        {
+            return Right - Left;
+        }
+
+        public float Height()
+        {
+            return Bottom - Top;
+        }
+
+        public void Set(float left, float top, float right, float bottom)
+        {
+            Left = left;
+            Top = top;
+            Right = right;
+            Bottom = bottom;
+        }
+    }
+
+    public class PointF : Java.Lang.Object
+    {
+        public float X { get; set; }
+
+        public float Y { get; set; }
+
+        public void Set(float x, float y)
+        {
+            X = x;
+            Y = y;
+        }
+    }
+
+    public class Matrix : Java.Lang.Object
+    {
+        public const int MscaleX = 0;
+
+        public void Set(Matrix src)
+        {
+        }
+
+        public bool PostTranslate(float dx, float dy)
+        {
+            return true;
+        }
+
+        public bool PostScale(float sx, float sy, float px, float py)
+        {
+            return true;
+        }
+
+        public bool SetRectToRect(RectF src, RectF dst, ScaleToFit stf)
+        {
+            return true;
+        }
+
+        public void GetValues(float[] values)
+        {
+        }
+
+        public bool MapRect(RectF dst, RectF src)
+        {
+            dst.Set(src.Left, src.Top, src.Right, src.Bottom);
+            return true;
+        }
+
+        public enum ScaleToFit
+        {
+            Fill = 0,
+            Start = 1,
+            Center = 2,
+            End = 3,
+        }
+    }
+
+    public class Path : Java.Lang.Object
+    {
+        public void MoveTo(float x, float y)
+        {
+        }
+
+        public void LineTo(float x, float y)
+        {
+        }
+
+        public void Close()
+        {
+        }
+
+        public void AddRect(float left, float top, float right, float bottom, Direction dir)
+        {
+        }
+
+        public void SetFillType(FillType ft)
+        {
+        }
+
+        public enum Direction
+        {
+            Cw = 0,
+            Ccw = 1,
+        }
+
+        public enum FillType
+        {
+            Winding = 0,
+            EvenOdd = 1,
+        }
+    }
+
+    public class Shader : Java.Lang.Object
+    {
+        public enum TileMode
+        {
+            Clamp = 0,
+            Repeat = 1,
+            Mirror = 2,
+        }
+    }
+
+    public class RadialGradient : Shader
+    {
+        public RadialGradient(float centerX, float centerY, float radius, Color centerColor, Color edgeColor, TileMode tileMode)
+        {
+        }
+    }
+
+    public class ColorFilter : Java.Lang.Object
+    {
+    }
+
+    public class Xfermode : Java.Lang.Object
+    {
+    }
+
+    public class PorterDuffXfermode : Xfermode
+    {
+        public PorterDuffXfermode(PorterDuff.Mode mode)
+        {
+        }
+    }
+
+    public class PorterDuff : Java.Lang.Object
+    {
+        public enum Mode
+        {
+            Clear = 0,
+            SrcIn = 5,
+        }
     }
 
     public sealed class Typeface : Java.Lang.Object

@@ -50,6 +50,7 @@ namespace Android.OS
         Honeycomb = 11,
         JellyBeanMr1 = 17,
         JellyBeanMr2 = 18,
+        KitkatWatch = 20,
         Lollipop = 21,
     }
 
@@ -156,6 +157,27 @@ namespace Android.OS
             {
                 System.Environment.Exit(0);
             }
+        }
+    }
+
+    public sealed class Looper : Java.Lang.Object
+    {
+        private Looper()
+        {
+        }
+
+        public static Looper MainLooper { get; } = new Looper();
+    }
+
+    public class Handler : Java.Lang.Object
+    {
+        public Handler(Looper looper)
+        {
+        }
+
+        public bool Post(Action r)
+        {
+            return Android.Views.View.Schedule(r, 0);
         }
     }
 }

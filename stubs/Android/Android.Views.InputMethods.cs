@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Views.InputMethods: InputMethodManager. There is no soft
+// Stand-in for Mono.Android's Android.Views.InputMethods: InputMethodManager and ImeAction. There is no soft
 // keyboard here to hide.
 using System;
 
@@ -8,6 +8,11 @@ namespace Android.Views.InputMethods
     public enum HideSoftInputFlags
     {
         None = 0,
+    }
+
+    public enum ImeAction
+    {
+        Search = 3,
     }
 
     public sealed class InputMethodManager : Java.Lang.Object

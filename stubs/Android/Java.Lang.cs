@@ -97,6 +97,10 @@ namespace Java.Lang
         }
     }
 
+    public interface ICharSequence : IJavaObject
+    {
+    }
+
     public interface IRunnable : IJavaObject
     {
         void Run();
@@ -139,6 +143,11 @@ namespace Java.Lang
         public static int ParseInt(string s)
         {
             return int.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public static string ToHexString(int i)
+        {
+            return i.ToString("x");
         }
     }
 

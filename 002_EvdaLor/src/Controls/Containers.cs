@@ -16,6 +16,13 @@ namespace EvdaLor.Controls
 	}
 
 	/// <summary>
+	/// A content box that the platform draws with a soft grey shadow around its content.
+	/// </summary>
+	public class ShadowView : ContentView
+	{
+	}
+
+	/// <summary>
 	/// A content box with rounded corners; the platform draws the background with CornerRadius.
 	/// </summary>
 	public class ExtFrame : ContentView

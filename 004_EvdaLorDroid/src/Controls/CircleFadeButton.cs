@@ -29,7 +29,7 @@ namespace EvdaLor.Droid.Controls
             public ButtonDrawable(Color pressedColor)
             {
                 pressed = new Paint {Color = pressedColor};
-                pressed.SetStyle(Paint.Style.Fill);
+                pressed.SetStyle(Android.Graphics.Paint.Style.Fill);
             }
 
             public override bool IsStateful => true;

@@ -135,7 +135,7 @@ namespace EvdaLor.Droid.Controls
 		public void UpdateState(ProgressReporter reporter)
 		{
 			// While the length is unknown, only the spinner shows; buttons and bar are hidden.
-			if (reporter.State == ProgressState.UnknownLength)
+			if (reporter.State == ProgressState.LoadingPages)
 			{
                 pageLoader.Visibility = ViewStates.Visible;
 				pause.Visibility = ViewStates.Gone;

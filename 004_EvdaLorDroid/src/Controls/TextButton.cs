@@ -90,7 +90,7 @@ namespace EvdaLor.Droid.Controls
 			{
 				this.label = new TextView(context) {Typeface = Themes.Bold, Gravity = GravityFlags.Center};
 				this.TextColor = Themes.WhiteFontColor;
-				this.TextSize = Const.Fonts.MediumFontSize;
+				this.TextSize = (float)Const.Fonts.MediumFontSize;
 				this.AddView(label);
 				// The progress indicator is a square of the given height, pinned left and
 				// vertically centered, inset by half the theme spacing.

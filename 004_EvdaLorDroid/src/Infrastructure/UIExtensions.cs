@@ -12,7 +12,7 @@ namespace EvdaLor.Droid.Infrastructure
 {
 	static class UIExtensions
 	{
-	    public static Drawable GetBordeDrawable(Color borderColor, Color backgroundColor, int borderThickness)
+	    public static Drawable GetBordeDrawable(this Color borderColor, Color backgroundColor, int borderThickness)
 	    {
 	        var result = new GradientDrawable();
 	        result.SetShape(ShapeType.Rectangle);
@@ -34,7 +34,7 @@ namespace EvdaLor.Droid.Infrastructure
 	        return result;
 	    }
 
-        public static Drawable GetRoundedDrawable(Color backgroundColor, int cornerRadius)
+        public static Drawable GetRoundedDrawable(this Color backgroundColor, int cornerRadius)
         {
             var result = new GradientDrawable();
             result.SetShape(ShapeType.Rectangle);

@@ -9,6 +9,7 @@ namespace EvdaLor.Droid.Renderers
     using EvdaLor.Controls;
     using Xamarin.Forms;
     using Xamarin.Forms.Platform.Android;
+    using EvdaLor.Droid.Infrastructure;
 
     /// <summary>
     /// Entry with the same border styling as ExtEditor. It can optionally offer a search key on the

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Graphics;
 using EvdaLor.Controls;
 using EvdaLor.Droid.Renderers;
-using EvdaLor.Views.Store;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Android.Content;
 using Android.Graphics;
 using Android.Views;
-using EvdaLor.Api;
 using System.Threading.Tasks;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
@@ -288,7 +287,7 @@ namespace EvdaLor.Droid.Renderers
                 // coordinates whose last value is 1 for a leftward fling and 0 for a rightward
                 // one.
                 if (Math.Abs(dy) > Math.Abs(dx)) return true;
-                Element.OnTap(new ComicsMath.CanvasPoint(float.NaN, float.NaN, dx < 0 ? 1 : 0));
+                Element.OnTap(new EvdaLor.Models.Reader.ComicsMath.CanvasPoint(float.NaN, float.NaN, dx < 0 ? 1 : 0, 0));
             }
             return true;
         }

@@ -54,8 +54,8 @@ namespace EvdaLor.Droid.Renderers
                 this.boxView = boxView;
             }
 
-            public ShapeType ShapeType => boxView.IsCircle ? ShapeType.Circle : ShapeType.RoundedRectangle;
-            public float CornerRadius => (float)boxView.CornerRadius;
+            public ShapeType ShapeType => boxView.IsCircle ? ShapeType.Circle : ShapeType.Box;
+            public float CornerRadius => (float)boxView.CornerRadius.TopLeft;
             public float StrokeWidth => boxView.BorderThickness ;
             public Color StrokeColor => boxView.BorderColor;
             public Color Color => boxView.Color;

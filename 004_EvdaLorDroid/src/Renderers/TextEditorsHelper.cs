@@ -10,6 +10,7 @@ namespace EvdaLor.Droid.Renderers
     using Xamarin.Forms;
     using Xamarin.Forms.Platform.Android;
     using CTextEditor = global::EvdaLor.Controls.ITextEditor;
+    using Themes = EvdaLor.Droid.Themes;
 
     internal static class TextEditorsHelper
     {
@@ -48,7 +49,7 @@ namespace EvdaLor.Droid.Renderers
             native.SetTextSize(ComplexUnitType.Dip, (float)Fonts.MediumFontSize);
             native.Typeface = Themes.Bold;
             // Entries get centred text. Padding here is in raw pixels, not scaled by density.
-            if (platform is Controls.ExtEntry)
+            if (platform is global::EvdaLor.Controls.ExtEntry)
             {
                 native.Gravity = GravityFlags.Center;
                 native.SetPadding(2, 2, 2, 2);

@@ -7,7 +7,6 @@ using EvdaLor.Const;
 using EvdaLor.Converters;
 using EvdaLor.DataModel;
 using EvdaLor.Droid.Controls;
-using EvdaLor.Droid.Customs;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Mvvm;
 using Java.Lang;

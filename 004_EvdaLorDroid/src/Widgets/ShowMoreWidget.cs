@@ -61,7 +61,7 @@ namespace EvdaLor.Droid.Widgets
 				{
 					currentLoader?.OnError();
 				},
-				() => this.currentLoader?.State == LoaderState.ServerError,
+				() => this.currentLoader?.State == LoaderState.NetworkError,
 				true);
         }
 
@@ -139,26 +139,26 @@ namespace EvdaLor.Droid.Widgets
 			{
 					// LoadingFailed looks the same as Loading: a spinner and no retry. Only
 					// ServerError offers a tap.
-					case LoaderState.LoadingFailed:
+					case LoaderState.CanLoadMore:
 					case LoaderState.Loading:
 						this.text.Text = this.loading;
 						this.progress.Visibility = ViewStates.Visible;
 						this.networkErrorView.Visibility = ViewStates.Gone;
 						this.Enabled = false;
 						break;
-					case LoaderState.Ended:
+					case LoaderState.Completed:
 						this.text.Text = this.noMoreItems;
 						this.progress.Visibility = ViewStates.Gone;
 						this.networkErrorView.Visibility = ViewStates.Gone;
 						this.Enabled = false;
 						break;
-					case LoaderState.ServerError:
+					case LoaderState.NetworkError:
 						this.text.Text = this.serverError;
 						this.progress.Visibility = ViewStates.Gone;
 						this.networkErrorView.Visibility = ViewStates.Visible;
 						this.Enabled = true;
 						break;
-					case LoaderState.Empty:
+					case LoaderState.NoOneItem:
 						this.text.Text = this.noItems;
 						this.progress.Visibility = ViewStates.Gone;
 						this.networkErrorView.Visibility = ViewStates.Gone;

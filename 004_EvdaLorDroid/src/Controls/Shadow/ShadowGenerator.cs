@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Graphics;
-using Android.Support.V4.Graphics;
 using Android.Renderscripts;
 
 namespace EvdaLor.Droid.Controls.Shadow

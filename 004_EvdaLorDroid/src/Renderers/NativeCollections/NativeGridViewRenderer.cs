@@ -14,6 +14,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
 using ViewExtensions = EvdaLor.Droid.Infrastructure.ViewExtensions;
+using Rect = Android.Graphics.Rect;
 
 namespace EvdaLor.Droid.Renderers.NativeCollections
 {

@@ -11,7 +11,7 @@ using FFImageLoading.Views;
 using Xamarin.Forms;
 using Color = Xamarin.Forms.Color;
 
-[assembly: ExportRenderer(typeof(AchievementsGridView), typeof(ProfileGridViewRenderer))]
+[assembly: ExportRenderer(typeof(EvdaLor.Views.Profile.ProfileGridView), typeof(ProfileGridViewRenderer))]
 
 namespace EvdaLor.Droid.Renderers.NativeCollections
 {

@@ -12,7 +12,7 @@ using FFImageLoading.Views;
 using Xamarin.Forms;
 using Color = Xamarin.Forms.Color;
 
-[assembly: ExportRenderer(typeof(SkinsShelfView), typeof(SkinsShelfViewRenderer))]
+[assembly: ExportRenderer(typeof(EvdaLor.Views.Profile.SkinsShelfView), typeof(SkinsShelfViewRenderer))]
 
 namespace EvdaLor.Droid.Renderers.NativeCollections
 {

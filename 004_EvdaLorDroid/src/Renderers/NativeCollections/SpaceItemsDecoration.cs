@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Xamarin.Forms;
+using Rect = Android.Graphics.Rect;
 
 namespace EvdaLor.Droid.Renderers.NativeCollections
 {

@@ -21,6 +21,7 @@ using Xamarin.Forms;
 using GridLayoutManager = Android.Support.V7.Widget.GridLayoutManager;
 using View = Android.Views.View;
 using Series = EvdaLor.DataModel.Series;
+using Rect = Android.Graphics.Rect;
 
 namespace EvdaLor.Droid.Renderers.NativeViews
 {

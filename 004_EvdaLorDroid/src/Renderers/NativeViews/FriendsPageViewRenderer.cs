@@ -186,7 +186,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             public void PopulateLayout()
             {
                 Typeface = Themes.Bold;
-                SetTextSize(ComplexUnitType.Dip, Const.Fonts.ExtraLargeFontSize);
+                SetTextSize(ComplexUnitType.Dip, (float)Const.Fonts.ExtraLargeFontSize);
                 SetTextColor(Themes.GreyFontColor);
                 Gravity = GravityFlags.Left;
             }
@@ -206,7 +206,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             public void PopulateLayout()
             {
                 Typeface = Themes.Regular;
-                SetTextSize(ComplexUnitType.Dip, Const.Fonts.MediumFontSize);
+                SetTextSize(ComplexUnitType.Dip, (float)Const.Fonts.MediumFontSize);
                 SetTextColor(Themes.DarkFontColor);
                 Gravity = GravityFlags.Center;
                 SetPadding(Themes.Spacing, Themes.Spacing, Themes.Spacing, Themes.Spacing);

@@ -24,6 +24,7 @@ using EvdaLor.Mvvm;
 using EvdaLor.ViewModels.Main;
 using FFImageLoading.Extensions;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
 using Color = Android.Graphics.Color;
 using ListView = Android.Widget.ListView;

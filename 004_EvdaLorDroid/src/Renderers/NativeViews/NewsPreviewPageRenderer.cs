@@ -4,13 +4,12 @@ using Android.Content;
 using Android.Support.V4.View;
 using Android.Views;
 using Android.Widget;
-using EvdaLor.Controls.NativeViews;
 using EvdaLor.Droid.Renderers.NativeViews;
 using EvdaLor.Droid.Renderers.NativeViews.Base;
 using EvdaLor.ViewModels.Main;
 using Square.Picasso;
 
-[assembly: Xamarin.Forms.ExportRenderer(typeof(NewsPreviewPageView), typeof(NewsPreviewPageRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.NewsPreviewPageContent), typeof(NewsPreviewPageRenderer))]
 
 namespace EvdaLor.Droid.Renderers.NativeViews
 {

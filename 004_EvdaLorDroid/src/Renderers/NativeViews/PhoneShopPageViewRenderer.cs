@@ -22,6 +22,7 @@ using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Widgets;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using View = Android.Views.View;
 
 namespace EvdaLor.Droid.Renderers.NativeViews
 {

@@ -44,7 +44,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 				case StartPageAdapter.AttacherId:
 					return new AttachSocialLoginView(Context);
 				case StartPageAdapter.NewId:
-					return new NewsWidget(Context, ViewModel.NavigateToDetailsCommand, ViewModel.LikeNewsCommand);
+					return new NewsWidget(Context, ViewModel.NavigateToDetailsCommand, ViewModel.LikeNewsCommand, true);
 				case StartPageAdapter.NewNoImageId:
 					return new NewsWidget(Context, ViewModel.NavigateToDetailsCommand, ViewModel.LikeNewsCommand, false);
 				case StartPageAdapter.UserActionSingleId:

@@ -18,7 +18,7 @@ using FFImageLoading.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportRenderer(typeof(PageCommentLayout), typeof(ReaderPageCommentPageRenderer))]
+[assembly: ExportRenderer(typeof(ReaderCommentPageContent), typeof(ReaderPageCommentPageRenderer))]
 
 namespace EvdaLor.Droid.Renderers.NativeViews
 {

@@ -23,6 +23,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
     using EvdaLor.Droid.Widgets.SingleCells;
     using EvdaLor.Localization;
     using ImageButton = EvdaLor.Droid.Controls.ImageButton;
+    using Themes = EvdaLor.Droid.Themes;
 
     /// <summary>
     /// Search results list for the comics app: registers one native cell type per search template
@@ -235,7 +236,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                 {
                     Weight = 1
                 });
-                this.requestButtonsLayout.AddView(Themes.GetSpaceView(this.Context, Themes.Spacing, horizontal: true));
+                this.requestButtonsLayout.AddView(Themes.GetSpaceView(this.Context, Themes.Spacing, isHorizontal: true));
                 this.requestButtonsLayout.AddView(this.rejectButton, new LinearLayout.LayoutParams(0, LayoutParams.MatchParent)
                 {
                     Weight = 1
@@ -363,7 +364,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                     this.multiButton.SetVisualStyle(Themes.GreyNormalColor, Themes.GreyPressedColor);
                     this.multiButton.Command = vm?.CancelRequestCommand;
                 }
-                else if (friend.Status == FriendStatus.Request)
+                else if (friend.Status == FriendStatus.Requested)
                 {
                     this.requestButtonsLayout.Visibility = ViewStates.Visible;
                     this.multiButton.Visibility = ViewStates.Gone;

@@ -8,7 +8,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Support.V4.Widget;
 using Android.Support.V7.Widget;
-using Android.Support.V7.Widget.Helper;
 using Android.Views;
 using EvdaLor.DataModel;
 using EvdaLor.Droid.Controls;
@@ -32,7 +31,7 @@ using Xamarin.Forms.Platform.Android;
 using EvdaLor.Localization;
 
 [assembly:
-    Xamarin.Forms.ExportRenderer(typeof(SeriesPageContentView<SeriesViewModel>), typeof(SeriesPageViewRenderer))]
+    Xamarin.Forms.ExportRenderer(typeof(SeriesLibraryPageContent), typeof(SeriesPageViewRenderer))]
 
 namespace EvdaLor.Droid.Renderers.NativeViews
 {

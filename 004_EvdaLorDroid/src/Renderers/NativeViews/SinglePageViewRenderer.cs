@@ -22,6 +22,7 @@ using EvdaLor.Localization;
 using EvdaLor.Services;
 using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Widgets;
+using EvdaLor.Utils;
 
 namespace EvdaLor.Droid.Renderers.NativeViews
 {

@@ -28,6 +28,7 @@ using ContextExtensions = Xamarin.Forms.Platform.Android.ContextExtensions;
 using Point = Xamarin.Forms.Point;
 using TextChangedEventArgs = Android.Text.TextChangedEventArgs;
 using View = Android.Views.View;
+using Rect = Android.Graphics.Rect;
 
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
@@ -495,7 +496,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                 // The user passed in must not be null, or building the cell fails.
                 this.nickname.Text = user.Nickname;
                 this.level.Text = user.Level.ToString();
-                this.avatar.SetData(user.SmallAvatarUrl);
+                this.avatar.SetData(user.SmallAvatarUrl, null);
 
                 this.SetMinimumWidth(Const.SubPage.Width.ToPixels());
             }

@@ -167,7 +167,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 				Text = Localization.AppResources.MySeries;
 				Typeface = Themes.Bold;
 				Gravity = GravityFlags.CenterVertical | GravityFlags.Left;
-				SetTextSize(Android.Util.ComplexUnitType.Dip, Const.Fonts.ExtraLargeFontSize);
+				SetTextSize(Android.Util.ComplexUnitType.Dip, (float)Const.Fonts.ExtraLargeFontSize);
 				SetTextColor(Themes.GreyFontColor);
 				SetMinimumHeight(Const.Shelf.HeaderHeight.ToPixels());
 				SetMinimumWidth(Const.RootPage.PanelWidth.ToPixels());

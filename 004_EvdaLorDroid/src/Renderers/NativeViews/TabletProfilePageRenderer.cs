@@ -6,7 +6,6 @@ using Android.Widget;
 using EvdaLor.Droid.Renderers.NativeCollections;
 using EvdaLor.Droid.Renderers.NativeViews;
 using EvdaLor.Droid.Renderers.NativeViews.Base;
-using EvdaLor.Droid.Renderers.NativeViews.Tablet;
 using EvdaLor.Droid.Widgets.Profile;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Profile;
@@ -18,7 +17,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Collections.ObjectModel;
-using EvdaLor.Droid.Helpers;
 using FFImageLoading.Extensions;
 using EvdaLor.Droid.Infrastructure;
 

@@ -9,15 +9,12 @@ using Android.Support.V7.Widget;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using EvdaLor.Api.Infrastructure;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;
 using EvdaLor.Droid.Renderers.NativeViews.Base;
-using EvdaLor.Droid.Widgets.Messenger;
 using EvdaLor.Droid.Widgets.Profile;
 using EvdaLor.Droid.Widgets.Shelves;
-using EvdaLor.Droid.Widgets.UI;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Profile;
 

@@ -22,7 +22,7 @@ using EvdaLor.Const;
 using Android.Support.V7.Widget;
 
 [assembly:
-    ExportRenderer(typeof(WriteCommentPageContent), typeof(WriteCommentPageViewRenderer))]
+    ExportRenderer(typeof(EvdaLor.Views.Main.WriteCommentPageContent), typeof(WriteCommentPageViewRenderer))]
 
 namespace EvdaLor.Droid.Renderers.NativeViews
 {

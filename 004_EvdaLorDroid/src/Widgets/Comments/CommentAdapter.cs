@@ -9,6 +9,7 @@ using EvdaLor.DataModel;
 using EvdaLor.Mvvm;
 using EvdaLor.Services;
 using EvdaLor.Utils;
+using IViewFactory = EvdaLor.Droid.Renderers.NativeViews.IViewFactory;
 
 namespace EvdaLor.Droid.Widgets.Comments {
   /// <summary>
@@ -24,7 +25,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
 
     private readonly IViewFactory viewFactory;
     private News news;
-    private SortType sortType = SortType.Date;
+    private SortType sortType = SortType.None;
     private IList<Comment> comments;
 
     public CommentAdapter(IViewFactory viewFactory, ExtRecyclerView recycler) : base(recycler) {
@@ -50,7 +51,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
       {
         var count = Comments?.Count ?? 0;
         if (News != null) count++;
-        if (SortType != SortType.Date) count++;
+        if (SortType != SortType.None) count++;
         return count;
       }
     }
@@ -92,12 +93,12 @@ namespace EvdaLor.Droid.Widgets.Comments {
 
         var offset = News == null ? 0 : 1;
 
-        if (sortType != SortType.Date && value != SortType.Date) {
+        if (sortType != SortType.None && value != SortType.None) {
           sortType = value;
 
           NotifyChanged(NotifyCollectionChangedAction.Replace, offset);
         } 
-        else if (value != SortType.Date) {
+        else if (value != SortType.None) {
           sortType = value;
 
           NotifyChanged(NotifyCollectionChangedAction.Add, offset);
@@ -121,7 +122,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
         if (comments == value) return;
 
         var offset = News == null ? 0 : 1;
-        if (SortType != SortType.Date) offset++;
+        if (SortType != SortType.None) offset++;
 
         var oldNoticationCollection = comments as INotifyCollectionChanged;
         if(oldNoticationCollection != null)
@@ -164,9 +165,9 @@ namespace EvdaLor.Droid.Widgets.Comments {
       if (position == 0 && News != null) return HeaderId;
 
       position -= (News == null) ? 0 : 1;
-      if (position == 0 && SortType != SortType.Date) return SwitchTypeId;
+      if (position == 0 && SortType != SortType.None) return SwitchTypeId;
 
-      if (SortType != SortType.Date) position--;
+      if (SortType != SortType.None) position--;
 
       var cell = Comments[position];
       return (cell is ILoader) ? ShowMoreId : CommentId;      
@@ -177,12 +178,12 @@ namespace EvdaLor.Droid.Widgets.Comments {
       if (viewType == SwitchTypeId) return SortType;
 
       var offset = (News == null) ? 0 : 1;
-      if (sortType != SortType.Date) offset++;
+      if (sortType != SortType.None) offset++;
       return Comments[position - offset];
     }
     private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) {
       var offset = (News == null) ? 0 : 1;
-      if (SortType != SortType.Date) offset++;
+      if (SortType != SortType.None) offset++;
 
       NotifyChanged(e, offset);
     }

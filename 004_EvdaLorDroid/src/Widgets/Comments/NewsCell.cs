@@ -33,15 +33,15 @@ namespace EvdaLor.Droid.Widgets.Comments {
       var size = (SubPage.Width * 0.056).ToPixels();
       float sizeF = size;
       // The decoded source bitmap lives only inside the using block; only the scaled copy is kept.
-      using (var likeOn = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.Like_On))
+      using (var likeOn = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.like_on))
         LikeOn = Bitmap.CreateScaledBitmap(likeOn, (int) (sizeF * likeOn.Width / likeOn.Height), size, true);
-      using (var likeOff = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.Like_Off))
+      using (var likeOff = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.like_off))
         LikeOff = Bitmap.CreateScaledBitmap(likeOff, (int) (sizeF * likeOff.Width / likeOff.Height), size, true);
-      using (var commentOn = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.Comment_On))
+      using (var commentOn = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.comment_on))
         CommentOn = Bitmap.CreateScaledBitmap(commentOn, (int) (sizeF * commentOn.Width / commentOn.Height), size,
           true);
       using (var commentOff =
-        BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.Comment_Off))
+        BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.comment_off))
         CommentOff = Bitmap.CreateScaledBitmap(commentOff, (int) (sizeF * commentOff.Width / commentOff.Height), size,
           true);
     }

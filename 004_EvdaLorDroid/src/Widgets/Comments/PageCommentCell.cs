@@ -7,7 +7,6 @@ using Android.Widget;
 using EvdaLor.Const;
 using EvdaLor.DataModel;
 using EvdaLor.Droid.Controls;
-using EvdaLor.Droid.Converters.Reader;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;
 using EvdaLor.Localization;

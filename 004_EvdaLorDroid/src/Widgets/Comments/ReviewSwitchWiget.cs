@@ -25,11 +25,11 @@ namespace EvdaLor.Droid.Widgets.Comments {
 			LeftButton                 = new TextButton(context);
 			RightButton                = new TextButton(context);
 			LeftButton.Command         = showLeftRight;
-			LeftButton.CommandParameter = SortType.New;
+			LeftButton.CommandParameter = SortType.NewReview;
 			LeftButton.Typeface        = Themes.Bold;
 			LeftButton.SetTextSize(ComplexUnitType.Sp, Fonts.MediumFontSize);
 			RightButton.Command         = showLeftRight;
-			RightButton.CommandParameter = SortType.Popular;
+			RightButton.CommandParameter = SortType.PopularReview;
 			RightButton.Typeface        = Themes.Bold;
 			RightButton.SetTextSize(ComplexUnitType.Sp, Fonts.MediumFontSize);
 		}
@@ -60,7 +60,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
 		public void UpdateData(object data) {
 			var sortType = data is ReviewSwitchViewModel switchViewModel ?
 				switchViewModel.ReviewProvider.SortType : (SortType)data;
-			var isNew = sortType == SortType.New;
+			var isNew = sortType == SortType.NewReview;
 			// The selected side is shown blue and disabled so it cannot be pressed again; only the
 			// other side is clickable.
 			LeftButton.Enabled = !isNew;

@@ -13,6 +13,7 @@ using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;
 using EvdaLor.Mvvm;
 using Xamarin.Forms.Platform.Android;
+using Orientation = Android.Widget.Orientation;
 
 namespace EvdaLor.Droid.Widgets.Comments {
   /// <summary>
@@ -30,9 +31,9 @@ namespace EvdaLor.Droid.Widgets.Comments {
     static RewiewCommentBase() {
       var size = (SubPage.Width * 0.056).ToPixels();
       float sizeF = size;
-      using (var likeOn = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.Like_On))
+      using (var likeOn = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.like_on))
         LikeOn = Bitmap.CreateScaledBitmap(likeOn, (int)(sizeF * likeOn.Width / likeOn.Height), size, true);
-      using (var likeOff = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.Like_Off))
+      using (var likeOff = BitmapFactory.DecodeResource(Application.Context.Resources, Resource.Drawable.like_off))
         LikeOff = Bitmap.CreateScaledBitmap(likeOff, (int)(sizeF * likeOff.Width / likeOff.Height), size, true);
     }
 

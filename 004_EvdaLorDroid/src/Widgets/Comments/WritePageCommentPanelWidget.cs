@@ -8,7 +8,6 @@ using EvdaLor.Const;
 using EvdaLor.DataModel;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Controls.Shadow;
-using EvdaLor.Droid.Converters;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Localization;
 using EvdaLor.Utils;
@@ -18,6 +17,8 @@ using EvdaLor.ViewModels.Widgets;
 using System.ComponentModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using Color = Android.Graphics.Color;
+using Rect = Android.Graphics.Rect;
 
 namespace EvdaLor.Droid.Widgets.Comments
 {

@@ -1,6 +1,5 @@
 using EvdaLor.Const;
 using EvdaLor.Converters;
-using EvdaLor.Converters.SingleDataFormatters;
 using EvdaLor.DataModel;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
@@ -23,6 +22,7 @@ using Android.Graphics.Drawables;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
+using Orientation = Android.Widget.Orientation;
 
 namespace EvdaLor.Droid.Widgets.FriendActions
 {

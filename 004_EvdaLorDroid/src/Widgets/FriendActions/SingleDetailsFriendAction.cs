@@ -13,6 +13,7 @@ using EvdaLor.Localization;
 using EvdaLor.ViewModels.Widgets;
 using System;
 using System.Windows.Input;
+using FFImageLoading.Extensions;
 
 namespace EvdaLor.Droid.Widgets.FriendActions
 {
@@ -168,14 +169,14 @@ namespace EvdaLor.Droid.Widgets.FriendActions
       {
          try
          {
-            if (action.ActionType == FriendActionType.Register)
+            if (action.ActionType == FriendActionType.Registering)
             {
                string str = $"{action.User.FullName} {AppResources.FeedUserRegistered}";
                SpannableString spn = new SpannableString($"{str} {action.User.NickName}");
                spn.SetSpan(new MyTypefaceSpan(Themes.Bold), str.Length, spn.Length(), SpanTypes.ExclusiveExclusive);
                return spn;
             }
-            else if (action.ResultType == FriendActionResult.Comment && action.ObjectType == FriendActionObject.SinglePage)
+            else if (action.ResultType == FriendActionResult.PageComment && action.ObjectType == FriendActionObject.Single)
             {
                // The prefix already ends with a space and the format adds another, so two spaces
                // come before the title. The bold span starts at the second space.
@@ -191,7 +192,7 @@ namespace EvdaLor.Droid.Widgets.FriendActions
                spn.SetSpan(new MyTypefaceSpan(Themes.Bold), str.Length, spn.Length(), SpanTypes.ExclusiveExclusive);
                return spn;
             }
-            else if (action.ResultType == FriendActionResult.Rating && action.ObjectType == FriendActionObject.Series)
+            else if (action.ResultType == FriendActionResult.Review && action.ObjectType == FriendActionObject.Series)
             {
                Review hasReview = action.ActionResult as Review;
                // A rating counts as a review only when its Review has non-empty text. A null
@@ -201,7 +202,7 @@ namespace EvdaLor.Droid.Widgets.FriendActions
                spn.SetSpan(new MyTypefaceSpan(Themes.Bold), str.Length, spn.Length(), SpanTypes.ExclusiveExclusive);
                return spn;
             }
-            else if (action.ResultType == FriendActionResult.Rating && action.ObjectType == FriendActionObject.SinglePage)
+            else if (action.ResultType == FriendActionResult.Review && action.ObjectType == FriendActionObject.Single)
             {
                Review hasReview = action.ActionResult as Review;
                string str = ((hasReview?.Text?.Length) > 0) ? AppResources.FeedUserReviewedSingle : AppResources.FeedUserRatedSingle;

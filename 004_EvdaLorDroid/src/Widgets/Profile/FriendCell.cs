@@ -6,6 +6,7 @@ namespace EvdaLor.Droid.Widgets.Profile
     using Android.Content;
     using Android.Graphics;
     using Android.Text;
+    using Android.Util;
     using Android.Views;
     using Android.Widget;
     using EvdaLor.DataModel;
@@ -196,7 +197,7 @@ namespace EvdaLor.Droid.Widgets.Profile
                 multiButton.SetVisualStyle(Themes.BlueNormalColor, Themes.BluePressedColor);
                 multiButton.Command = viewModel.RemoveFriendCommand;
             }
-            else if (friend.Status == FriendStatus.Outcome)
+            else if (friend.Status == FriendStatus.Invited)
             {
                 requestButtonsLayout.Visibility = ViewStates.Gone;
                 multiButton.Visibility = ViewStates.Visible;
@@ -204,7 +205,7 @@ namespace EvdaLor.Droid.Widgets.Profile
                 multiButton.SetVisualStyle(Themes.GreyNormalColor, Themes.GreyPressedColor);
                 multiButton.Command = viewModel.CancelRequestCommand;
             }
-            else if (friend.Status == FriendStatus.Income)
+            else if (friend.Status == FriendStatus.Requested)
             {
                 requestButtonsLayout.Visibility = ViewStates.Visible;
                 multiButton.Visibility = ViewStates.Gone;

@@ -8,7 +8,6 @@ using EvdaLor.Const;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;
-using EvdaLor.Extensions;
 using EvdaLor.Mvvm;
 using EvdaLor.ViewModels.Profile;
 using FFImageLoading.Extensions;

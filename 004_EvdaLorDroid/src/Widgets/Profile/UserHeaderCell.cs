@@ -7,7 +7,6 @@ using EvdaLor.Const;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;
-using EvdaLor.Extensions;
 using EvdaLor.Mvvm;
 using EvdaLor.ViewModels.Profile;
 using DataModel = EvdaLor.DataModel;
@@ -121,7 +120,7 @@ namespace EvdaLor.Droid.Widgets.Profile
 					inviteButton.Enabled = false;
 					inviteButton.Text = Localization.AppResources.UserProfileInFriends;
 				}
-				else if (friend.Status == DataModel.FriendStatus.CannotInvite || friend.Status == DataModel.FriendStatus.Undefined)
+				else if (friend.Status == DataModel.FriendStatus.None)
 				{
 					inviteButton.Enabled = true;
 					inviteButton.Text = Localization.AppResources.UserProfileAddFriend;

@@ -63,7 +63,7 @@ namespace EvdaLor.Droid.Widgets.RatingViews
             // RecommenderStars is passed through unrounded as a count out of 5.
             stars.SetRating(widget.RecommenderStars, 5);
             nickname.Text = widget.RecommenderNick;
-            avatar.SetData(widget.RecommenderAvatar);
+            avatar.SetData(widget.RecommenderAvatar, null);
         }
     }
 }

@@ -4,11 +4,8 @@ using Android.Text;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using EvdaLor.Api;
 using EvdaLor.Const;
-using EvdaLor.Const.Analytics;
 using EvdaLor.DataModel;
-using EvdaLor.Dependencies;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;
@@ -168,7 +165,7 @@ namespace EvdaLor.Droid.Widgets.SeriesCells
 
             descriptionView.Text = widget.Data.Description; 
             coverView.Image = widget.Data.Cover;
-            singleCountView.Text = widget.Data.EpisodesText;
+            singleCountView.Text = string.Format(AppResources.SingleInSeriesCountFormat, widget.Data.Count, LanguageHelper.Pluralize(widget.Data.Count, AppResources.SeriesEpisodes));
             widget.Data.PropertyChanged += OnSeriePropertyChanged;
 
             // Handler attached before IsChecked is set, so the assignment below may raise

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.App;
 using Android.Views;
-using Assets;
 using EvdaLor.Droid.Infrastructure;
 
 namespace EvdaLor.Droid.Widgets.Shelves

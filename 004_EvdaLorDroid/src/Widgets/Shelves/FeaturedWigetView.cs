@@ -11,7 +11,6 @@ using EvdaLor.ViewModels.Widgets;
 using Rect = Android.Graphics.Rect;
 using Paint = Android.Graphics.Paint;
 using FrameLayout = Android.Widget.FrameLayout;
-using Assets;
 
 namespace EvdaLor.Droid.Widgets.Shelves
 {

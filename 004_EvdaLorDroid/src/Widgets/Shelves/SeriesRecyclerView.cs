@@ -12,6 +12,7 @@ using EvdaLor.Services;
 using Math = System.Math;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using Xamarin.Forms;
+using EvdaLor.ViewModels.Widgets;
 
 namespace EvdaLor.Droid.Widgets.Shelves
 {

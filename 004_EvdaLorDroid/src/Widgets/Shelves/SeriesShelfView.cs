@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Util;
 using Android.Widget;
 using Android.Views;
-using Assets;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;

@@ -5,7 +5,6 @@ using Android.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using Assets;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;
@@ -16,6 +15,7 @@ using EvdaLor.Views.Widgets.Singles;
 using Xamarin.Forms;
 using Math = System.Math;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
+using PopularCompactView = EvdaLor.Droid.Widgets.SingleCells.PopularCompactView;
 
 namespace EvdaLor.Droid.Widgets.Shelves
 {

@@ -22,6 +22,7 @@ using Color = Xamarin.Forms.Color;
 using ExtRecyclerView = EvdaLor.Droid.Controls.ExtRecyclerView;
 using LayoutDirection = Android.Views.LayoutDirection;
 using View = Android.Views.View;
+using static Android.Views.ViewGroup.LayoutParams;
 
 namespace EvdaLor.Droid.Widgets.Shelves
 {
@@ -153,8 +154,8 @@ namespace EvdaLor.Droid.Widgets.Shelves
 			{
 				// Every cell is the same fixed size, so the recycler height is set once, from the
 				// first cell created: the cell height plus the top and bottom decoration spacing.
-				var width = Profile.ProfileSkinWidth.ToPixels();
-				var height = Profile.ProfileSkinHeight.ToPixels();
+				var width = Const.Profile.ProfileSkinWidth.ToPixels();
+				var height = Const.Profile.ProfileSkinHeight.ToPixels();
 				var skinCell = new SkinCell(Context, width, height)
 				               {
 					               LayoutParameters = new LayoutParams(width, height)
@@ -203,14 +204,14 @@ namespace EvdaLor.Droid.Widgets.Shelves
 					var heightDp = height.PixelsToDp();
 					// The icon fills the top of the cell, and the circle sits centred along the
 					// bottom edge, sized by SkinCircleWidthCoeff of the width.
-					var skinWidth = widthDp*Profile.SkinCircleWidthCoeff;
+					var skinWidth = widthDp*Const.Profile.SkinCircleWidthCoeff;
 
 					downSampleWidth = width;
 					backgroundView = new ShapeView(circle, context);
 					iconView =  new ImageViewAsync(context);
 					button = new CircleFadeButton(context);
 					circleRect = new Rectangle((widthDp - skinWidth)/2, heightDp - skinWidth, skinWidth, skinWidth);
-					iconRect = new Rectangle(0, 0, widthDp, widthDp / Profile.SkinWidthHeight);
+					iconRect = new Rectangle(0, 0, widthDp, widthDp / Const.Profile.SkinWidthHeight);
 				}
 
 				protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)

@@ -19,6 +19,7 @@ using FFImageLoading.Forms.Droid;
 using Xamarin.Forms;
 using ExtRecyclerView = EvdaLor.Droid.Controls.ExtRecyclerView;
 using View = Android.Views.View;
+using static Android.Views.ViewGroup.LayoutParams;
 
 namespace EvdaLor.Droid.Widgets.Shelves
 {

@@ -167,11 +167,11 @@ namespace EvdaLor.Droid.Widgets.SingleCells
 		{
 			switch (reporter.State)
             {
-			    case ProgressState.Completed:
+			    case ProgressState.Complete:
 			        buttonView.SetState(DuwnloadButton.State.Downloaded);
 			        infoView.Text = widget.FilesSize;
 			        break;
-			    case ProgressState.Initial:
+			    case ProgressState.None:
 			        buttonView.SetState(DuwnloadButton.State.None);
 			        infoView.Text = widget.FilesSize;
 			        break;
@@ -179,10 +179,10 @@ namespace EvdaLor.Droid.Widgets.SingleCells
 			        buttonView.SetState(DuwnloadButton.State.Paused);
 			        infoView.Text = AppResources.DownloadPaused;
 			        break;
-			    case ProgressState.Updating:
-			    // Updating is shown the same way as downloading, with a Pause button and a
+			    case ProgressState.Waiting:
+			    // Waiting is shown the same way as downloading, with a Pause button and a
 			    // percentage.
-			    case ProgressState.Downloading:
+			    case ProgressState.InProgress:
 			        buttonView.SetState(DuwnloadButton.State.Downloading);
 			        infoView.Text = string.Format(AppResources.DownloadFormat, reporter.Progress);
 			        break;

@@ -17,6 +17,7 @@ using Point = Xamarin.Forms.Point;
 using Rectangle = Xamarin.Forms.Rectangle;
 using Size = Xamarin.Forms.Size;
 using EvdaLor.Localization;
+using TextButton = EvdaLor.Droid.Controls.TextButton;
 
 namespace EvdaLor.Droid.Widgets.SingleCells
 {

@@ -22,7 +22,6 @@ using Rectangle = Xamarin.Forms.Rectangle;
 using Xamarin.Forms.Platform.Android;
 using EvdaLor.Localization;
 using Square.Picasso;
-using EvdaLor.DataModel.DownloadInfos;
 
 namespace EvdaLor.Droid.Widgets.SingleCells
 {

@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using EvdaLor.Const;
 using EvdaLor.DataModel;
-using EvdaLor.DataModel.DownloadInfos;
 using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Localization;
@@ -207,7 +206,7 @@ namespace EvdaLor.Droid.Widgets.SingleCells
       downloadView.Visibility = reporter.ShowControl ? ViewStates.Visible : ViewStates.Gone;
         downloadView.UpdateState(reporter);
 
-        if (reporter.State == ProgressState.Downloaded)
+        if (reporter.State == ProgressState.Complete)
         {
             readBuyButtonView.Command = widget.ReadCommand;
             readBuyButtonView.Text = AppResources.Read;

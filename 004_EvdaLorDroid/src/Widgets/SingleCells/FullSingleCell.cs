@@ -353,7 +353,7 @@ namespace EvdaLor.Droid.Widgets.SingleCells {
             downloadView.Visibility = reporter.ShowControl ? ViewStates.Visible : ViewStates.Invisible;
             downloadView.UpdateState(reporter);
 
-            if (reporter.State == ProgressState.CompletedOK) {
+            if (reporter.State == ProgressState.Complete) {
                 readBuyButtonView.Command = widget.ReadCommand;
                 readBuyButtonView.Text = AppResources.Read;
             } else {

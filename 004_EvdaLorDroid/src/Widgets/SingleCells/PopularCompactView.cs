@@ -15,7 +15,7 @@ namespace EvdaLor.Droid.Widgets.SingleCells
 	internal class PopularCompactView : BaseShelfSingleCell
 	{
 		public PopularCompactView(Context context, double headerHeight)
-			: base(context, headerHeight, SmallCover.CoverWidth, inTopSeries: true)
+			: base(context, headerHeight, SmallCover.CoverWidth, isCompact: true)
 		{
 			ratingView = new MainRatingView(context);
 			ratingView.SetTextColor(Themes.DarkFontColor, Themes.GreyFontColor);

@@ -6,7 +6,7 @@ using Android.Views;
 using EvdaLor.Droid.Infrastructure;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using EvdaLor.Droid.Renderers.NativeCollections;
-using EvdaLor.Utils.ViewModelInflater;
+using static EvdaLor.Utils.ViewModelInflater;
 using EvdaLor.Utils;
 using EvdaLor.Droid.Controls;
 using Android.Content;
@@ -23,7 +23,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
     internal abstract class ListPageView<TViewModel> :
         NativeContentViewRenderer<SwipeRefreshLayout, TViewModel>,
         SwipeRefreshLayout.IOnRefreshListener
-        where TViewModel : class, IRefreshebleViewModel, IListPageViewModel
+        where TViewModel : class, IRefreshebleViewModel, IListPageViewModel, IViewModel
     {
         #region non-public fields
 
@@ -320,7 +320,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
     /// native control.
     /// </summary>
     internal abstract class ListPageViewNoRefresh<TViewModel> : NativeContentViewRenderer<PageRecyclerView, TViewModel>
-        where TViewModel : class, IListPageViewModel
+        where TViewModel : class, IListPageViewModel, IViewModel
     {
         #region non-public fields
 

@@ -11,7 +11,7 @@ using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Droid.Renderers.NativeCollections;
 using EvdaLor.Mvvm;
 using EvdaLor.Utils;
-using EvdaLor.Utils.ViewModelInflater;
+using static EvdaLor.Utils.ViewModelInflater;
 using FrameLayout = Android.Widget.FrameLayout;
 using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 
@@ -25,7 +25,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
     internal abstract class TabletComplexPageView<TViewModel> :
         NativeContentViewRenderer<FrameLayout, TViewModel>,
         SwipeRefreshLayout.IOnRefreshListener
-        where TViewModel : class, IRefreshebleViewModel, IListPageViewModel
+        where TViewModel : class, IRefreshebleViewModel, IListPageViewModel, IViewModel
     {
         #region non-public exported constants
 
