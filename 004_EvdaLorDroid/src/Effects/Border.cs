@@ -5,6 +5,9 @@ using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Effects;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ResolutionGroupName("EvdaLor")]
+[assembly: Xamarin.Forms.ExportEffect(typeof(EvdaLor.Droid.Effects.Border), "Border")]
+
 namespace EvdaLor.Droid.Effects
 {
     /// <summary>

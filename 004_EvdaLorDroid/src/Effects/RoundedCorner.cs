@@ -6,6 +6,8 @@ using EvdaLor.Droid.Infrastructure;
 using EvdaLor.Effects;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(EvdaLor.Droid.Effects.RoundedCorner), "RoundedCorner")]
+
 namespace EvdaLor.Droid.Effects
 {
     /// <summary>

@@ -5,6 +5,7 @@ using EvdaLor.Controls;
 using EvdaLor.Droid.Controls;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.ImageCropView), typeof(EvdaLor.Droid.Renderers.CropImageRenderer))]
 namespace EvdaLor.Droid.Renderers {
 	/// <summary>
 	/// Hosts the native crop view and exposes its cropped bytes to the shared element through

@@ -8,6 +8,7 @@ using EvdaLor.Droid.Controls;
 using EvdaLor.Droid.Infrastructure;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.ExtDatePicker), typeof(EvdaLor.Droid.Renderers.DatePickerRenderer))]
 namespace EvdaLor.Droid.Renderers {
     /// <summary>
     /// Gives ExtDatePicker a stroked rectangle border; plain DatePickers keep the default look.

@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.ExtEditor), typeof(EvdaLor.Droid.Renderers.ExtEditorRenderer))]
 namespace EvdaLor.Droid.Renderers
 {
     using System.ComponentModel;

@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.ExtEntry), typeof(EvdaLor.Droid.Renderers.ExtEntryRenderer))]
 namespace EvdaLor.Droid.Renderers
 {
     using System.ComponentModel;

@@ -4,6 +4,7 @@ using Xamarin.Forms.Platform.Android;
 using ExtFrame = EvdaLor.Controls.ExtFrame;
 using FFImageLoading.Extensions;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.ExtFrame), typeof(EvdaLor.Droid.Renderers.ExtFrameRenderer))]
 namespace EvdaLor.Droid.Renderers {
     /// <summary>
     /// Draws the frame's rounded background from its colour and corner radius.

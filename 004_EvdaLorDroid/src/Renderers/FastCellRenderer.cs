@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.Collections.FastCell), typeof(EvdaLor.Droid.Renderers.FastCellRenderer))]
 namespace EvdaLor.Droid.Renderers
 {
     using System;

@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.Collections.GridView), typeof(EvdaLor.Droid.Renderers.GridViewRenderer))]
 namespace EvdaLor.Droid.Renderers
 {
     using System;

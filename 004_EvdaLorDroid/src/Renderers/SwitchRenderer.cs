@@ -4,6 +4,7 @@ using EvdaLor.Controls;
 using EvdaLor.Droid.Infrastructure;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.MySwitch), typeof(EvdaLor.Droid.Renderers.SwitchRenderer))]
 namespace EvdaLor.Droid.Renderers
 {
     /// <summary>

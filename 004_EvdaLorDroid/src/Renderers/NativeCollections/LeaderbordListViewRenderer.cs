@@ -15,6 +15,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using ViewExtensions = EvdaLor.Droid.Infrastructure.ViewExtensions;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.Collections.NativeListView<EvdaLor.DataModel.LeaderBoardRow>), typeof(EvdaLor.Droid.Renderers.NativeCollections.LeaderbordListViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeCollections
 {
 	/// <summary>

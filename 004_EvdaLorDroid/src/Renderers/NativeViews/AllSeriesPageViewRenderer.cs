@@ -23,6 +23,7 @@ using View = Android.Views.View;
 using Series = EvdaLor.DataModel.Series;
 using Rect = Android.Graphics.Rect;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.AllSeriesPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.AllSeriesPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>

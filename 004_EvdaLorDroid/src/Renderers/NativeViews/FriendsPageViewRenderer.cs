@@ -21,6 +21,7 @@ using EvdaLor.Utils;
 using EvdaLor.ViewModels.Main;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.FriendsPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.FriendsPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>

@@ -29,6 +29,7 @@ using View = Android.Views.View;
 using Color = Android.Graphics.Color;
 using ListView = Android.Widget.ListView;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.LeaderboardPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.LeaderboardPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     [SuppressMessage("ReSharper", "ClassCanBeSealed.Local")]

@@ -15,6 +15,7 @@ using EvdaLor.Droid.Widgets.Comments;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Main;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.NewsDetailsPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.NewsDetailsPageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	internal class NewsDetailsPageRenderer : NativeContentViewRenderer<SwipeRefreshLayout, NewsDetailsViewModel>, IViewFactory,

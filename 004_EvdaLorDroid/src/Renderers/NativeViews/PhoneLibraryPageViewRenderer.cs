@@ -18,6 +18,7 @@ using EvdaLor.Droid.Widgets.Shelves;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Main;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Phone.PhoneLibraryPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.PhoneLibraryPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	internal class PhoneLibraryPageViewRenderer : NativeContentViewRenderer<SwipeRefreshLayout, LibraryViewModel>, IViewFactory, SwipeRefreshLayout.IOnRefreshListener

@@ -22,6 +22,7 @@ using EvdaLor.ViewModels.Widgets;
 using AppConstants = EvdaLor.Const;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Phone.PhoneProfilePageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.PhoneProfilePageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     internal class PhoneProfilePageViewRenderer :

@@ -24,6 +24,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Phone.PhoneShopPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.PhoneShopPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	class PhoneShopPageViewRenderer : NativeContentViewRenderer<SwipeRefreshLayout, ShopViewModel>, IViewFactory, SwipeRefreshLayout.IOnRefreshListener

@@ -25,6 +25,7 @@ using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Widgets;
 using EvdaLor.Views.Widgets;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Phone.PhoneStartPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.PhoneStartPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	internal class PhoneStartPageViewRenderer : NativeContentViewRenderer<SwipeRefreshLayout, StartViewModel>, IViewFactory, SwipeRefreshLayout.IOnRefreshListener

@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.SearchPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.SearchPageContentRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     using System.ComponentModel;

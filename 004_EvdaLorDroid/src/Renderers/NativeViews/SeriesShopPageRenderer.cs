@@ -17,6 +17,7 @@ using EvdaLor.ViewModels.Widgets.CollectionAdapters;
 using EvdaLor.Views.Main;
 using Const = EvdaLor.Const;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.SeriesShopPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.SeriesShopPageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     class SeriesShopPageRenderer : ListPageViewNoRefresh<SeriesViewModel>

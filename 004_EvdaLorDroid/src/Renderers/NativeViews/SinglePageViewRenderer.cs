@@ -24,6 +24,7 @@ using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Widgets;
 using EvdaLor.Utils;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.SinglePageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.SinglePageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	internal class SinglePageViewRenderer : NativeContentViewRenderer<SwipeRefreshLayout, SingleViewModel>, IViewFactory, SwipeRefreshLayout.IOnRefreshListener

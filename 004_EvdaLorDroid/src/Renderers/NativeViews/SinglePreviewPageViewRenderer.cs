@@ -13,6 +13,7 @@ using Square.Picasso;
 using AppConstants = EvdaLor.Const;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.SinglePreviewPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.SinglePreviewPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>

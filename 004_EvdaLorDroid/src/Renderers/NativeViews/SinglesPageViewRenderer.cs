@@ -17,6 +17,7 @@ using EvdaLor.ViewModels.Widgets;
 using AppConstants = EvdaLor.Const;
 using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.AllSinglesPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.SinglesPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>

@@ -30,6 +30,7 @@ using TextChangedEventArgs = Android.Text.TextChangedEventArgs;
 using View = Android.Views.View;
 using Rect = Android.Graphics.Rect;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Profile.SupportMessagePageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.SupportMessagePageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>

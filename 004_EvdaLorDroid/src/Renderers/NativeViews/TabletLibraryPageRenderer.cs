@@ -17,6 +17,7 @@ using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using FFImageLoading.Extensions;
 using EvdaLor.Droid.Infrastructure;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Tablet.TabletLibraryPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.TabletLibraryPageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	/// <summary>

@@ -20,6 +20,7 @@ using System.Collections.ObjectModel;
 using FFImageLoading.Extensions;
 using EvdaLor.Droid.Infrastructure;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Tablet.TabletProfilePageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.TabletProfilePageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	/// <summary>

@@ -16,6 +16,7 @@ using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using FFImageLoading.Extensions;
 using EvdaLor.Droid.Widgets;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Tablet.TabletShopPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.TabletShopPageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	/// <summary>

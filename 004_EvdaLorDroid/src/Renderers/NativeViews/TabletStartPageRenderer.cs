@@ -10,6 +10,7 @@ using EvdaLor.Views.Main.Tablet;
 using EvdaLor.Views.Widgets;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Tablet.TabletStartPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.TabletStartPageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	/// <summary>

@@ -18,6 +18,7 @@ using EvdaLor.Droid.Widgets.Shelves;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Profile;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Profile.NativeUserProfilePageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.UserProfilePageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>

@@ -19,6 +19,7 @@ using Rectangle = Xamarin.Forms.Rectangle;
 using View = Android.Views.View;
 using TextChangedEventArgs = Android.Text.TextChangedEventArgs;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.WriteReviewPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.WriteReviewPageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>
