@@ -371,15 +371,7 @@ namespace Android.Graphics
         public enum Op
         {
             Difference = 0,
-            Intersect = 1,
         }
-    }
-
-    public enum TypefaceStyle
-    {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
     }
 
     public class Paint : Java.Lang.Object
@@ -408,8 +400,6 @@ namespace Android.Graphics
 
         public Shader Shader { get; private set; }
 
-        public Xfermode Xfermode { get; private set; }
-
         public Style PaintStyle { get; private set; }
 
         public void SetStyle(Style style)
@@ -425,11 +415,6 @@ namespace Android.Graphics
         public Shader SetShader(Shader shader)
         {
             return Shader = shader;
-        }
-
-        public Xfermode SetXfermode(Xfermode xfermode)
-        {
-            return Xfermode = xfermode;
         }
 
         public float MeasureText(string text)
@@ -577,9 +562,6 @@ namespace Android.Graphics
         public enum ScaleToFit
         {
             Fill = 0,
-            Start = 1,
-            Center = 2,
-            End = 3,
         }
     }
 
@@ -607,13 +589,11 @@ namespace Android.Graphics
 
         public enum Direction
         {
-            Cw = 0,
             Ccw = 1,
         }
 
         public enum FillType
         {
-            Winding = 0,
             EvenOdd = 1,
         }
     }
@@ -622,8 +602,6 @@ namespace Android.Graphics
     {
         public enum TileMode
         {
-            Clamp = 0,
-            Repeat = 1,
             Mirror = 2,
         }
     }
@@ -655,7 +633,6 @@ namespace Android.Graphics
         public enum Mode
         {
             Clear = 0,
-            SrcIn = 5,
         }
     }
 

@@ -16,11 +16,8 @@ namespace Android.Support.V4.Widget
 
         public bool Refreshing { get; set; }
 
-        public IOnRefreshListener RefreshListener { get; private set; }
-
         public void SetOnRefreshListener(IOnRefreshListener listener)
         {
-            RefreshListener = listener;
         }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b)

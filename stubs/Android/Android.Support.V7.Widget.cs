@@ -168,8 +168,6 @@ namespace Android.Support.V7.Widget
 
             public int AdapterPosition { get; internal set; } = -1;
 
-            public int LayoutPosition { get; internal set; } = -1;
-
             public int ItemViewType { get; internal set; }
         }
 
@@ -241,15 +239,6 @@ namespace Android.Support.V7.Widget
         protected virtual int GetExtraLayoutSpace(RecyclerView.State state)
         {
             return 0;
-        }
-
-        public int FindFirstVisibleItemPosition()
-        {
-            return -1;
-        }
-
-        public void ScrollToPositionWithOffset(int position, int offset)
-        {
         }
     }
 

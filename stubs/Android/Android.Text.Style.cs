@@ -22,10 +22,7 @@ namespace Android.Text.Style
     {
         public TypefaceSpan(string family)
         {
-            Family = family;
         }
-
-        public string Family { get; }
 
         public override void UpdateDrawState(TextPaint ds)
         {

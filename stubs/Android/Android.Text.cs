@@ -66,7 +66,6 @@ namespace Android.Text
     {
         public enum TruncateAt
         {
-            Start = 0,
             Middle = 1,
             End = 2,
         }

@@ -29,7 +29,6 @@ namespace Android.Views
         Left = 3,
         Right = 5,
         FillHorizontal = 7,
-        ClipHorizontal = 8,
         CenterVertical = 16,
         Top = 48,
         Bottom = 80,
@@ -52,7 +51,6 @@ namespace Android.Views
     public enum LayoutDirection
     {
         Ltr = 0,
-        Rtl = 1,
     }
 
     public enum MotionEventActions
@@ -73,8 +71,6 @@ namespace Android.Views
         public float RawX { get; set; }
 
         public float RawY { get; set; }
-
-        public int PointerCount { get; set; } = 1;
 
         public float GetX()
         {
@@ -274,8 +270,6 @@ namespace Android.Views
 
         public bool FocusableInTouchMode { get; set; }
 
-        public bool Clickable { get; set; }
-
         public bool HorizontalScrollBarEnabled { get; set; }
 
         public bool VerticalScrollBarEnabled { get; set; }
@@ -287,8 +281,6 @@ namespace Android.Views
         public float ScaleX { get; set; } = 1;
 
         public float ScaleY { get; set; } = 1;
-
-        public Java.Lang.Object Tag { get; set; }
 
         public Android.Graphics.Drawables.Drawable Background { get; set; }
 
@@ -395,12 +387,6 @@ namespace Android.Views
             Touch += (sender, e) => e.Handled = l.OnTouch(this, e.Event);
         }
 
-        public bool PerformClick()
-        {
-            Click?.Invoke(this, EventArgs.Empty);
-            return Click != null;
-        }
-
         public virtual void Invalidate()
         {
         }
@@ -413,12 +399,6 @@ namespace Android.Views
         {
         }
 
-        public bool RequestFocus()
-        {
-            FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
-            return true;
-        }
-
         public virtual void ClearFocus()
         {
             FocusChange?.Invoke(this, new FocusChangeEventArgs(false));
@@ -427,10 +407,6 @@ namespace Android.Views
         public void StartAnimation(Android.Views.Animations.Animation animation)
         {
             animation.Run();
-        }
-
-        public void ClearAnimation()
-        {
         }
 
         public void GetLocationOnScreen(int[] location)
@@ -721,14 +697,6 @@ namespace Android.Views
             public int RightMargin { get; set; }
 
             public int BottomMargin { get; set; }
-
-            public void SetMargins(int left, int top, int right, int bottom)
-            {
-                LeftMargin = left;
-                TopMargin = top;
-                RightMargin = right;
-                BottomMargin = bottom;
-            }
         }
     }
 

@@ -152,21 +152,12 @@ namespace Android.Widget
         {
         }
 
-        public void SetSingleLine(bool singleLine)
-        {
-        }
-
         public void SetIncludeFontPadding(bool includepad)
         {
         }
 
         public void SetLineSpacing(float add, float mult)
         {
-        }
-
-        public void SetTypeface(Typeface tf, TypefaceStyle style)
-        {
-            Typeface = tf;
         }
 
         public Java.Lang.ICharSequence TextFormatted
@@ -198,7 +189,7 @@ namespace Android.Widget
         {
         }
 
-        public Drawable Drawable { get; private set; }
+        public Drawable Drawable { get; }
 
         public Matrix ImageMatrix { get; set; }
 
@@ -208,11 +199,6 @@ namespace Android.Widget
 
         public virtual void SetImageBitmap(Bitmap bm)
         {
-        }
-
-        public virtual void SetImageDrawable(Drawable drawable)
-        {
-            Drawable = drawable;
         }
 
         public void SetScaleType(ScaleType scaleType)
@@ -229,7 +215,6 @@ namespace Android.Widget
             public static readonly ScaleType CenterInside = new ScaleType();
             public static readonly ScaleType FitCenter = new ScaleType();
             public static readonly ScaleType FitXy = new ScaleType();
-            public static readonly ScaleType Center = new ScaleType();
             public static readonly ScaleType Matrix = new ScaleType();
         }
     }
@@ -269,8 +254,6 @@ namespace Android.Widget
     public enum ScrollState
     {
         Idle = 0,
-        TouchScroll = 1,
-        Fling = 2,
     }
 
     public abstract class AbsListView : ViewGroup
@@ -380,7 +363,6 @@ namespace Android.Widget
 
     public enum ToastLength
     {
-        Short = 0,
         Long = 1,
     }
 

@@ -8,8 +8,6 @@ namespace FFImageLoading.Work
 {
     public enum ImageSource
     {
-        Filepath = 0,
-        Url = 1,
         CompiledResource = 3,
     }
 
@@ -23,7 +21,6 @@ namespace FFImageLoading.Work
     public enum LoadingResult
     {
         MemoryCache = 0,
-        Internet = 4,
     }
 
     public interface ITransformation
@@ -140,9 +137,7 @@ namespace FFImageLoading.Cache
 {
     public enum CacheType
     {
-        Memory = 0,
         Disk = 1,
         All = 2,
-        None = 3,
     }
 }

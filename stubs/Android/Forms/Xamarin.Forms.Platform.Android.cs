@@ -194,10 +194,6 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    public class ViewRenderer : ViewRenderer<View, global::Android.Views.View>
-    {
-    }
-
     public class LabelRenderer : ViewRenderer<Label, TextView>
     {
         protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
