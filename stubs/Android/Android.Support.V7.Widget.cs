@@ -271,10 +271,6 @@ namespace Android.Support.V7.Widget
         }
     }
 
-    public class DefaultItemAnimator : RecyclerView.ItemAnimator
-    {
-    }
-
     public static class OrientationHelper
     {
         public const int Horizontal = 0;
