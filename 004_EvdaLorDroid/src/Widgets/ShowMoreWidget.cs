@@ -137,8 +137,8 @@ namespace EvdaLor.Droid.Widgets
 		{
 			switch (loader.State)
 			{
-					// LoadingFailed looks the same as Loading: a spinner and no retry. Only
-					// ServerError offers a tap.
+					// CanLoadMore looks the same as Loading: a spinner and no retry. Only
+					// NetworkError offers a tap.
 					case LoaderState.CanLoadMore:
 					case LoaderState.Loading:
 						this.text.Text = this.loading;
