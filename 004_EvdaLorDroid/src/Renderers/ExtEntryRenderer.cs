@@ -1,3 +1,4 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Controls.ExtEntry), typeof(EvdaLor.Droid.Renderers.ExtEntryRenderer))]
 namespace EvdaLor.Droid.Renderers
 {
     using System.ComponentModel;
@@ -9,6 +10,7 @@ namespace EvdaLor.Droid.Renderers
     using EvdaLor.Controls;
     using Xamarin.Forms;
     using Xamarin.Forms.Platform.Android;
+    using EvdaLor.Droid.Infrastructure;
 
     /// <summary>
     /// Entry with the same border styling as ExtEditor. It can optionally offer a search key on the

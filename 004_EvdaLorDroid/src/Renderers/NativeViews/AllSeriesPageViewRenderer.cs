@@ -21,7 +21,9 @@ using Xamarin.Forms;
 using GridLayoutManager = Android.Support.V7.Widget.GridLayoutManager;
 using View = Android.Views.View;
 using Series = EvdaLor.DataModel.Series;
+using Rect = Android.Graphics.Rect;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.AllSeriesPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.AllSeriesPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>

@@ -25,6 +25,7 @@ using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Widgets;
 using EvdaLor.Views.Widgets;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Phone.PhoneStartPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.PhoneStartPageViewRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	internal class PhoneStartPageViewRenderer : NativeContentViewRenderer<SwipeRefreshLayout, StartViewModel>, IViewFactory, SwipeRefreshLayout.IOnRefreshListener
@@ -44,7 +45,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 				case StartPageAdapter.AttacherId:
 					return new AttachSocialLoginView(Context);
 				case StartPageAdapter.NewId:
-					return new NewsWidget(Context, ViewModel.NavigateToDetailsCommand, ViewModel.LikeNewsCommand);
+					return new NewsWidget(Context, ViewModel.NavigateToDetailsCommand, ViewModel.LikeNewsCommand, true);
 				case StartPageAdapter.NewNoImageId:
 					return new NewsWidget(Context, ViewModel.NavigateToDetailsCommand, ViewModel.LikeNewsCommand, false);
 				case StartPageAdapter.UserActionSingleId:

@@ -28,7 +28,9 @@ using ContextExtensions = Xamarin.Forms.Platform.Android.ContextExtensions;
 using Point = Xamarin.Forms.Point;
 using TextChangedEventArgs = Android.Text.TextChangedEventArgs;
 using View = Android.Views.View;
+using Rect = Android.Graphics.Rect;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Profile.SupportMessagePageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.SupportMessagePageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
     /// <summary>
@@ -495,7 +497,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                 // The user passed in must not be null, or building the cell fails.
                 this.nickname.Text = user.Nickname;
                 this.level.Text = user.Level.ToString();
-                this.avatar.SetData(user.SmallAvatarUrl);
+                this.avatar.SetData(user.SmallAvatarUrl, null);
 
                 this.SetMinimumWidth(Const.SubPage.Width.ToPixels());
             }

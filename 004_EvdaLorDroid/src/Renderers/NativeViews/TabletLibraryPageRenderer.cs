@@ -17,6 +17,7 @@ using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using FFImageLoading.Extensions;
 using EvdaLor.Droid.Infrastructure;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Tablet.TabletLibraryPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.TabletLibraryPageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	/// <summary>
@@ -167,7 +168,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 				Text = Localization.AppResources.MySeries;
 				Typeface = Themes.Bold;
 				Gravity = GravityFlags.CenterVertical | GravityFlags.Left;
-				SetTextSize(Android.Util.ComplexUnitType.Dip, Const.Fonts.ExtraLargeFontSize);
+				SetTextSize(Android.Util.ComplexUnitType.Dip, (float)Const.Fonts.ExtraLargeFontSize);
 				SetTextColor(Themes.GreyFontColor);
 				SetMinimumHeight(Const.Shelf.HeaderHeight.ToPixels());
 				SetMinimumWidth(Const.RootPage.PanelWidth.ToPixels());

@@ -6,7 +6,6 @@ using Android.Widget;
 using EvdaLor.Droid.Renderers.NativeCollections;
 using EvdaLor.Droid.Renderers.NativeViews;
 using EvdaLor.Droid.Renderers.NativeViews.Base;
-using EvdaLor.Droid.Renderers.NativeViews.Tablet;
 using EvdaLor.Droid.Widgets.Profile;
 using EvdaLor.Localization;
 using EvdaLor.ViewModels.Profile;
@@ -18,10 +17,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Collections.ObjectModel;
-using EvdaLor.Droid.Helpers;
 using FFImageLoading.Extensions;
 using EvdaLor.Droid.Infrastructure;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Tablet.TabletProfilePageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.TabletProfilePageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	/// <summary>

@@ -5,11 +5,7 @@ using EvdaLor.Droid.Renderers.NativeViews;
 using EvdaLor.Droid.Renderers.NativeViews.Base;
 using EvdaLor.Droid.Widgets.FriendActions;
 using EvdaLor.Droid.Widgets.Shelves;
-using EvdaLor.Droid.Widgets.SheltListWidgets;
-using EvdaLor.Harmonizer;
-using EvdaLor.Helpers;
 using EvdaLor.Localization;
-using EvdaLor.Session;
 using EvdaLor.ViewModels.Main;
 using EvdaLor.ViewModels.Profile;
 using EvdaLor.Views.Main;
@@ -20,6 +16,7 @@ using RecyclerView = Android.Support.V7.Widget.RecyclerView;
 using FFImageLoading.Extensions;
 using EvdaLor.Droid.Widgets;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(EvdaLor.Views.Main.Tablet.TabletShopPageContent), typeof(EvdaLor.Droid.Renderers.NativeViews.TabletShopPageRenderer))]
 namespace EvdaLor.Droid.Renderers.NativeViews
 {
 	/// <summary>
