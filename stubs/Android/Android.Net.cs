@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's Android.Net: ConnectivityManager and NetworkInfo. The active network
 // is the machine's: a Wi-Fi connection while any of its network interfaces is up (the loopback
-// counts, as the servers this device talks to may be on it), none otherwise.
+// counts, as the servers this device talks to may be on it), none otherwise; or the one the host plays.
 using System.Linq;
 using System.Net.NetworkInformation;
 
@@ -18,10 +18,18 @@ namespace Android.Net
         {
         }
 
+        /// <summary>The network the host plays (its setting EVDALOR_NETWORK): "mobile" or "none"; the
+        /// machine's otherwise.</summary>
+        public static string StandInNetwork { get; set; }
+
         public NetworkInfo ActiveNetworkInfo
         {
             get
             {
+                if (StandInNetwork == "none")
+                    return null;
+                if (StandInNetwork == "mobile")
+                    return new NetworkInfo(ConnectivityType.Mobile);
                 var up = NetworkInterface.GetAllNetworkInterfaces().Any(i => i.OperationalStatus == OperationalStatus.Up
                     || (i.NetworkInterfaceType == NetworkInterfaceType.Loopback && i.OperationalStatus == OperationalStatus.Unknown));
                 return up ? new NetworkInfo(ConnectivityType.Wifi) : null;

@@ -27,6 +27,10 @@ namespace EvdaLor.Host
         /// <summary>"id:token" the Facebook sign-in hands back; null cancels the sign-in. EVDALOR_FB_LOGIN.</summary>
         public string FbLogin { get; set; }
 
+        /// <summary>The network the device is on: "wifi" (the default, while the machine is online), "mobile"
+        /// or "none". EVDALOR_NETWORK.</summary>
+        public string Network { get; set; }
+
         /// <summary>The device id DeviceInfo reports (MainActivity: the telephony device id).</summary>
         public string DeviceId { get; set; } = "host-" + Environment.MachineName;
 
@@ -63,6 +67,7 @@ namespace EvdaLor.Host
                     throw new ArgumentException($"EVDALOR_IDIOM is Phone or Tablet, not {idiom}");
             }
             settings.DataFolder = Get("EVDALOR_DATA") ?? settings.DataFolder;
+            settings.Network = Get("EVDALOR_NETWORK")?.ToLowerInvariant();
             settings.VkLogin = Get("EVDALOR_VK_LOGIN");
             settings.FbLogin = Get("EVDALOR_FB_LOGIN");
             return settings;

@@ -85,6 +85,7 @@ namespace EvdaLor.Host
                 Config.VerisionNoText = typeof(HostedApp).Assembly.GetName().Version?.ToString(3);
                 Config.ApiPath = Settings.ApiUrl;
 
+                Network = Settings.Network;
                 VkSignIn = new VkSignIn(() => Settings.VkLogin);
                 FacebookSignIn = new FacebookSignIn(() => Settings.FbLogin);
                 input = new InputHandler(this);
@@ -132,6 +133,14 @@ namespace EvdaLor.Host
         internal HostMailSender MailSender { get; } = new HostMailSender();
         internal HostGameAppManager GameAppManager { get; } = new HostGameAppManager();
         internal HostPlatformServices PlatformServices => platformServices;
+
+        /// <summary>The network the device is on ("wifi", "mobile", "none"; null: the machine's), as Android's
+        /// connectivity service reports it.</summary>
+        public string Network
+        {
+            get => Android.Net.ConnectivityManager.StandInNetwork;
+            set => Android.Net.ConnectivityManager.StandInNetwork = value;
+        }
 
         /// <summary>Errors the app logged (Logger.Error), newest last.</summary>
         public System.Collections.Generic.IReadOnlyList<string> Errors => errors;
@@ -226,6 +235,7 @@ namespace EvdaLor.Host
                 Database?.Close();
                 ClearMessagingCenter();
                 Environment.SetEnvironmentVariable(DocumentsVariable, previousDocuments);
+                Network = null;
             }
             finally
             {
@@ -300,6 +310,8 @@ namespace EvdaLor.Host
             if (page == null || page == shownPage)
                 return;
             shownPage = page;
+            // The page's natively drawn views are made as it is attached, as Android's renderers.
+            ReaderSurface.Attach(page);
             ((IPageController)page).SendAppearing();
         }
 
@@ -308,6 +320,7 @@ namespace EvdaLor.Host
             if (shownPage == null)
                 return;
             ((IPageController)shownPage).SendDisappearing();
+            ReaderSurface.Detach(shownPage);
             shownPage = null;
         }
 

@@ -51,7 +51,8 @@ namespace EvdaLor.Server
                 IsIsolated = i == 0,
                 Frames = frames.Select((f, k) => new ComicsPageFrame
                 {
-                    PageNumber = i + 1, FrameNumber = k + 1, CoordX = f[0], CoordY = f[1], Width = f[2], Height = f[3],
+                    // Frames are numbered through the issue, so a spread's frames sort left page first.
+                    PageNumber = i + 1, FrameNumber = single.Pages.Take(i).Sum(p => p.Count) + k + 1, CoordX = f[0], CoordY = f[1], Width = f[2], Height = f[3],
                 }).ToList(),
             }).ToList(),
         };

@@ -25,11 +25,34 @@ namespace EvdaLor.Host.Rendering
         /// </summary>
         public void Tap(string text)
         {
+            if (TapReader(text))
+                return;
             var screen = TextRenderer.Render(host);
             var segment = Find(screen, text, s => s.Tap != null);
             if (segment == null)
                 throw new InputException($"nothing to tap shows \"{text}\"");
             segment.Tap();
+        }
+
+        /// <summary>`tap reader X Y`, `tap reader double X Y`: a touch (or two) on the reader's pages at X, Y,
+        /// shares of its width and height (0.5 0.5 is the middle), as ReaderViewRenderer takes it.</summary>
+        private bool TapReader(string text)
+        {
+            var words = text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length < 3 || !words[0].Equals("reader", StringComparison.OrdinalIgnoreCase))
+                return false;
+            var twice = words[1].Equals("double", StringComparison.OrdinalIgnoreCase);
+            var at = words.Skip(twice ? 2 : 1).ToList();
+            var style = System.Globalization.NumberStyles.Float;
+            var culture = System.Globalization.CultureInfo.InvariantCulture;
+            if (at.Count != 2 || !float.TryParse(at[0], style, culture, out var x) || !float.TryParse(at[1], style, culture, out var y))
+                return false;
+            var page = host.ShownPage();
+            var surface = page == null ? null : ReaderSurface.OnPage(page);
+            if (surface == null)
+                throw new InputException("no reader is shown");
+            surface.Tap(x, y, twice);
+            return true;
         }
 
         public void Type(string placeholder, string text)

@@ -179,6 +179,9 @@ namespace EvdaLor.Host.Rendering
                 case IPagePresenter presenter:
                     RenderPresenter(presenter);
                     return;
+                case Views.Reader.ReaderControl reader:
+                    RenderReader(reader);
+                    return;
                 case View view when IsNativeContentView(view.GetType()):
                     RenderNativePage(view.BindingContext);
                     return;
@@ -569,6 +572,9 @@ namespace EvdaLor.Host.Rendering
                         return;
                     }
                 }
+                // 004's library cell: the download's state beside the single (its size, paused, downloading …).
+                if (item is ViewModels.Widgets.SingleWidget single && single.Data?.PurchasedSingle?.DownloadProgress is ProgressReporter download)
+                    texts.Add(DownloadText(download, single));
                 var primary = commands.FirstOrDefault(c => c.Name.StartsWith("Navigate", StringComparison.Ordinal) || c.Name.StartsWith("ToDetails", StringComparison.Ordinal) || c.Name.StartsWith("Open", StringComparison.Ordinal));
                 var line = new Line { Indent = indent };
                 if (texts.Count == 0)
@@ -620,6 +626,43 @@ namespace EvdaLor.Host.Rendering
             finally
             {
                 indent = saved;
+            }
+        }
+
+        /// <summary>004's ReaderViewRenderer (ReaderSurface): the page shown and the taps it takes (a hidden
+        /// object, the left, middle and right of the page); after the last page, 004's PromotionView over it.</summary>
+        private void RenderReader(Views.Reader.ReaderControl reader)
+        {
+            var surface = ReaderSurface.Of(reader);
+            if (surface == null)
+                return;
+            var pageLines = surface.Describe(out var targets).ToList();
+            var promotion = reader.Promotion;
+            if (promotion == null)
+                pageLines.ForEach(Add);
+            var line = NewLine();
+            foreach (var (text, x, y) in (promotion == null ? targets : targets.Take(0)).Concat(new[] { ("left", 0.15f, 0.5f), ("middle", 0.5f, 0.5f), ("right", 0.85f, 0.5f) }))
+                line.Segments.Add(new Segment { Display = "[" + text + "]", Match = text, Tap = () => surface.Tap(x, y, false) });
+            if (promotion == null)
+                return;
+            Add("== promotion");
+            if (promotion.NextSingle != null)
+            {
+                Add(Localization.AppResources.ReaderNextIssue);
+                RenderItem(promotion.NextSingle, promotion, 1);
+            }
+            if (promotion.CurrentSeries is ViewModels.Reader.PromotedSeriesViewModel series)
+            {
+                Add(series.Series.IsFinished ? Localization.AppResources.SeriesWasEnded : Localization.AppResources.ReaderNewReleaseSoon);
+                RenderItem(series, promotion, 1);
+                if (!series.Series.IsFinished)
+                    AddTappable((series.NotifyOnNewSingles ? "(x) " : "( ) ") + Localization.AppResources.ReaderSeriesNotify, () => series.NotifyOnNewSingles = !series.NotifyOnNewSingles, null);
+            }
+            if (promotion.RelatedSingles?.Count > 0)
+            {
+                Add(Localization.AppResources.ReaderRelatedIssues);
+                foreach (var related in promotion.RelatedSingles)
+                    RenderItem(related, promotion, 1);
             }
         }
 
@@ -762,6 +805,14 @@ namespace EvdaLor.Host.Rendering
             {
                 return false;
             }
+        }
+
+        private static string DownloadText(ProgressReporter download, ViewModels.Widgets.SingleWidget widget)
+        {
+            var info = download.State == ProgressState.Paused ? Localization.AppResources.DownloadPaused
+                : download.State == ProgressState.InProgress || download.State == ProgressState.Waiting ? string.Format(Localization.AppResources.DownloadFormat, download.Progress)
+                : widget.FilesSize;
+            return $"{info} ({download.State} {download.Current}/{download.Total})";
         }
 
         /// <summary>The price of what an item sells (its data's in-app offer), or null.</summary>
