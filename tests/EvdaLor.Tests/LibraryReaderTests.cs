@@ -312,26 +312,29 @@ namespace EvdaLor.Tests
         #region The rules they rest on
 
         [Fact]
-        public void OnAMobileNetworkWifiOnlyStopsReadingWithItsDialog_TheDownloadWaitsForWifiUnlessPaused()
+        public void OnAMobileNetworkWifiOnlyStopsReadingWithItsDialog_TheDownloadsWaitForWifiUnlessPaused()
         {
-            Start(network: "mobile");
+            Start(new[] { 101, 102, 201 }, "mobile");
             var screen = Tap("First Light > Read");
             Assert.NotNull(host.ViewModel<NoWifiDialogViewModel>());
             Assert.DoesNotContain("ReaderView", screen);
             Assert.Contains("(Waiting 0/5)", screen);
             host.Back();
-            Assert.Contains("(Paused 0/5)", Tap("First Light > Pause"));
+            Tap("Tidewater Ledger > Download");
+            Assert.NotNull(host.ViewModel<NoWifiDialogViewModel>());
+            host.Back();
+            Assert.Contains("(Paused 0/4)", Tap("Tidewater Ledger > Pause"));
 
-            // On Wi-Fi a paused download stays paused until asked again.
+            // On Wi-Fi the waiting download goes on by itself; a paused one waits to be asked again.
             host.Network = null;
-            Thread.Sleep(1500);
-            Assert.Contains("(Paused 0/5)", host.Snapshot());
-            Assert.Empty(PageFiles(101));
-            Tap("First Light > Download");
             Assert.Contains("(Complete 5/5)", Until(s => s.Contains("(Complete 5/5)")));
+            Assert.Contains("(Paused 0/4)", host.Snapshot());
+            Assert.Empty(PageFiles(201));
+            Tap("Tidewater Ledger > Download");
             Assert.Null(host.ViewModel<NoWifiDialogViewModel>());
+            Assert.Contains("(Complete 4/4)", Until(s => s.Contains("(Complete 4/4)")));
 
-            // Downloads allowed on any network: a mobile one opens the reader.
+            // Downloads allowed on any network: a mobile one opens the reader and brings the pages.
             host.Network = "mobile";
             var userService = host.Resolve<IUserService>();
             host.Run(() =>
@@ -340,7 +343,8 @@ namespace EvdaLor.Tests
                 settings.ContentDownloadWifiOnly = false;
                 userService.SaveMySettings(settings);
             });
-            Assert.StartsWith("page 1 / 4", TapPage("Tidewater Ledger > Read"));
+            Assert.StartsWith("page 1 / 5", TapPage("Drowned Bell > Read"));
+            Assert.Contains("page image pages/102/102001 800x1200", Until(s => s.Contains("page image pages/102/102001")));
         }
 
         [Fact]
