@@ -190,6 +190,8 @@ namespace EvdaLor
             bootstrapper.RegiterView<OkCancelOkBlueViewModel, OkCancelOkBlueView>();
             bootstrapper.RegiterView<OkCancelOkRedViewModel, OkCancelOkRedView>();
             bootstrapper.RegiterView<DeviceLimitViewModel, DeviceLimitView>();
+            bootstrapper.RegiterView<DeviceDetachedViewModel, DeviceDetachedView>();
+            bootstrapper.RegiterView<PasswordChangedErrorViewModel, PasswordChangedErrorView>();
             bootstrapper.RegiterView<AlertViewModel, AlertView>();
             bootstrapper.RegiterView<ReaderSettingsViewModel, ReaderSetingsView>();
             bootstrapper.RegiterView<SearchSettingsViewModel, SearchSettingsView>();

@@ -77,6 +77,8 @@ namespace EvdaLor.Server
                     return Fail(Error.PASSWORD_HAS_BEEN_CHANGED, "The password has been changed on another device");
                 case Revocation.Replaced:
                     return Fail(Error.ACCESS_TOKEN_INVALID, "Signed in on too many devices");
+                case Revocation.Detached:
+                    return Fail(Error.DEVICE_HAS_BEEN_DETACHED, "The device has been unlinked from the account");
                 default:
                     return null;
             }

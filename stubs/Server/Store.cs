@@ -64,7 +64,7 @@ namespace EvdaLor.Server
         public DateTime TouchedAt;
     }
 
-    public enum Revocation { None, Replaced, PasswordChanged }
+    public enum Revocation { None, Replaced, PasswordChanged, Detached }
 
     public class TokenRecord
     {
@@ -389,6 +389,13 @@ namespace EvdaLor.Server
         {
             foreach (var token in Tokens.Values.Where(t => t.UserId == user.Id && t.Token != except && t.Revoked == Revocation.None))
                 token.Revoked = reason;
+        }
+
+        /// <summary>The club website's unlinking of a device: its tokens stop working (DEVICE_HAS_BEEN_DETACHED).</summary>
+        public void DetachDevice(UserRecord user, string deviceId)
+        {
+            foreach (var token in Tokens.Values.Where(t => t.UserId == user.Id && t.DeviceId == deviceId && t.Revoked == Revocation.None))
+                token.Revoked = Revocation.Detached;
         }
 
         public static bool IsValidEmail(string email) =>

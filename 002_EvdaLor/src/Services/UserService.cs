@@ -92,10 +92,9 @@ namespace EvdaLor.Services
                 this.IsLoggedIn = result.Data.IsAutentificated;
             }
 
-            // Runs even when the call failed, so result.Data must be non-null on failure too; the
-            // nickname dialog and content initialisation follow the returned data, not the stored
-            // login state.
-            if (result.Data.IsAutentificated)
+            // The nickname dialog and content initialisation follow the returned data, not the
+            // stored login state; a failed call returns none.
+            if (result.IsSuccess && result.Data.IsAutentificated)
             {
                 if (result.Data.NeedNickname)
                 {
@@ -461,17 +460,20 @@ namespace EvdaLor.Services
 	    private void OnDeviceLimit(INetworkService network)
 	    {
 	        this.LogoutImpl(true);
+	        MainThread.Enqueue(() => this.dialogService.Value.DisplayDialogAsync<DeviceLimitViewModel>());
 	    }
 
 	    private void OnDeviceDetached(INetworkService network)
 	    {
 	        this.LogoutImpl(true);
+	        MainThread.Enqueue(() => this.dialogService.Value.DisplayDialogAsync<DeviceDetachedViewModel>());
 	    }
 
 	    private void OnPasswordChanged(INetworkService network)
 	    {
 	        // A password change keeps private content; the other three server rejections drop it.
 	        this.LogoutImpl(false);
+	        MainThread.Enqueue(() => this.dialogService.Value.DisplayDialogAsync<PasswordChangedErrorViewModel>());
 	    }
     }
 }

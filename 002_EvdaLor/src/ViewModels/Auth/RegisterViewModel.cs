@@ -41,8 +41,8 @@ namespace EvdaLor.ViewModels.Auth
 			this.userService = userService;
 			// Both social authorizers reuse the same login call, so a social sign-up ends in the
 			// normal signed-in state.
-			this.vkAuthorizer = new SocialNetworkAuthorizer (belmeMexSdk, uiFacadeService, AuthType.BelmeMex, userService.LoginAsync,OnSuccess);
-			this.fbAuthorizer = new SocialNetworkAuthorizer (facebookSdk, uiFacadeService, AuthType.Facebook, userService.LoginAsync,OnSuccess);
+			this.vkAuthorizer = new SocialNetworkAuthorizer (belmeMexSdk, uiFacadeService, AuthType.BelmeMex, userService.LoginAsync, () => OnSuccess());
+			this.fbAuthorizer = new SocialNetworkAuthorizer (facebookSdk, uiFacadeService, AuthType.Facebook, userService.LoginAsync, () => OnSuccess());
 			EmailValid = true;
 		}
 
