@@ -58,6 +58,8 @@ namespace EvdaLor.Host
                 // Forms.Init: the platform services, the device, the idiom, the system resources.
                 platformServices = new HostPlatformServices(Loop, Settings.IsIos ? Device.iOS : Device.Android, Path.Combine(DataFolder, "storage"));
                 Device.PlatformServices = platformServices;
+                // Forms keeps its animation ticker for the process: this app's runs on this app's loop.
+                Xamarin.Forms.Internals.Ticker.SetDefault(platformServices.CreateTicker());
                 Device.SetIdiom(Settings.IsTablet ? TargetIdiom.Tablet : TargetIdiom.Phone);
                 Screen = Settings.IsTablet ? new ScreenSize(800, 1232, 2, 24, 48) : new ScreenSize(360, 592, 3, 24, 48);
                 Device.Info = new HostDeviceInfo(Screen.Width, Screen.Height, Screen.Scale);
@@ -258,6 +260,13 @@ namespace EvdaLor.Host
             Starts++;
             var deviceInfo = new DeviceInfo(Settings.DeviceId, Settings.IsIos ? "iOS 12.0 (host)" : "Android 9 (host)", "EvdaLor Host",
                 Screen.Width, Screen.Height, Screen.Scale, Screen.CarrierHeight, Screen.MenuHeight, Screen.ShadowSize);
+            // Android starts the app in a new process: the sections (a static of the app) start with
+            // no pages, as on the first start.
+            foreach (var section in ScreenSectionConfig.Instance.Sections)
+            {
+                section.IsActive = false;
+                ((System.Collections.Generic.Stack<EvdaLor.Navigation.NavigationPage>)typeof(ScreenSection).GetField("pages", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(section)).Clear();
+            }
             var app = new App(deviceInfo, Restart, new HostModule(this));
             App = app;
             app.PropertyChanging += (sender, args) =>
