@@ -50,5 +50,10 @@ namespace EvdaLor.Navigation
         /// true if has, false is PopScreenAsync do nothing
         /// </summary>
         bool CanPopScreen();
+
+        /// <summary>
+        /// true while a navigation runs or within the pause after it, when a new one is dropped
+        /// </summary>
+        bool IsNavigating { get; }
     }
 }

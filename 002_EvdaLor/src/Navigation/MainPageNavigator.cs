@@ -36,6 +36,8 @@ namespace EvdaLor.Navigation
 		public ISection ActiveSection { get; private set; }
 		public ISection InitialSection { get; private set; }
 
+		public bool IsNavigating => lastNavigateRequestTime + minNaviagtionTimeout > DateTime.Now;
+
 		public void Initialize(IPagePresenter presenter)
 		{
 			animatonSelector.Initialize(presenter);

@@ -78,10 +78,10 @@ namespace EvdaLor.Navigation
 		/// The sign-in screens report as they start closing, and what asked for the sign-in navigates
 		/// next, which the navigator drops while the closing runs: a sign-in waits for it to end.
 		/// </summary>
-		private static async Task<bool> AfterClosing(bool signedIn)
+		private async Task<bool> AfterClosing(bool signedIn)
 		{
-			if (signedIn)
-				await Task.Delay(2 * (int)Const.General.AnimationDuration);
+			while (signedIn && MainPageNavigator.IsNavigating)
+				await Task.Delay((int)Const.General.AnimationDuration);
 			return signedIn;
 		}
 
