@@ -69,7 +69,14 @@ namespace EvdaLor.Tests
         {
             foreach (var text in texts)
             {
-                try { host.Tap(text); } catch (Exception e) { throw new Exception(host.Snapshot() + string.Join("\n", host.Errors), e); }
+                try
+                {
+                    host.Tap(text);
+                }
+                catch (Exception e)
+                {
+                    throw new Exception("tap " + text + " on:\n" + host.Snapshot(), e);
+                }
                 host.WaitIdle();
             }
         }
@@ -417,24 +424,24 @@ namespace EvdaLor.Tests
             using (var host = Start(folder))
                 SignIn(host, user.Email, "secret1");
 
-            using (var offline = BackendServer.Start())
+            int port;
+            using (var closed = BackendServer.Start())
+                port = closed.Port;
+            using (var host = Start(folder, api: $"http://127.0.0.1:{port}/api/"))
             {
-                var api = offline.ApiUrl;
-                var port = offline.Port;
-                offline.Dispose();
-                using (var host = Start(folder, api: api))
-                {
-                    var screen = host.Snapshot();
-                    Assert.Contains(news, screen);
-                    Assert.Contains(AppResources.LoadingNoNetwork, screen);
-                    Assert.DoesNotContain(host.Errors, e => e.StartsWith("Unhandled"));
-                    Assert.True(host.Run(() => host.Resolve<IUserService>().GetMyData().IsAutentificated));
+                var screen = host.Snapshot();
+                Assert.Contains(news, screen);
+                Assert.Contains(AppResources.LoadingNoNetwork, screen);
+                Assert.DoesNotContain(host.Errors, e => e.StartsWith("Unhandled"));
+                Assert.True(host.Run(() => host.Resolve<IUserService>().GetMyData().IsAutentificated));
 
-                    using (BackendServer.Start(port))
-                    {
-                        Tap(host, AppResources.LoadingNoNetwork);
-                        Assert.DoesNotContain(AppResources.LoadingNoNetwork, host.Snapshot());
-                    }
+                // The retry reaches a backend that doesn't know the stored token: signed out, no dialog.
+                using (BackendServer.Start(port))
+                {
+                    Tap(host, AppResources.LoadingNoNetwork);
+                    Assert.DoesNotContain(AppResources.LoadingNoNetwork, host.Snapshot());
+                    Assert.False(LoggedIn(host));
+                    Assert.IsNotAssignableFrom<IDialogViewModel>(host.CurrentViewModel);
                 }
             }
         }
