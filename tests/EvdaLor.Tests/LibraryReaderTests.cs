@@ -334,15 +334,14 @@ namespace EvdaLor.Tests
             Assert.Null(host.ViewModel<NoWifiDialogViewModel>());
             Assert.Contains("(Complete 4/4)", Until(s => s.Contains("(Complete 4/4)")));
 
-            // Downloads allowed on any network: a mobile one opens the reader and brings the pages.
+            // The dialog leads to the settings: downloads allowed on any network, a mobile one opens the
+            // reader and brings the pages.
             host.Network = "mobile";
-            var userService = host.Resolve<IUserService>();
-            host.Run(() =>
-            {
-                var settings = userService.GetMySettings();
-                settings.ContentDownloadWifiOnly = false;
-                userService.SaveMySettings(settings);
-            });
+            Tap("Drowned Bell > Read");
+            Tap("Open settings");
+            Assert.NotNull(host.ViewModel<ViewModels.Profile.ProfileSettingsViewModel>());
+            Assert.Contains("Download over Wi-Fi only\n(off)", Tap("Download over Wi-Fi only > on"));
+            Tap("Save");
             Assert.StartsWith("page 1 / 5", TapPage("Drowned Bell > Read"));
             Assert.Contains("page image pages/102/102001 800x1200", Until(s => s.Contains("page image pages/102/102001")));
         }
