@@ -93,9 +93,16 @@ namespace EvdaLor.Services
 			return Response.Timeout<List<Friend>>();
 		}
 
-		public Task<Response> RemoveFriend(Friend friend)
+		public async Task<Response> RemoveFriend(Friend friend)
 		{
-			return Task.Run(() => remoteRepository.RemoveFriend(friend.Id));
+			var response = await Task.Run(() => remoteRepository.RemoveFriend(friend.Id));
+
+			if (response.IsSuccess)
+			{
+				friend.Status = FriendStatus.None;
+			}
+
+			return response;
 		}
 
 		public async Task<Response> SendRequestTo(Friend friend)

@@ -129,6 +129,10 @@ namespace EvdaLor.Host.Rendering
 
             foreach (var uri in host.PlatformServices.OpenedUris.ToList())
                 Add("(opened outside the app: " + uri + ")");
+            if (host.GameAppManager.MarketOpened > 0)
+                Add("(opened outside the app: the game's store page)");
+            if (host.GameAppManager.GameOpened > 0)
+                Add("(opened outside the app: the game)");
             return inputFrom;
         }
 
@@ -173,6 +177,9 @@ namespace EvdaLor.Host.Rendering
                 return;
             if (!visited.Add(element))
                 return;
+            // The phone main page's own top bar lies under the presenter, whose pages cover it.
+            if (element is RootPageTopBarView && siblings != null && siblings.Skip(index + 1).OfType<IPagePresenter>().Any())
+                return;
 
             switch (element)
             {
@@ -192,7 +199,9 @@ namespace EvdaLor.Host.Rendering
                     AddTappable(ImageName(imageButton.Source) ?? "button", () => ((IButtonController)imageButton).SendClicked(), imageButton);
                     return;
                 case Entry entry:
-                    AddEntry(entry.Placeholder, entry.Text, entry.IsPassword, value => entry.Text = value, entry);
+                    // A search entry: a tap is the keyboard's search key.
+                    AddEntry(entry.Placeholder, entry.Text, entry.IsPassword, value => entry.Text = value, entry,
+                        entry.ReturnType == ReturnType.Search ? () => ((IEntryController)entry).SendCompleted() : (Action)null);
                     return;
                 case Editor editor:
                     AddEntry(editor.Placeholder, editor.Text, false, value => editor.Text = value, editor);
@@ -493,12 +502,31 @@ namespace EvdaLor.Host.Rendering
                     case ILoader loader:
                         RenderLoader(loader);
                         return;
+                    case ViewModels.Main.BigFontString header:
+                        Add(header.Value);
+                        return;
+                    case ViewModels.Main.SmallFontString note:
+                        Add(note.Value);
+                        return;
+                    case DataModel.Friend friend:
+                        // 004's friend cells mark the friend viewed as they come on screen.
+                        friend.IsViewved = true;
+                        break;
                     case ViewModels.Main.ProfileAttacher attacher:
                         // 004's AttachSocialLoginView.
                         Add("• " + Localization.AppResources.NewsFriendsInviteVk);
                         indent++;
                         AddTappable(Localization.AppResources.LoginAttachVk, () => attacher.LoginVkCommand.Execute(null), null);
                         return;
+                }
+
+                var type = item.GetType();
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(ViewModels.Main.SearchViewModel.ItemViewModel<>))
+                {
+                    // A search hit: 004's cell draws its data, with the search's commands.
+                    indent = saved;
+                    RenderItem(type.GetProperty("Data").GetValue(item), type.GetProperty("ViewModel").GetValue(item), depth);
+                    return;
                 }
 
                 if (item == pageViewModel)
