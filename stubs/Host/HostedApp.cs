@@ -256,6 +256,15 @@ namespace EvdaLor.Host
             logger.ErrorLogged -= OnErrorLogged;
             logger.ErrorLogged += OnErrorLogged;
             Starts++;
+            // A new process starts with no animation ticker and empty sections: the last app's
+            // ticker ran on its own loop, and its pages would show in this one's sections.
+            Xamarin.Forms.Internals.Ticker.SetDefault(null);
+            var pages = typeof(ScreenSection).GetField("pages", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (var section in ScreenSectionConfig.Instance.Sections.OfType<ScreenSection>())
+            {
+                ((System.Collections.Generic.Stack<Navigation.NavigationPage>)pages.GetValue(section)).Clear();
+                section.IsActive = false;
+            }
             var deviceInfo = new DeviceInfo(Settings.DeviceId, Settings.IsIos ? "iOS 12.0 (host)" : "Android 9 (host)", "EvdaLor Host",
                 Screen.Width, Screen.Height, Screen.Scale, Screen.CarrierHeight, Screen.MenuHeight, Screen.ShadowSize);
             var app = new App(deviceInfo, Restart, new HostModule(this));
