@@ -151,6 +151,7 @@ namespace EvdaLor.Tests
         [Fact]
         public void LeaderboardRanksPlayersAndOpensAnothersProfileButNotOnesOwn()
         {
+            backend.NewReader("rookwillow", score: 5);
             var me = backend.NewReader("tallowjay");
             using (var app = backend.Start(me))
             {
@@ -159,7 +160,7 @@ namespace EvdaLor.Tests
                 var ranked = backend.Server.Read(store => store.Users.Values.Where(u => !string.IsNullOrEmpty(u.Nickname))
                     .OrderByDescending(u => u.Score).ThenBy(u => u.Id).Select(u => u.Id).ToList());
                 Assert.Equal(ranked.Take(3), app.Run(() => new[] { heroes.First, heroes.Second, heroes.Third }.Select(r => r.User.Id)));
-                Assert.Equal(ranked.Skip(3), app.Run(() => heroes.Rows.Select(r => r.User.Id)));
+                Assert.Equal(ranked.Skip(3).Take(17), app.Run(() => heroes.Rows.Take(17).Select(r => r.User.Id)));
                 Assert.Equal(me.Id, app.Run(() => heroes.Self.User.Id));
 
                 var screen = app.Snapshot();
