@@ -341,9 +341,12 @@ namespace EvdaLor.Server
 
         #region Feed, leaderboard, achievements
 
-        /// <summary>What the user's friends did, newest first.</summary>
+        /// <summary>What the user's friends did, newest first; a guest, who has no friends, gets an
+        /// empty feed (the app asks for it on every start, signed in or not).</summary>
         public GetUserFeedResponse getUserFeed(string sessionId, int userId, int count)
         {
+            if (RequireSession(sessionId).UserId == null)
+                return new GetUserFeedResponse { Actions = new List<FriendAction>() };
             var user = RequireUser(sessionId, userId);
             var friends = store.FriendsOf(user.Id);
             return new GetUserFeedResponse
