@@ -58,6 +58,9 @@ namespace EvdaLor.Host
                 // Forms.Init: the platform services, the device, the idiom, the system resources.
                 platformServices = new HostPlatformServices(Loop, Settings.IsIos ? Device.iOS : Device.Android, Path.Combine(DataFolder, "storage"));
                 Device.PlatformServices = platformServices;
+                // Forms keeps its animation ticker in a static: an earlier app's would tick on that
+                // app's stopped loop, and this app's animations would never end.
+                Xamarin.Forms.Internals.Ticker.SetDefault(platformServices.CreateTicker());
                 Device.SetIdiom(Settings.IsTablet ? TargetIdiom.Tablet : TargetIdiom.Phone);
                 Screen = Settings.IsTablet ? new ScreenSize(800, 1232, 2, 24, 48) : new ScreenSize(360, 592, 3, 24, 48);
                 Device.Info = new HostDeviceInfo(Screen.Width, Screen.Height, Screen.Scale);
@@ -258,6 +261,7 @@ namespace EvdaLor.Host
             Starts++;
             var deviceInfo = new DeviceInfo(Settings.DeviceId, Settings.IsIos ? "iOS 12.0 (host)" : "Android 9 (host)", "EvdaLor Host",
                 Screen.Width, Screen.Height, Screen.Scale, Screen.CarrierHeight, Screen.MenuHeight, Screen.ShadowSize);
+            FreshSections();
             var app = new App(deviceInfo, Restart, new HostModule(this));
             App = app;
             app.PropertyChanging += (sender, args) =>
@@ -273,6 +277,14 @@ namespace EvdaLor.Host
             // FormsApplicationActivity: the page is attached (appearing), then the activity starts.
             Appear();
             app.SendStart();
+        }
+
+        /// <summary>The app keeps its tab sections, each with its page stack, in a static built once per
+        /// process (ScreenSectionConfig.Instance): an app built here gets fresh ones, as a new process would.</summary>
+        private static void FreshSections()
+        {
+            var fresh = (ScreenSectionConfig)Activator.CreateInstance(typeof(ScreenSectionConfig), nonPublic: true);
+            typeof(ScreenSectionConfig).GetProperty(nameof(ScreenSectionConfig.Sections)).SetValue(ScreenSectionConfig.Instance, fresh.Sections);
         }
 
         /// <summary>App.Restart(): MainActivity kills the process and Android starts the app again; here
