@@ -64,7 +64,7 @@ namespace EvdaLor.Host.Rendering
         private const int MaxDepth = 4;
         private static readonly Regex textName = new Regex(
             @"^(Title|Name|Nick[Nn]ame|Nick|Text|Message|Description|Sub[Tt]itle|Caption|Header|Date|DateString|Price|PriceString|NumberString|ButtonText|CrystalText|InSeriesName|OwnerName|Level|LevelName|Email|FirstName|LastName|City|Result|Status|State)$|(Title|Name|Text|Message|String)$");
-        private static readonly Regex numberName = new Regex(@"^(Position|Score|Stars|LikeCount|CommentsCount)$");
+        private static readonly Regex numberName = new Regex(@"^(Position|Score|Stars|LikeCount|CommentsCount|Power)$");
         private static readonly Regex notText = new Regex(@"(Url|Image|Icon|Avatar|Cover|Path|Color|Font|Key|Token|Serialized|Logo|Id|Password)", RegexOptions.IgnoreCase);
 
         private readonly HostedApp host;
@@ -184,6 +184,9 @@ namespace EvdaLor.Host.Rendering
                     return;
                 case Label label:
                     AddText(LabelText(label), label);
+                    return;
+                case FormsRatingView ratingView:
+                    AddStars(ratingView.Rating, ratingView.NumStars, ratingView.IsIndicator ? (Action<int>)null : n => ratingView.Rating = n);
                     return;
                 case Button button:
                     AddTappable(button.Text ?? ImageName(button.ImageSource) ?? "button", () => ((IButtonController)button).SendClicked(), button);
@@ -452,6 +455,12 @@ namespace EvdaLor.Host.Rendering
                     Add($"(… {items.Count - count} more)");
             }
 
+            RenderWritePanel(viewModel);
+            // 004's NewsPreviewPageRenderer: a pager of the news images.
+            if (viewModel is ViewModels.Main.NewsPreviewViewModel preview && preview.Images != null)
+                foreach (var image in preview.Images)
+                    Add("image: " + (image == null ? "-" : FileName(image)));
+
             // The page's own buttons: its commands that take no item.
             var line = new Line { Indent = indent };
             foreach (var command in Commands(viewModel))
@@ -493,6 +502,12 @@ namespace EvdaLor.Host.Rendering
                     case ILoader loader:
                         RenderLoader(loader);
                         return;
+                    case ViewModels.Main.ReviewSwitchViewModel reviewSwitch:
+                        RenderSortSwitch(reviewSwitch.ReviewProvider?.SortType, reviewSwitch.SwitchReviewCommand, Localization.AppResources.NewReviews, Localization.AppResources.PopularReviews);
+                        return;
+                    case ViewModels.Main.CommentSwitchViewModel commentSwitch:
+                        RenderSortSwitch(commentSwitch.CommentProvider?.SortType, commentSwitch.SwitchCommentsCommand, Localization.AppResources.NewComments, Localization.AppResources.PopularComment);
+                        return;
                     case ViewModels.Main.ProfileAttacher attacher:
                         // 004's AttachSocialLoginView.
                         Add("• " + Localization.AppResources.NewsFriendsInviteVk);
@@ -510,6 +525,13 @@ namespace EvdaLor.Host.Rendering
                         Add(string.Join(" — ", header));
                     foreach (var data in DataOf(item))
                         RenderItem(data, pageViewModel, depth + 1);
+                    // A series or single page's header cell shows the title's rating.
+                    foreach (var data in WrappedItems(item).OfType<IWidget>().SelectMany(DataOf))
+                    {
+                        var rating = (data as DataModel.Series)?.Rating ?? (data as DataModel.Single)?.Rating;
+                        if (rating != null)
+                            Add($"Rating {rating.Rating:0.##} ({rating.Count})");
+                    }
                     return;
                 }
 
@@ -578,6 +600,67 @@ namespace EvdaLor.Host.Rendering
             finally
             {
                 indent = saved;
+            }
+        }
+
+        /// <summary>004's ReviewSwitchWiget / CommentSwitchWiget: newest and most popular first, the
+        /// shown order disabled.</summary>
+        private void RenderSortSwitch(SortType? current, ICommand command, string newest, string popular)
+        {
+            var line = NewLine();
+            foreach (var (text, sort) in new[] { (newest, SortType.NewReview), (popular, SortType.PopularReview) })
+            {
+                if (current == sort || command == null)
+                    line.Segments.Add(new Segment { Display = "(" + text + ")", Match = text });
+                else
+                    line.Segments.Add(new Segment { Display = "[" + text + "]", Match = text, Tap = () => command.Execute(sort) });
+            }
+        }
+
+        /// <summary>A FormsRatingView: its stars, each tappable ("★3") unless it only shows a rating.</summary>
+        private void AddStars(float rating, int count, Action<int> set)
+        {
+            if (set == null)
+            {
+                Add(string.Concat(Enumerable.Range(1, count).Select(n => Math.Round(rating) >= n ? "★" : "☆")));
+                return;
+            }
+            var line = NewLine();
+            for (var i = 1; i <= count; i++)
+            {
+                var n = i;
+                line.Segments.Add(new Segment { Display = "[" + (Math.Round(rating) >= n ? "★" : "☆") + n + "]", Match = "★" + n, Tap = () => set(n) });
+            }
+        }
+
+        /// <summary>The write panel 004 draws natively (WriteReviewPageRenderer, WriteCommentPanelWiget,
+        /// WritePageCommentPanelWidget): the stars, the text box and the badge strip.</summary>
+        private void RenderWritePanel(object viewModel)
+        {
+            if (!(viewModel is ViewModels.Main.IBadgeCollectionOwner owner))
+                return;
+            switch (viewModel)
+            {
+                case ViewModels.Main.WriteReviewViewModel review:
+                    AddStars(review.Rating, 5, n => review.Rating = n);
+                    AddEntry(Localization.AppResources.ReviewTextPlaceholder, review.FullText, false, value => review.FullText = value, null);
+                    break;
+                case ViewModels.Main.WriteCommentViewModel comment:
+                    AddEntry(Localization.AppResources.CommentPlaceholder, comment.FullText, false, value => comment.FullText = value, null);
+                    break;
+                case ViewModels.Reader.PageCommentViewModel pageComment:
+                    AddEntry(Localization.AppResources.CommentPlaceholder, pageComment.Text, false, value => pageComment.Text = value, null);
+                    break;
+            }
+            var badges = NewLine();
+            foreach (var badge in (IEnumerable<ViewModels.Main.ISelectableBadgeViewModel>)owner.CurrentBadges ?? Enumerable.Empty<ViewModels.Main.ISelectableBadgeViewModel>())
+            {
+                var b = badge;
+                var name = b.Badge == DataModel.UserBadge.SelectButton ? "ico_badge_more" : b.Badge.Id > 0 ? "badge " + b.Badge.Id : "ico_decor_none";
+                if (!CanExecute(b.BadgeCommand, null))
+                    badges.Segments.Add(new Segment { Display = "(" + name + ")", Match = name });
+                else
+                    badges.Segments.Add(new Segment { Display = "[" + name + (b.IsSelected ? " ✓" : "") + "]", Match = name, Tap = () => b.BadgeCommand.Execute(null) });
             }
         }
 
@@ -847,7 +930,7 @@ namespace EvdaLor.Host.Rendering
             {
                 if (property.GetIndexParameters().Length > 0 || notText.IsMatch(property.Name) || !textName.IsMatch(property.Name) && !numberName.IsMatch(property.Name))
                     continue;
-                if (property.PropertyType == typeof(int) && numberName.IsMatch(property.Name))
+                if ((property.PropertyType == typeof(int) || property.PropertyType == typeof(float)) && numberName.IsMatch(property.Name))
                 {
                     // Numbers a cell shows: a place, a score, counts.
                     numbers.Add(property.Name + " " + SafeGet(property, target));
