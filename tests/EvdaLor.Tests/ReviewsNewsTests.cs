@@ -51,8 +51,9 @@ namespace EvdaLor.Tests
                 host.WaitIdle();
                 if (email == null)
                     return host;
-                Tap(host, "Profile");
-                if (host.Snapshot().Contains("iOSLoginView"))
+                if (host.ViewModel<ViewModels.Auth.iOSLoginViewModel>() == null) // iOS starts at its sign-in gate
+                    Tap(host, "Profile");
+                else
                     Tap(host, "Sign in");
                 host.Type("Email", email);
                 host.Type("Password", password);
