@@ -317,5 +317,127 @@ namespace EvdaLor.Tests
                 Assert.Same(reader, host.ViewModel<ReaderViewModel>());
             }
         }
+
+        [Fact]
+        public void ReviewAndCommentTextsAreCheckedAtTheirLimits()
+        {
+            Assert.False(InputValidator.CheckReviewRating(0.4f, out var message));
+            Assert.Equal(AppResources.ReviewValidationRating, message);
+            Assert.True(InputValidator.CheckReviewRating(0.5f, out _));
+            Assert.True(InputValidator.CheckReviewText(null, out _)); // the text is optional
+            Assert.True(InputValidator.CheckReviewText(new string('a', 200), out _));
+            Assert.False(InputValidator.CheckReviewText(new string('a', 201), out message));
+            Assert.Equal(AppResources.ReviewValidationLongText, message);
+            Assert.False(InputValidator.CheckCommentText("", out message));
+            Assert.Equal(AppResources.CommentValidationShortText, message);
+            Assert.True(InputValidator.CheckCommentText(new string('a', 200), out _));
+            Assert.False(InputValidator.CheckCommentText(new string('a', 201), out message));
+            Assert.Equal(AppResources.CommentValidationLongText, message);
+        }
+
+        [Fact]
+        public void AnInvalidReviewOrCommentIsRefusedWithTheRulesMessageAndNotSent()
+        {
+            using (var host = StartApp("mirela@evdalor.test", "lantern42"))
+            {
+                var navigator = host.Resolve<Navigation.IMainPageNavigator>();
+                host.RunAsync(() => navigator.PushScreenAsync<WriteReviewViewModel>(vm => vm.SetupForSingleReview("Orbit of Glass", "#1", 30, 301))).Wait();
+                host.WaitIdle();
+                var review = host.ViewModel<WriteReviewViewModel>();
+                host.Run(() => review.Rating = 0);
+                Tap(host, "Save");
+                Assert.Contains(AppResources.ReviewValidationRating, host.Snapshot());
+                Tap(host, AppResources.Ok);
+                Tap(host, "★4");
+                host.Type("Share your impressions", new string('a', 201));
+                Tap(host, "Save");
+                Assert.Contains(AppResources.ReviewValidationLongText, host.Snapshot());
+                Tap(host, AppResources.Ok);
+                Assert.False(Server.Read(s => s.Reviews.Values.Any(r => r.SingleId == 301 && r.UserId == Mirela)));
+
+                var news = host.Resolve<ISocialService>().GetNewsAsync(0, 10, cached: true).Result.Data.First();
+                host.RunAsync(() => navigator.PushScreenAsync<WriteCommentViewModel>(vm => vm.News = news)).Wait();
+                host.WaitIdle();
+                host.Type("Write a message", "   ");
+                Assert.DoesNotContain("[Save]", host.Snapshot()); // nothing but blanks: no send button
+                host.Type("Write a message", new string('b', 201));
+                Tap(host, "Save");
+                Assert.Contains(AppResources.CommentValidationLongText, host.Snapshot());
+                Assert.DoesNotContain(Server.Read(s => s.NewsComments.Values.Select(c => c.Text).ToList()), t => t.StartsWith("bbb"));
+
+                var page = host.Resolve<PageCommentViewModel>();
+                Assert.Equal((false, "3/180"), host.Run(() => { page.Text = "   "; return (page.IsValid, page.CharsText); }));
+                Assert.Equal((true, "180/180"), host.Run(() => { page.Text = new string('c', 180); return (page.IsValid, page.CharsText); }));
+                Assert.Equal((false, "181/180"), host.Run(() => { page.Text = new string('c', 181); return (page.IsValid, page.CharsText); }));
+                Assert.False(host.Run(() => page.SaveCommand.CanExecute(null)));
+            }
+        }
+
+        [Fact]
+        public void WhatTheBackendRefusesLeavesTheItemAsItWas()
+        {
+            using (var host = StartApp("bogdan@evdalor.test", "saltmarsh7"))
+            {
+                var remote = host.Resolve<IRemoteRepository>();
+                var review = new Review { Id = 99999, LocalizedSingleId = 101, Power = 3 };
+                Assert.False(remote.LikeReview(review).IsSuccess);
+                Assert.Equal((3, false), (review.Power, review.IsLiked));
+                var comment = new Comment { Id = 99999, Power = 2, IsLiked = true };
+                Assert.False(remote.LikeComment(comment).IsSuccess);
+                Assert.Equal((2, true), (comment.Power, comment.IsLiked));
+                var lost = new News { Id = 99999, LikeCount = 4 };
+                Assert.False(remote.LikeNews(lost).IsSuccess);
+                Assert.Equal(4, lost.LikeCount);
+
+                // The backend takes the call but not the comment (blank): the app's own message.
+                var news = new News { Id = 2, CommentsCount = 7 };
+                var sent = remote.SendMyComment(news, new Comment { Text = " ", Badge = UserBadge.Empty });
+                Assert.Equal((false, AppResources.ServerErrorNewsComment), (sent.IsSuccess, sent.Message));
+                Assert.Equal(7, news.CommentsCount);
+                var onPage = remote.WritePageComment(10, 101, 99, "Past the last page.", UserBadge.Empty.Id);
+                Assert.Equal((false, null), (onPage.IsSuccess, onPage.Data));
+            }
+        }
+
+        [Fact]
+        public void CommentsComeTenAtATimeAndTheRestOnDemand()
+        {
+            Server.Read(s =>
+            {
+                // A reader of their own (the signed-in users' achievements stay as they were).
+                var reader = new UserRecord { Id = s.NextId(), Nickname = "quillfeather", CreatedAt = DateTime.UtcNow };
+                s.Users.Add(reader.Id, reader);
+                return Enumerable.Range(1, 11).Select(i => s.AddNewsComment(reader, 1, "Monthly, note " + i, -1, DateTime.UtcNow.AddMinutes(i))).ToList();
+            });
+            using (var host = StartApp())
+            {
+                Tap(host, "Saltmarsh Detectives goes monthly");
+                var details = host.ViewModel<NewsDetailsViewModel>();
+                Assert.Equal(10, host.Run(() => Texts(details.Comments).Length));
+                Assert.Equal("Monthly, note 11", host.Run(() => Texts(details.Comments)[0]));
+                Tap(host, AppResources.Loading); // the list's "show more" row
+                var shown = host.Run(() => Texts(details.Comments));
+                Assert.Equal(12, shown.Length);
+                Assert.Equal("A case a month! Subscribed.", shown.Last());
+                Assert.Equal(LoaderState.Completed, host.Run(() => details.Comments.OfType<ILoader>().Single().State));
+            }
+        }
+
+        [Fact]
+        public void OfflineTheFeedKeepsTheCachedNewsAndOffersARetry()
+        {
+            var server = BackendServer.Start();
+            using (var host = new HostedApp(new HostSettings { ApiUrl = server.ApiUrl, DataFolder = Path.Combine(backend.Folder, Guid.NewGuid().ToString("N")) }))
+            {
+                host.WaitIdle();
+                server.Dispose();
+                var start = host.ViewModel<StartViewModel>();
+                Assert.False(host.RunAsync(() => start.NewsProvider.Reload(false)).Result);
+                host.WaitIdle();
+                Assert.Equal(3, host.Run(() => start.NewsProvider.Collection.OfType<News>().Count()));
+                Assert.Equal(LoaderState.NetworkError, host.Run(() => start.NewsProvider.Collection.OfType<ILoader>().Single().State));
+                Assert.Contains("[" + AppResources.LoadingNoNetwork + "]", host.Snapshot());
+            }
+        }
     }
 }
