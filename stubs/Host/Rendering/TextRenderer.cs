@@ -578,6 +578,9 @@ namespace EvdaLor.Host.Rendering
                 }
 
                 var commands = ItemCommands(item, pageViewModel);
+                // 004 draws a friend action's comment link only in a page comment's cell.
+                if (item is DataModel.FriendAction action && action.ResultType != DataModel.FriendActionResult.PageComment)
+                    commands.RemoveAll(c => c.Name == "NavigateToComment");
                 var texts = Texts(item, includeData: true);
                 if (texts.Count == 0 && commands.Count == 0)
                 {
