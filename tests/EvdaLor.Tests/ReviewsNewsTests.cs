@@ -15,8 +15,8 @@ namespace EvdaLor.Tests
 {
     /// <summary>Reviews, news, comments and page comments, as the user reaches them through the app the
     /// host composes, against one backend stand-in for the class. Each test keeps to items of its own
-    /// (single 201's reviews, series 10's, single 101's, news 2 and 3, page 1 of single 101), so they
-    /// don't see each other's writes.</summary>
+    /// (the reviews of singles 101, 201, 301 and series 10, 20; news 1, 2, 3; page 1 of single 101), so
+    /// they don't see each other's writes.</summary>
     [Collection(AppCollection.Name)]
     public class ReviewsNewsTests : IClassFixture<ReviewsNewsTests.Backend>
     {
