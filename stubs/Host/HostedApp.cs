@@ -3,6 +3,7 @@
 // `new App(deviceInfo, restart, module)`, then shows the app as text and takes typed input. The program
 // (Program.cs) and the tests both drive the app through this class.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -35,6 +36,8 @@ namespace EvdaLor.Host
         private readonly InputHandler input;
         private const string DocumentsVariable = "XDG_DOCUMENTS_DIR";
         private readonly string previousDocuments;
+        /// <summary>The process's cultures, which the app's language setting changes (Localize).</summary>
+        private readonly (CultureInfo, CultureInfo) previousCultures;
         private Page shownPage;
         private bool disposed;
 
@@ -67,6 +70,7 @@ namespace EvdaLor.Host
                 // Android's app files folder (SpecialFolder.Personal, FileRepository's) is the data
                 // folder's "files"; Android's activity, as the Android head's services know it.
                 previousDocuments = Environment.GetEnvironmentVariable(DocumentsVariable);
+                previousCultures = (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture);
                 Environment.SetEnvironmentVariable(DocumentsVariable, FilesFolder);
                 Activity = Loop.Invoke(() => new MainActivity());
 
@@ -223,6 +227,7 @@ namespace EvdaLor.Host
                 Database?.Close();
                 ClearMessagingCenter();
                 Environment.SetEnvironmentVariable(DocumentsVariable, previousDocuments);
+                (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture) = previousCultures;
             }
             finally
             {
@@ -258,6 +263,12 @@ namespace EvdaLor.Host
             Starts++;
             var deviceInfo = new DeviceInfo(Settings.DeviceId, Settings.IsIos ? "iOS 12.0 (host)" : "Android 9 (host)", "EvdaLor Host",
                 Screen.Width, Screen.Height, Screen.Scale, Screen.CarrierHeight, Screen.MenuHeight, Screen.ShadowSize);
+            // A new process reads the culture (XAML texts) and builds the sections (their titles and page
+            // stacks) anew, in the language now set.
+            var sections = typeof(ScreenSectionConfig).GetProperty(nameof(ScreenSectionConfig.Sections));
+            sections.SetValue(ScreenSectionConfig.Instance, sections.GetValue(Activator.CreateInstance(typeof(ScreenSectionConfig), true)));
+            SetStatic(typeof(EvdaLor.Localization.TranslateExtension).GetField("ci", BindingFlags.NonPublic | BindingFlags.Static),
+                DependencyService.Get<EvdaLor.Localization.ILocalize>().GetCurrentCultureInfo());
             var app = new App(deviceInfo, Restart, new HostModule(this));
             App = app;
             app.PropertyChanging += (sender, args) =>
@@ -273,6 +284,18 @@ namespace EvdaLor.Host
             // FormsApplicationActivity: the page is attached (appearing), then the activity starts.
             Appear();
             app.SendStart();
+        }
+
+        /// <summary>Sets a static field (a static readonly one too) as a new process would have it.</summary>
+        private static void SetStatic(FieldInfo field, object value)
+        {
+            var setter = new System.Reflection.Emit.DynamicMethod("set_" + field.Name, null, new[] { typeof(object) }, field.DeclaringType.Module, true);
+            var il = setter.GetILGenerator();
+            il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
+            il.Emit(System.Reflection.Emit.OpCodes.Castclass, field.FieldType);
+            il.Emit(System.Reflection.Emit.OpCodes.Stsfld, field);
+            il.Emit(System.Reflection.Emit.OpCodes.Ret);
+            setter.Invoke(null, new[] { value });
         }
 
         /// <summary>App.Restart(): MainActivity kills the process and Android starts the app again; here

@@ -338,9 +338,8 @@ namespace EvdaLor.Server
         public void changeCurrentBadge(string sessionId, int userId, int badgeId)
         {
             var user = RequireUser(sessionId, userId);
-            if (!store.BadgesOf(user).Any(b => b.Id == badgeId))
-                throw Fail(Error.INVALID_REQUEST, $"Badge {badgeId} is not the user's");
-            user.BadgeId = badgeId;
+            // The app's "no badge" choice goes as -1.
+            user.BadgeId = CheckBadge(user, badgeId);
         }
 
         public void changeCurrentSkin(string sessionId, int userId, int skinId)

@@ -64,7 +64,7 @@ namespace EvdaLor.Host.Rendering
         private const int MaxDepth = 4;
         private static readonly Regex textName = new Regex(
             @"^(Title|Name|Nick[Nn]ame|Nick|Text|Message|Description|Sub[Tt]itle|Caption|Header|Date|DateString|Price|PriceString|NumberString|ButtonText|CrystalText|InSeriesName|OwnerName|Level|LevelName|Email|FirstName|LastName|City|Result|Status|State)$|(Title|Name|Text|Message|String)$");
-        private static readonly Regex numberName = new Regex(@"^(Position|Score|Stars|LikeCount|CommentsCount)$");
+        private static readonly Regex numberName = new Regex(@"^(Position|Level|Score|Stars|LikeCount|CommentsCount)$");
         private static readonly Regex notText = new Regex(@"(Url|Image|Icon|Avatar|Cover|Path|Color|Font|Key|Token|Serialized|Logo|Id|Password)", RegexOptions.IgnoreCase);
 
         private readonly HostedApp host;
@@ -183,7 +183,13 @@ namespace EvdaLor.Host.Rendering
                     RenderNativePage(view.BindingContext);
                     return;
                 case Label label:
+                    // A label with a tap of its own (a link) is tapped like a button.
+                    var labelTap = TapActionOf(label);
+                    if (labelTap != null)
+                        tapContext.Push(labelTap);
                     AddText(LabelText(label), label);
+                    if (labelTap != null)
+                        tapContext.Pop();
                     return;
                 case Button button:
                     AddTappable(button.Text ?? ImageName(button.ImageSource) ?? "button", () => ((IButtonController)button).SendClicked(), button);
@@ -210,10 +216,13 @@ namespace EvdaLor.Host.Rendering
                     AddTappable(toggle.IsToggled ? "on" : "off", () => toggle.IsToggled = !toggle.IsToggled, toggle, "(" , ")");
                     return;
                 case CheckBox checkBox:
-                    AddTappable(checkBox.IsChecked ? "x" : " ", () => checkBox.IsChecked = !checkBox.IsChecked, checkBox, "(", ")");
+                    AddTappable(checkBox.IsChecked ? "on" : "off", () => checkBox.IsChecked = !checkBox.IsChecked, checkBox, "(", ")");
                     return;
                 case DatePicker datePicker:
-                    AddText("Date: " + datePicker.Date.ToString(string.IsNullOrEmpty(datePicker.Format) ? "d" : datePicker.Format), datePicker);
+                    // The date dialog: `type Date 1990-05-17` (or the placeholder the app's picker shows without a date).
+                    var extPicker = datePicker as ExtDatePicker;
+                    AddEntry(extPicker?.Placeholder ?? "Date", extPicker != null && extPicker.NullableDate == null ? "" : datePicker.Date.ToString(string.IsNullOrEmpty(datePicker.Format) ? "d" : datePicker.Format), false,
+                        value => datePicker.Date = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture), datePicker);
                     return;
                 case Picker picker:
                     AddText((picker.Title ?? "Pick") + ": " + (picker.SelectedItem ?? "-"), picker);
@@ -451,6 +460,10 @@ namespace EvdaLor.Host.Rendering
                 if (items.Count > count)
                     Add($"(… {items.Count - count} more)");
             }
+
+            // 004's SupportMessagePanelWidget: the text box under the messages (its send button is SaveCommand).
+            if (viewModel is ViewModels.Profile.SupportMessageViewModel support)
+                AddEntry(Localization.AppResources.CommentPlaceholder, support.MyText, false, value => support.MyText = value, null);
 
             // The page's own buttons: its commands that take no item.
             var line = new Line { Indent = indent };
@@ -884,8 +897,10 @@ namespace EvdaLor.Host.Rendering
                     parts.Add(SeriesName(seriesId) ?? "series " + seriesId);
                 else if (property.Name == "ShelfId" && value is int shelfId && shelfId > 0)
                     parts.Add("shelf " + shelfId);
-                else if (property.Name.EndsWith("Url", StringComparison.Ordinal) && value is string url && !string.IsNullOrEmpty(url))
+                else if ((property.Name.EndsWith("Url", StringComparison.Ordinal) || property.Name == "Image") && value is string url && !string.IsNullOrEmpty(url))
                     parts.Add(property.Name.StartsWith("Image", StringComparison.Ordinal) ? FileName(url) : url);
+                else if (property.Name == "IsSelected" && value is true)
+                    parts.Add("selected");
             }
             if (item is ICollection items)
                 parts.Add(items.Count + " items");

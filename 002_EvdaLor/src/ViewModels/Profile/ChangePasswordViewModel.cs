@@ -66,11 +66,10 @@ namespace EvdaLor.ViewModels.Profile
             if (IsBusy)
                 return;
             
-            // Writes straight into the backing field and then sets Error. SetProperty then likely
-            // sees an equal value and may raise no change notice.
-            if (!InputValidator.CheckTwoPasswords(NewPass, NewPass2, out error))
+            string passwordError;
+            if (!InputValidator.CheckTwoPasswords(NewPass, NewPass2, out passwordError))
             {
-                Error = error;
+                Error = passwordError;
                 return;
             }
 

@@ -57,6 +57,7 @@ namespace EvdaLor.ViewModels.Profile
         private ICommand attachFbCommand;
         private ICommand detachVkCommand;
         private ICommand detachFbCommand;
+        private ICommand changeEmailCommand;
         private ICommand changePasswordCommand;
         private ICommand logoutCommand;
 
@@ -256,6 +257,9 @@ namespace EvdaLor.ViewModels.Profile
         public ICommand DetachFbCommand =>
             detachFbCommand ?? (detachFbCommand = new AsyncCommand(() => DetachAsync(AuthType.Facebook)));
 
+        public ICommand ChangeEmailCommand =>
+            changeEmailCommand ?? (changeEmailCommand = new AsyncCommand(() => uiFacadeService.MainPageNavigator.PushScreenAsync<ChangeEmailViewModel>()));
+
         public ICommand ChangePasswordCommand =>
             changePasswordCommand ?? (changePasswordCommand = new AsyncCommand(OnExecutedChangePassword));
 
@@ -279,14 +283,14 @@ namespace EvdaLor.ViewModels.Profile
             SetLogins(userData);
         }
 
-        public override void OnWillShow(bool isFirstTime)
+        public override async void OnWillShow(bool isFirstTime)
         {
             base.OnWillShow(isFirstTime);
 
-            // Back from attaching an e-mail or changing the password: the linked sign-ins may
-            // have changed.
+            // Back from attaching or changing an e-mail or changing the password: the linked
+            // sign-ins and the e-mail may have changed, which the server's profile tells.
             if (!isFirstTime)
-                SetLogins(userService.GetMyData());
+                SetLogins(await userService.GetUserDataAsync(true));
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace EvdaLor.ViewModels.Widgets
 
 		    // Setting this runs the setter, which writes back to the service only while the series
 		    // screen is visible, so loading never changes the stored choice.
-		    NotifyOnNewSingles = newsNotificationService.IsNeedNotification(newData.SeriesId);
+		    NotifyOnNewSingles = newsNotificationService.IsNeedNotification(newData.Id);
 
 			ReadenCount = contentService.GetReadenSinglesCount (newData.Id);
 		}
@@ -101,7 +101,7 @@ namespace EvdaLor.ViewModels.Widgets
                 // Without data there is no series id to store against.
                 if (Data != null && seriesScreenVisible)
 	            {
-	                newsNotificationService.SetNeedNotify(Data.SeriesId, value);
+	                newsNotificationService.SetNeedNotify(Data.Id, value);
 	            }
             }
 	    }

@@ -2,5 +2,9 @@ namespace EvdaLor.Views.Profile
 {
 	public partial class ProfileSettingsAllView
 	{
+		public ProfileSettingsAllView()
+		{
+			InitializeComponent();
+		}
 	}
 }
