@@ -268,14 +268,11 @@ namespace EvdaLor.Host
             // phone: a new app here gets new ones (no pages of the last app, the platform's shop).
             var fresh = (IScreenSectionConfig)Activator.CreateInstance(typeof(ScreenSectionConfig), nonPublic: true);
             typeof(ScreenSectionConfig).GetProperty(nameof(IScreenSectionConfig.Sections)).SetValue(ScreenSectionConfig.Instance, fresh.Sections);
-            var deviceInfo = new DeviceInfo(Settings.DeviceId, Settings.IsIos ? "iOS 12.0 (host)" : "Android 9 (host)", "EvdaLor Host",
-                Screen.Width, Screen.Height, Screen.Scale, Screen.CarrierHeight, Screen.MenuHeight, Screen.ShadowSize);
-            // A new process reads the culture (XAML texts) and builds the sections (their titles and page
-            // stacks) anew, in the language now set.
-            var sections = typeof(ScreenSectionConfig).GetProperty(nameof(ScreenSectionConfig.Sections));
-            sections.SetValue(ScreenSectionConfig.Instance, sections.GetValue(Activator.CreateInstance(typeof(ScreenSectionConfig), true)));
+            // So is the culture the XAML texts are read in (TranslateExtension's static): the language now set.
             SetStatic(typeof(EvdaLor.Localization.TranslateExtension).GetField("ci", BindingFlags.NonPublic | BindingFlags.Static),
                 DependencyService.Get<EvdaLor.Localization.ILocalize>().GetCurrentCultureInfo());
+            var deviceInfo = new DeviceInfo(Settings.DeviceId, Settings.IsIos ? "iOS 12.0 (host)" : "Android 9 (host)", "EvdaLor Host",
+                Screen.Width, Screen.Height, Screen.Scale, Screen.CarrierHeight, Screen.MenuHeight, Screen.ShadowSize);
             var app = new App(deviceInfo, Restart, new HostModule(this));
             App = app;
             app.PropertyChanging += (sender, args) =>
