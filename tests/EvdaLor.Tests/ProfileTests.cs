@@ -145,6 +145,7 @@ namespace EvdaLor.Tests
             Change(me.Id, (store, user) =>
             {
                 Review(store, user);
+                store.AddNewsComment(user, 2, "Lamps at last!", -1, DateTime.UtcNow);
                 user.Score = 300;
                 user.BadgeId = 3;
                 user.SkinId = 3;
@@ -162,6 +163,13 @@ namespace EvdaLor.Tests
             Assert.Equal(achievements.Where(a => a.Reward == AchievementRewardType.Category).Select(a => a.TitleEn),
                 app.Run(() => profile.Skins.Select(b => b.Achievement.Title).ToList()));
             Assert.Contains($"keeper{me.Id} — {me.Email} — Score 300 — Level {level}", app.Snapshot());
+
+            // The own profile, opened from the user's comment.
+            Tap("ico_nav_main");
+            Tap(server.Read(store => store.News[2].Title));
+            Tap("Lamps at last! > Profile");
+            var own = app.ViewModel<MyProfileSubViewModel>();
+            Assert.Equal((me.Id, 3), app.Run(() => (own.UserData.Id, own.Badge.Id)));
         }
 
         [Fact]
@@ -421,12 +429,14 @@ namespace EvdaLor.Tests
             Tap("EditAvatar");
             Tap("Link VK account");
             Assert.Equal(($"95{me.Id}", true), User(me.Id, u => (u.Social[SocialNetwork.Belmemex], u.SocialAvatar)));
-            Tap("EditAvatar");
-            Assert.Contains("[Use my VK photo]", app.Snapshot());
-
             var version = User(me.Id, u => u.AvatarVersion);
+            Tap("EditAvatar");
+            Tap("Use my VK photo");
+            Assert.Equal(version + 1, User(me.Id, u => u.AvatarVersion));
+
+            Tap("EditAvatar");
             Tap("Choose from gallery");
-            Assert.Equal(version, User(me.Id, u => u.AvatarVersion));
+            Assert.Equal(version + 1, User(me.Id, u => u.AvatarVersion));
             Assert.False(app.Run(() => app.ViewModel<MyProfileRootViewModel>().IsAvatarLoading));
         }
 
