@@ -183,8 +183,8 @@ namespace EvdaLor.Host.Rendering
                     RenderNativePage(view.BindingContext);
                     return;
                 case Label label:
-                    // A label with a tap of its own (a link) is tapped like a button.
-                    var labelTap = TapActionOf(label);
+                    // A label with a command of its own to tap (a link) is tapped like a button.
+                    var labelTap = label.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command != null) ? TapActionOf(label) : null;
                     if (labelTap != null)
                         tapContext.Push(labelTap);
                     AddText(LabelText(label), label);
