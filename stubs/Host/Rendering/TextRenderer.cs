@@ -64,7 +64,7 @@ namespace EvdaLor.Host.Rendering
         private const int MaxDepth = 4;
         private static readonly Regex textName = new Regex(
             @"^(Title|Name|Nick[Nn]ame|Nick|Text|Message|Description|Sub[Tt]itle|Caption|Header|Date|DateString|Price|PriceString|NumberString|ButtonText|CrystalText|InSeriesName|OwnerName|Level|LevelName|Email|FirstName|LastName|City|Result|Status|State)$|(Title|Name|Text|Message|String)$");
-        private static readonly Regex numberName = new Regex(@"^(Position|Level|Score|Stars|LikeCount|CommentsCount)$");
+        private static readonly Regex numberName = new Regex(@"^(Position|Score|Stars|LikeCount|CommentsCount)$");
         private static readonly Regex notText = new Regex(@"(Url|Image|Icon|Avatar|Cover|Path|Color|Font|Key|Token|Serialized|Logo|Id|Password)", RegexOptions.IgnoreCase);
 
         private readonly HostedApp host;
@@ -928,9 +928,11 @@ namespace EvdaLor.Host.Rendering
                 .OrderBy(p => TextPriority(p.Name));
             foreach (var property in properties)
             {
-                if (property.GetIndexParameters().Length > 0 || notText.IsMatch(property.Name) || !textName.IsMatch(property.Name) && !numberName.IsMatch(property.Name))
+                // The own profile's header (004's MyHeaderCell) shows the level too.
+                var number = numberName.IsMatch(property.Name) || target is DataModel.MyUserData && property.Name == "Level";
+                if (property.GetIndexParameters().Length > 0 || notText.IsMatch(property.Name) || !textName.IsMatch(property.Name) && !number)
                     continue;
-                if (property.PropertyType == typeof(int) && numberName.IsMatch(property.Name))
+                if (property.PropertyType == typeof(int) && number)
                 {
                     // Numbers a cell shows: a place, a score, counts.
                     numbers.Add(property.Name + " " + SafeGet(property, target));
