@@ -193,7 +193,13 @@ namespace EvdaLor.Host.Rendering
                     RenderNativePage(view.BindingContext);
                     return;
                 case Label label:
+                    // A label with a command of its own to tap (a link) is tapped like a button.
+                    var labelTap = label.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command != null) ? TapActionOf(label) : null;
+                    if (labelTap != null)
+                        tapContext.Push(labelTap);
                     AddText(LabelText(label), label);
+                    if (labelTap != null)
+                        tapContext.Pop();
                     return;
                 case FormsRatingView ratingView:
                     AddStars(ratingView.Rating, ratingView.NumStars, ratingView.IsIndicator ? (Action<int>)null : n => ratingView.Rating = n);
@@ -225,10 +231,13 @@ namespace EvdaLor.Host.Rendering
                     AddTappable(toggle.IsToggled ? "on" : "off", () => toggle.IsToggled = !toggle.IsToggled, toggle, "(" , ")");
                     return;
                 case CheckBox checkBox:
-                    AddTappable(checkBox.IsChecked ? "x" : " ", () => checkBox.IsChecked = !checkBox.IsChecked, checkBox, "(", ")");
+                    AddTappable(checkBox.IsChecked ? "on" : "off", () => checkBox.IsChecked = !checkBox.IsChecked, checkBox, "(", ")");
                     return;
                 case DatePicker datePicker:
-                    AddText("Date: " + datePicker.Date.ToString(string.IsNullOrEmpty(datePicker.Format) ? "d" : datePicker.Format), datePicker);
+                    // The date dialog: `type Date 1990-05-17` (or the placeholder the app's picker shows without a date).
+                    var extPicker = datePicker as ExtDatePicker;
+                    AddEntry(extPicker?.Placeholder ?? "Date", extPicker != null && extPicker.NullableDate == null ? "" : datePicker.Date.ToString(string.IsNullOrEmpty(datePicker.Format) ? "d" : datePicker.Format), false,
+                        value => datePicker.Date = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture), datePicker);
                     return;
                 case Picker picker:
                     AddText((picker.Title ?? "Pick") + ": " + (picker.SelectedItem ?? "-"), picker);
@@ -479,6 +488,9 @@ namespace EvdaLor.Host.Rendering
             if (viewModel is ViewModels.Main.NewsPreviewViewModel preview && preview.Images != null)
                 foreach (var image in preview.Images)
                     Add("image: " + (image == null ? "-" : FileName(image)));
+            // 004's SupportMessagePanelWidget: the text box under the messages (its send button is SaveCommand).
+            if (viewModel is ViewModels.Profile.SupportMessageViewModel support)
+                AddEntry(Localization.AppResources.CommentPlaceholder, support.MyText, false, value => support.MyText = value, null);
 
             // The page's own buttons: its commands that take no item.
             var line = new Line { Indent = indent };
@@ -1052,9 +1064,11 @@ namespace EvdaLor.Host.Rendering
                 .OrderBy(p => TextPriority(p.Name));
             foreach (var property in properties)
             {
-                if (property.GetIndexParameters().Length > 0 || notText.IsMatch(property.Name) || !textName.IsMatch(property.Name) && !numberName.IsMatch(property.Name))
+                // The own profile's header (004's MyHeaderCell) shows the level too.
+                var number = numberName.IsMatch(property.Name) || target is DataModel.MyUserData && property.Name == "Level";
+                if (property.GetIndexParameters().Length > 0 || notText.IsMatch(property.Name) || !textName.IsMatch(property.Name) && !number)
                     continue;
-                if ((property.PropertyType == typeof(int) || property.PropertyType == typeof(float)) && numberName.IsMatch(property.Name))
+                if ((property.PropertyType == typeof(int) || property.PropertyType == typeof(float)) && number)
                 {
                     // Numbers a cell shows: a place, a score, counts.
                     numbers.Add(property.Name + " " + SafeGet(property, target));
@@ -1091,8 +1105,10 @@ namespace EvdaLor.Host.Rendering
                     parts.Add(SeriesName(seriesId) ?? "series " + seriesId);
                 else if (property.Name == "ShelfId" && value is int shelfId && shelfId > 0)
                     parts.Add("shelf " + shelfId);
-                else if (property.Name.EndsWith("Url", StringComparison.Ordinal) && value is string url && !string.IsNullOrEmpty(url))
+                else if ((property.Name.EndsWith("Url", StringComparison.Ordinal) || property.Name == "Image") && value is string url && !string.IsNullOrEmpty(url))
                     parts.Add(property.Name.StartsWith("Image", StringComparison.Ordinal) ? FileName(url) : url);
+                else if (property.Name == "IsSelected" && value is true)
+                    parts.Add("selected");
             }
             if (item is ICollection items)
                 parts.Add(items.Count + " items");
