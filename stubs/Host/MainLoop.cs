@@ -64,23 +64,14 @@ namespace EvdaLor.Host
 
         /// <summary>Runs the function on the loop without counting as the app's activity (the host
         /// looking at the screen).</summary>
-        public T InvokeQuiet<T>(Func<T> func)
-        {
-            if (IsOnLoop)
-                return func();
-            var source = new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously);
-            Post(() =>
-            {
-                try { source.SetResult(func()); }
-                catch (Exception ex) { source.SetException(ex); }
-            }, quiet: true);
-            return source.Task.GetAwaiter().GetResult();
-        }
+        public T InvokeQuiet<T>(Func<T> func) => Invoke(func, quiet: true);
 
         /// <summary>Runs the action on the loop and waits for it (inline when already on the loop).</summary>
         public void Invoke(Action action) => Invoke<object>(() => { action(); return null; });
 
-        public T Invoke<T>(Func<T> func)
+        public T Invoke<T>(Func<T> func) => Invoke(func, quiet: false);
+
+        private T Invoke<T>(Func<T> func, bool quiet)
         {
             if (IsOnLoop)
                 return func();
@@ -89,7 +80,7 @@ namespace EvdaLor.Host
             {
                 try { source.SetResult(func()); }
                 catch (Exception ex) { source.SetException(ex); }
-            });
+            }, quiet);
             return source.Task.GetAwaiter().GetResult();
         }
 
