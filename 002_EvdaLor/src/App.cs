@@ -279,7 +279,7 @@ namespace EvdaLor
             bootstrapper.RegisterType<InAppManager>().AsSelf().SingleInstance();
 
             bootstrapper.RegisterType<SeriesDataAggregator>().AsSelf().SingleInstance();
-            bootstrapper.RegisterType<NewsNotificationService>().AsSelf().SingleInstance();
+            bootstrapper.RegisterType<NewsNotificationService>().AsSelf().SingleInstance().AutoActivate();
             bootstrapper.RegisterType<PurchaseFacadeService>().AsSelf().SingleInstance();
             bootstrapper.RegisterType<PurchaseService>().AsSelf().SingleInstance();
 

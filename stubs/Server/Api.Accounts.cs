@@ -275,7 +275,7 @@ namespace EvdaLor.Server
             var nickname = request.__isset.nickname ? request.Nickname?.Trim() : null;
             if (!string.IsNullOrEmpty(nickname) && nickname != user.Nickname)
             {
-                if (nickname.Length < 2 || nickname.Length > 24)
+                if (nickname.Length > 30)
                     return Refused(UpdateProfileError.INVALID_NICKNAME);
                 if (store.Users.Values.Any(u => u != user && string.Equals(u.Nickname, nickname, StringComparison.OrdinalIgnoreCase)))
                     return Refused(UpdateProfileError.NICKNAME_IN_USE);

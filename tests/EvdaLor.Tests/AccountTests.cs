@@ -250,11 +250,12 @@ namespace EvdaLor.Tests
                 Type(host, "Enter a nickname", "inkwhisker");
                 Tap(host, "OK");
                 Assert.Contains(AppResources.ProfileErrorNicknameInUse, host.ViewModel<NickNameViewModel>().Error);
-                Type(host, "Enter a nickname", " wrenfeather ");
+                // One character is enough, as the app's rule says.
+                Type(host, "Enter a nickname", " w ");
                 Tap(host, "OK");
 
                 Assert.IsNotType<NickNameViewModel>(host.CurrentViewModel);
-                Assert.Equal("wrenfeather", Server.Read(s => s.Users[user.Id].Nickname));
+                Assert.Equal("w", Server.Read(s => s.Users[user.Id].Nickname));
             }
         }
 
@@ -443,6 +444,24 @@ namespace EvdaLor.Tests
                     Assert.False(LoggedIn(host));
                     Assert.IsNotAssignableFrom<IDialogViewModel>(host.CurrentViewModel);
                 }
+            }
+        }
+
+        [Fact]
+        public void AfterAnOfflineStartTheRetryBringsTheFeaturedStripAndTheShopItsShelves()
+        {
+            int port;
+            using (var closed = BackendServer.Start())
+                port = closed.Port;
+            using (var host = Start(api: $"http://127.0.0.1:{port}/api/"))
+            using (BackendServer.Start(port))
+            {
+                Assert.Null(host.Run(() => host.ViewModel<StartViewModel>().Featured));
+
+                Tap(host, AppResources.LoadingNoNetwork);
+                Assert.NotNull(host.Run(() => host.ViewModel<StartViewModel>().Featured));
+                Tap(host, "Shop");
+                Assert.NotEmpty(host.Run(() => host.ViewModel<ShopViewModel>().WigetsRecomendation));
             }
         }
     }

@@ -287,6 +287,25 @@ namespace EvdaLor.Tests
         }
 
         [Fact]
+        public void TheNotificationChoicesKeptOnTheBackendShowOnANewDevice()
+        {
+            var me = backend.NewUser();
+            Change(me.Id, (store, user) =>
+            {
+                store.AddToLibrary(user, 101, DateTime.UtcNow);
+                store.AddToLibrary(user, 201, DateTime.UtcNow);
+                user.SeriesNotifications[10] = true;
+                user.SeriesNotifications[20] = true;
+            });
+            Start(me);
+            Tap("Settings");
+
+            var settings = app.ViewModel<ProfileSettingsViewModel>();
+            Assert.Equal(new[] { "Saltmarsh Detectives", "The Lantern Keepers" },
+                app.Run(() => settings.Notifications.Where(n => n.IsChecked).Select(n => n.Title).OrderBy(t => t).ToArray()));
+        }
+
+        [Fact]
         public void TheLanguageSwitchRestartsTheAppInRussianAndBackInEnglish()
         {
             Start(backend.NewUser());

@@ -170,6 +170,33 @@ namespace EvdaLor.Tests
         }
 
         [Fact]
+        public void ASeriesPageShowsItsLastRowOfFewerThanThreeSingles()
+        {
+            Start();
+            Tap("Search");
+            app.Type("Search", "orbit");
+            Tap("Search");
+            Tap("ShowSeries");
+
+            Assert.IsType<ShopSeriesViewModel>(app.CurrentViewModel);
+            var screen = app.Snapshot();
+            Assert.Contains(Title(301), screen);
+            Assert.Contains(Title(302), screen);
+        }
+
+        [Fact]
+        public void AShelfBannerOnTheStartOpensTheShelfsSingles()
+        {
+            Start();
+            var staffPicks = server.Read(store => store.Catalog.Shelves.Single(s => s.Type == ComicsShelfType.Custom));
+            Tap("Promotion: Shelf");
+
+            var gallery = app.ViewModel<SinglesGaleryViewModel>();
+            Assert.Equal(staffPicks.Singles.Select(Title).OrderBy(t => t),
+                app.Run(() => gallery.Collection.OfType<SingleWidget>().Select(w => w.Data.Name).OrderBy(t => t).ToList()));
+        }
+
+        [Fact]
         public void ASinglesPreviewShowsItsPreviewPagesAndClosesBackToTheShop()
         {
             Start();

@@ -75,8 +75,7 @@ namespace EvdaLor.Services
         private readonly IBundleService _bundleService;
 
         /// <summary>
-        /// Set in the finally block even when the request fails or throws, so a failed load is not
-        /// retried until SetNeedReload is called.
+        /// Set only when the layout loaded, so a failed load is retried on the next call.
         /// </summary>
         private bool _layoutLoaded;
         private readonly List<Promotion> _promotions;
@@ -104,8 +103,7 @@ namespace EvdaLor.Services
                     return;
                 try
                 {
-                    // On a failed response _layoutLoaded still becomes true while the old shelves
-                    // and promotions stay as they were.
+                    // On a failed response the old shelves and promotions stay as they were.
                     var response = _remoteRepository.GetShopLauyout(1);
                     if (!response.IsSuccess)
                         return;
@@ -139,14 +137,11 @@ namespace EvdaLor.Services
                     }
 
                     _bundleService.UpdateBundles(response.Data.Bundles.Convert());
+                    _layoutLoaded = true;
                 }
                 catch (Exception e)
                 {
                     Logger.Error(e.Message, "Syncronize");
-                }
-                finally
-                {
-                    _layoutLoaded = true;
                 }
             }
         }

@@ -474,14 +474,26 @@ namespace EvdaLor.Host.Rendering
                     Add("image: " + (Uri.TryCreate(image ?? "", UriKind.Absolute, out var uri) ? uri.AbsolutePath : image));
             }
 
+            // 004's phone start page draws the page's loader (the layout's network error, with its
+            // retry) above the news.
+            var pageLoader = viewModel is ViewModels.Main.StartViewModel start && !host.Settings.IsTablet ? start.Loader : null;
             if (items != null)
             {
                 var count = Math.Min(items.Count, MaxItems);
                 for (var i = 0; i < count; i++)
+                {
+                    if (pageLoader != null && items[i] is DataModel.IDateable)
+                    {
+                        RenderLoader(pageLoader);
+                        pageLoader = null;
+                    }
                     RenderItem(items[i], viewModel, 0);
+                }
                 if (items.Count > count)
                     Add($"(… {items.Count - count} more)");
             }
+            if (pageLoader != null)
+                RenderLoader(pageLoader);
 
             RenderWritePanel(viewModel);
             // 004's NewsPreviewPageRenderer: a pager of the news images.
@@ -804,7 +816,8 @@ namespace EvdaLor.Host.Rendering
                     AddTappable(Localization.AppResources.Loading, loader.LoadMore, null);
                     break;
                 case LoaderState.NetworkError:
-                    AddTappable(Localization.AppResources.LoadingNoNetwork, loader.Reload, null);
+                    // 004's ShowMoreWidget retries by the loader's OnError.
+                    AddTappable(Localization.AppResources.LoadingNoNetwork, loader.OnError, null);
                     break;
             }
         }
@@ -1119,7 +1132,8 @@ namespace EvdaLor.Host.Rendering
         {
             try
             {
-                return host.Container?.Resolve<IContentService>().GetSeries(new[] { seriesId }).FirstOrDefault()?.Name;
+                // From the cache where it is there: drawing asks the backend nothing it needn't.
+                return host.Container?.Resolve<IContentService>().GetSeries(seriesId, onlyCached: true)?.Name;
             }
             catch (Exception)
             {

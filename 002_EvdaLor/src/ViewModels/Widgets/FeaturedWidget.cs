@@ -53,6 +53,7 @@ namespace EvdaLor.ViewModels.Widgets
                 var w = await LayoutFactory.GetShelf(promotion.ShelfId) as ShelfWidget;
                 if (w != null)
                 {
+                    await w.LoadData(false);
                     await UiFacadeService.MainPageNavigator.PushScreenAsync<SinglesGaleryViewModel>(vm => vm.SetCollection(w.Wigets));
                 }
             }

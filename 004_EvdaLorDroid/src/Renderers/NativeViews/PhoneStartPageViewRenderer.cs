@@ -127,6 +127,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 				adapter.Featured = viewModel.Featured;
 				adapter.ReadingNow = viewModel.ReadingNow;
 				adapter.GameWiget = viewModel.GameWidget;
+				adapter.Loader = viewModel.Loader;
 				adapter.NewsAndActions = viewModel.NewsProvider.Collection;
 			}
 		}
@@ -209,14 +210,15 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 			{
 				get
 				{
-					// Counts the news list plus one per non-null top widget; the Loader row is not
-					// counted here.
+					// Counts the news list plus one per non-null top widget and the Loader row.
 					var count = NewsAndActions?.Count ?? 0;
 					if (Featured != null)
 						count++;
 					if (ReadingNow != null)
 						count++;
 					if (GameWiget != null)
+						count++;
+					if (Loader != null)
 						count++;
 					return count;
 				}
@@ -477,10 +479,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 					index++;
 				if (ReadingNow != null)
 					index++;
-				// This subtracts for the loader, while GetNewsIndex also subtracts for it when
-				// mapping positions.
+				// The loader row comes before the news, as GetNewsIndex maps positions.
 				if (Loader != null)
-					index--;
+					index++;
 
 				return index;
 			}

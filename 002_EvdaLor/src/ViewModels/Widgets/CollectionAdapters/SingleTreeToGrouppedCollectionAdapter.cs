@@ -227,14 +227,18 @@ namespace EvdaLor.ViewModels.Widgets.CollectionAdapters
                 else
                     items.Add(item as SingleWidget);
 
-                // A full row of three is flushed at once; a leftover partial row after the last
-                // group is never emitted.
+                // A full row of three is flushed at once.
                 if (items.Count == 3)
                 {
                     res.Add(new ThreeItemsNode(items));
                     items = new List<SingleWidget>();
                 }
             }
+
+            if (items.Count == 1)
+                res.Add(new OneItemNode(items));
+            else if (items.Count == 2)
+                res.Add(new TwoItemsNode(items));
 
             return res;
         }
