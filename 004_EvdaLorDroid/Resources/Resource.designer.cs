@@ -71,148 +71,358 @@ namespace EvdaLor.Droid
 			public const int arrow_top = 2130837512;
 			
 			// aapt resource value: 0x7F020009
-			public const int BubbleShape = 2130837513;
+			public const int bg_profile_1 = 2130837513;
 			
 			// aapt resource value: 0x7F02000A
-			public const int card_shadow_effect = 2130837514;
+			public const int btn_cancel = 2130837514;
 			
 			// aapt resource value: 0x7F02000B
-			public const int check = 2130837515;
+			public const int btn_close_gamewidget = 2130837515;
 			
 			// aapt resource value: 0x7F02000C
-			public const int close = 2130837516;
+			public const int btn_edit_name = 2130837516;
 			
 			// aapt resource value: 0x7F02000D
-			public const int comment_off = 2130837517;
+			public const int btn_pause = 2130837517;
 			
 			// aapt resource value: 0x7F02000E
-			public const int comment_on = 2130837518;
+			public const int btn_resume = 2130837518;
 			
 			// aapt resource value: 0x7F02000F
-			public const int default_avatar_small = 2130837519;
+			public const int BubbleShape = 2130837519;
 			
 			// aapt resource value: 0x7F020010
-			public const int Disclosure = 2130837520;
+			public const int card_shadow_effect = 2130837520;
 			
 			// aapt resource value: 0x7F020011
-			public const int download_11 = 2130837521;
+			public const int char_body_1 = 2130837521;
 			
 			// aapt resource value: 0x7F020012
-			public const int download_3 = 2130837522;
+			public const int check = 2130837522;
 			
 			// aapt resource value: 0x7F020013
-			public const int download_7 = 2130837523;
+			public const int close = 2130837523;
 			
 			// aapt resource value: 0x7F020014
-			public const int ic_arrow_right2 = 2130837524;
+			public const int comment_off = 2130837524;
 			
 			// aapt resource value: 0x7F020015
-			public const int ic_mode_edit_white = 2130837525;
+			public const int comment_on = 2130837525;
 			
 			// aapt resource value: 0x7F020016
-			public const int icon = 2130837526;
+			public const int default_avatar_small = 2130837526;
 			
 			// aapt resource value: 0x7F020017
-			public const int icon_author = 2130837527;
+			public const int Disclosure = 2130837527;
 			
 			// aapt resource value: 0x7F020018
-			public const int icon_bundle_blue = 2130837528;
+			public const int download_11 = 2130837528;
 			
 			// aapt resource value: 0x7F020019
-			public const int icon_right_arrow = 2130837529;
+			public const int download_3 = 2130837529;
 			
 			// aapt resource value: 0x7F02001A
-			public const int icon_series_upgate = 2130837530;
+			public const int download_7 = 2130837530;
 			
 			// aapt resource value: 0x7F02001B
-			public const int leaderboard_top = 2130837531;
+			public const int ic_arrow_right2 = 2130837531;
 			
 			// aapt resource value: 0x7F02001C
-			public const int leaderboardCupOrange = 2130837532;
+			public const int ic_mode_edit_white = 2130837532;
 			
 			// aapt resource value: 0x7F02001D
-			public const int leaderboardCupWhite = 2130837533;
+			public const int ico_acheivement_locked = 2130837533;
 			
 			// aapt resource value: 0x7F02001E
-			public const int LeftArrow = 2130837534;
+			public const int ico_achievement_unlocked = 2130837534;
 			
 			// aapt resource value: 0x7F02001F
-			public const int like_off = 2130837535;
+			public const int ico_arrow_detail = 2130837535;
 			
 			// aapt resource value: 0x7F020020
-			public const int like_on = 2130837536;
+			public const int ico_avatar_large = 2130837536;
 			
 			// aapt resource value: 0x7F020021
-			public const int login_pregl_select = 2130837537;
+			public const int ico_avatar_small = 2130837537;
 			
 			// aapt resource value: 0x7F020022
-			public const int main_logo_grey = 2130837538;
+			public const int ico_back = 2130837538;
 			
 			// aapt resource value: 0x7F020023
-			public const int new_label = 2130837539;
+			public const int ico_badge_more = 2130837539;
 			
 			// aapt resource value: 0x7F020024
-			public const int orange_cup = 2130837540;
+			public const int ico_close = 2130837540;
 			
 			// aapt resource value: 0x7F020025
-			public const int profile_message = 2130837541;
+			public const int ico_comments = 2130837541;
 			
 			// aapt resource value: 0x7F020026
-			public const int profile_setting_icon = 2130837542;
+			public const int ico_decor_locked = 2130837542;
 			
 			// aapt resource value: 0x7F020027
-			public const int profile_users = 2130837543;
+			public const int ico_decor_none = 2130837543;
 			
 			// aapt resource value: 0x7F020028
-			public const int reject = 2130837544;
+			public const int ico_flag_en = 2130837544;
 			
 			// aapt resource value: 0x7F020029
-			public const int RejectUserArrow = 2130837545;
+			public const int ico_flag_ru = 2130837545;
 			
 			// aapt resource value: 0x7F02002A
-			public const int resume_white = 2130837546;
+			public const int ico_friends = 2130837546;
 			
 			// aapt resource value: 0x7F02002B
-			public const int RigtArrow = 2130837547;
+			public const int ico_green_tick = 2130837547;
 			
 			// aapt resource value: 0x7F02002C
-			public const int rune_5_orange_ext = 2130837548;
+			public const int ico_leaderbord_arrow_bt = 2130837548;
 			
 			// aapt resource value: 0x7F02002D
-			public const int series_tick = 2130837549;
+			public const int ico_leaderbord_arrow_tp = 2130837549;
 			
 			// aapt resource value: 0x7F02002E
-			public const int shadow = 2130837550;
+			public const int ico_like_off = 2130837550;
 			
 			// aapt resource value: 0x7F02002F
-			public const int spoiler_ic = 2130837551;
+			public const int ico_like_on = 2130837551;
 			
 			// aapt resource value: 0x7F020030
-			public const int star_empty_rect = 2130837552;
+			public const int ico_logo = 2130837552;
 			
 			// aapt resource value: 0x7F020031
-			public const int star_rect = 2130837553;
+			public const int ico_menu = 2130837553;
 			
 			// aapt resource value: 0x7F020032
-			public const int StarsOf = 2130837554;
+			public const int ico_modal_exit = 2130837554;
 			
 			// aapt resource value: 0x7F020033
-			public const int StarsOn = 2130837555;
+			public const int ico_nav_heroes = 2130837555;
 			
 			// aapt resource value: 0x7F020034
-			public const int sub_more = 2130837556;
+			public const int ico_nav_heroes_active = 2130837556;
 			
 			// aapt resource value: 0x7F020035
-			public const int trash_can_white = 2130837557;
+			public const int ico_nav_library = 2130837557;
 			
 			// aapt resource value: 0x7F020036
-			public const int update_network = 2130837558;
+			public const int ico_nav_library_active = 2130837558;
 			
 			// aapt resource value: 0x7F020037
-			public const int White_Background = 2130837559;
+			public const int ico_nav_main = 2130837559;
 			
 			// aapt resource value: 0x7F020038
-			public const int white_cup = 2130837560;
+			public const int ico_nav_main_active = 2130837560;
+			
+			// aapt resource value: 0x7F020039
+			public const int ico_nav_profile = 2130837561;
+			
+			// aapt resource value: 0x7F02003A
+			public const int ico_nav_profile_active = 2130837562;
+			
+			// aapt resource value: 0x7F02003B
+			public const int ico_nav_shop = 2130837563;
+			
+			// aapt resource value: 0x7F02003C
+			public const int ico_nav_shop_active = 2130837564;
+			
+			// aapt resource value: 0x7F02003D
+			public const int ico_page_comments = 2130837565;
+			
+			// aapt resource value: 0x7F02003E
+			public const int ico_ribbon_discount_free = 2130837566;
+			
+			// aapt resource value: 0x7F02003F
+			public const int ico_search_settings = 2130837567;
+			
+			// aapt resource value: 0x7F020040
+			public const int ico_search_small = 2130837568;
+			
+			// aapt resource value: 0x7F020041
+			public const int ico_settings = 2130837569;
+			
+			// aapt resource value: 0x7F020042
+			public const int ico_shelf_arrow_left = 2130837570;
+			
+			// aapt resource value: 0x7F020043
+			public const int ico_shelf_arrow_right = 2130837571;
+			
+			// aapt resource value: 0x7F020044
+			public const int ico_social_fb = 2130837572;
+			
+			// aapt resource value: 0x7F020045
+			public const int ico_social_vk = 2130837573;
+			
+			// aapt resource value: 0x7F020046
+			public const int ico_spoiler = 2130837574;
+			
+			// aapt resource value: 0x7F020047
+			public const int ico_stars = 2130837575;
+			
+			// aapt resource value: 0x7F020048
+			public const int ico_stars_large_off = 2130837576;
+			
+			// aapt resource value: 0x7F020049
+			public const int ico_stars_large_on = 2130837577;
+			
+			// aapt resource value: 0x7F02004A
+			public const int ico_stars_medium_off = 2130837578;
+			
+			// aapt resource value: 0x7F02004B
+			public const int ico_stars_medium_on = 2130837579;
+			
+			// aapt resource value: 0x7F02004C
+			public const int ico_stars_small_off = 2130837580;
+			
+			// aapt resource value: 0x7F02004D
+			public const int ico_stars_small_on = 2130837581;
+			
+			// aapt resource value: 0x7F02004E
+			public const int ico_tech_msg = 2130837582;
+			
+			// aapt resource value: 0x7F02004F
+			public const int ico_techsupport_avatar = 2130837583;
+			
+			// aapt resource value: 0x7F020050
+			public const int ico_tick_blue = 2130837584;
+			
+			// aapt resource value: 0x7F020051
+			public const int ico_trophy_small = 2130837585;
+			
+			// aapt resource value: 0x7F020052
+			public const int ico_trophy_white_small = 2130837586;
+			
+			// aapt resource value: 0x7F020053
+			public const int ico_widget_game_crystal = 2130837587;
+			
+			// aapt resource value: 0x7F020054
+			public const int ico_widget_game_energy = 2130837588;
+			
+			// aapt resource value: 0x7F020055
+			public const int ico_wifi = 2130837589;
+			
+			// aapt resource value: 0x7F020056
+			public const int ico_ziggy_happy = 2130837590;
+			
+			// aapt resource value: 0x7F020057
+			public const int ico_ziggy_mech = 2130837591;
+			
+			// aapt resource value: 0x7F020058
+			public const int ico_ziggy_sad = 2130837592;
+			
+			// aapt resource value: 0x7F020059
+			public const int ico_ziggy_search = 2130837593;
+			
+			// aapt resource value: 0x7F02005A
+			public const int icon = 2130837594;
+			
+			// aapt resource value: 0x7F02005B
+			public const int icon_author = 2130837595;
+			
+			// aapt resource value: 0x7F02005C
+			public const int icon_bundle_blue = 2130837596;
+			
+			// aapt resource value: 0x7F02005D
+			public const int icon_right_arrow = 2130837597;
+			
+			// aapt resource value: 0x7F02005E
+			public const int icon_series_upgate = 2130837598;
+			
+			// aapt resource value: 0x7F02005F
+			public const int img_guides = 2130837599;
+			
+			// aapt resource value: 0x7F020060
+			public const int leaderboard_top = 2130837600;
+			
+			// aapt resource value: 0x7F020061
+			public const int leaderboardCupOrange = 2130837601;
+			
+			// aapt resource value: 0x7F020062
+			public const int leaderboardCupWhite = 2130837602;
+			
+			// aapt resource value: 0x7F020063
+			public const int LeftArrow = 2130837603;
+			
+			// aapt resource value: 0x7F020064
+			public const int like_off = 2130837604;
+			
+			// aapt resource value: 0x7F020065
+			public const int like_on = 2130837605;
+			
+			// aapt resource value: 0x7F020066
+			public const int login_pregl_select = 2130837606;
+			
+			// aapt resource value: 0x7F020067
+			public const int main_logo_grey = 2130837607;
+			
+			// aapt resource value: 0x7F020068
+			public const int new_label = 2130837608;
+			
+			// aapt resource value: 0x7F020069
+			public const int orange_cup = 2130837609;
+			
+			// aapt resource value: 0x7F02006A
+			public const int profile_message = 2130837610;
+			
+			// aapt resource value: 0x7F02006B
+			public const int profile_setting_icon = 2130837611;
+			
+			// aapt resource value: 0x7F02006C
+			public const int profile_users = 2130837612;
+			
+			// aapt resource value: 0x7F02006D
+			public const int reject = 2130837613;
+			
+			// aapt resource value: 0x7F02006E
+			public const int RejectUserArrow = 2130837614;
+			
+			// aapt resource value: 0x7F02006F
+			public const int resume_white = 2130837615;
+			
+			// aapt resource value: 0x7F020070
+			public const int RigtArrow = 2130837616;
+			
+			// aapt resource value: 0x7F020071
+			public const int rune_5_orange_ext = 2130837617;
+			
+			// aapt resource value: 0x7F020072
+			public const int series_tick = 2130837618;
+			
+			// aapt resource value: 0x7F020073
+			public const int shadow = 2130837619;
+			
+			// aapt resource value: 0x7F020074
+			public const int spoiler_ic = 2130837620;
+			
+			// aapt resource value: 0x7F020075
+			public const int star_empty_rect = 2130837621;
+			
+			// aapt resource value: 0x7F020076
+			public const int star_rect = 2130837622;
+			
+			// aapt resource value: 0x7F020077
+			public const int StarsOf = 2130837623;
+			
+			// aapt resource value: 0x7F020078
+			public const int StarsOn = 2130837624;
+			
+			// aapt resource value: 0x7F020079
+			public const int sub_more = 2130837625;
+			
+			// aapt resource value: 0x7F02007A
+			public const int trash_can_white = 2130837626;
+			
+			// aapt resource value: 0x7F02007B
+			public const int update_network = 2130837627;
+			
+			// aapt resource value: 0x7F02007C
+			public const int White_Background = 2130837628;
+			
+			// aapt resource value: 0x7F02007D
+			public const int white_cup = 2130837629;
+			
+			// aapt resource value: 0x7F02007E
+			public const int widget_game = 2130837630;
 			
 			static Drawable()
 			{

@@ -35,6 +35,9 @@ namespace EvdaLor.Droid
             DependencyService.Register<DeviceScreenManager>();
             DependencyService.Register<FileRepository>();
             DependencyService.Register<ImageResizer>();
+            // The shared app asks the dependency service alone for these.
+            DependencyService.Register<GameAppManager>();
+            DependencyService.Register<MailSender>();
 
             var deviceScreenManager = DependencyService.Get<DeviceScreenManager>();
 

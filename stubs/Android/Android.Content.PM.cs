@@ -43,8 +43,16 @@ namespace Android.Content.PM
         {
         }
 
+        /// <summary>
+        /// Only the running program is installed: any other package is not found.
+        /// </summary>
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
+            if (packageName != Android.App.Application.Context.PackageName)
+            {
+                throw new NameNotFoundException(packageName);
+            }
+
             var assembly = Assembly.GetEntryAssembly() ?? typeof(PackageManager).Assembly;
             var informational = assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion;
             var version = assembly.GetName().Version ?? new Version(1, 0);
@@ -54,6 +62,22 @@ namespace Android.Content.PM
                 VersionName = informational ?? version.ToString(),
                 VersionCode = version.Major,
             };
+        }
+
+        /// <summary>
+        /// The intent that opens the package's main activity, or null for a package not installed.
+        /// </summary>
+        public Intent GetLaunchIntentForPackage(string packageName)
+        {
+            return packageName == Android.App.Application.Context.PackageName ? new Intent(Intent.ActionMain).SetPackage(packageName) : null;
+        }
+
+        public class NameNotFoundException : Java.Lang.Exception
+        {
+            public NameNotFoundException(string message)
+                : base(message)
+            {
+            }
         }
     }
 

@@ -2,7 +2,8 @@
 // shared preferences and the DialogInterface peers, as the bindings and the Android head call them.
 // There is one device here: the system services a Context hands out are one set for the process, the
 // resources are the device's (Android.Content.Res) and the installed package is the running program.
-// Starting an activity or a service starts nothing: no other Android component runs here.
+// Starting an activity or a service starts nothing: no other Android component runs here; the
+// activities a context was asked to start are kept (StartedActivities), for the host to show.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -131,8 +132,11 @@ namespace Android.Content
             }
         }
 
+        public List<Intent> StartedActivities { get; } = new List<Intent>();
+
         public virtual void StartActivity(Intent intent)
         {
+            StartedActivities.Add(intent);
         }
 
         public virtual ComponentName StartService(Intent service)
@@ -173,21 +177,70 @@ namespace Android.Content
 
     public class Intent : Java.Lang.Object
     {
+        public const string ActionMain = "android.intent.action.MAIN";
+        public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionView = "android.intent.action.VIEW";
+        public const string ExtraEmail = "android.intent.extra.EMAIL";
+        public const string ExtraSubject = "android.intent.extra.SUBJECT";
+        public const string ExtraText = "android.intent.extra.TEXT";
+
         private readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 
         public Intent()
         {
         }
 
-        public Intent(Context packageContext, Type type)
+        public Intent(Context packageContext, System.Type type)
         {
             Component = type;
+        }
+
+        public Intent(string action)
+        {
+            Action = action;
+        }
+
+        public Intent(string action, Android.Net.Uri uri)
+        {
+            Action = action;
+            Data = uri;
         }
 
         /// <summary>
         /// The class of the component the intent starts.
         /// </summary>
-        public Type Component { get; }
+        public System.Type Component { get; }
+
+        public string Action { get; }
+
+        public Android.Net.Uri Data { get; }
+
+        public string Package { get; private set; }
+
+        public string Type { get; private set; }
+
+        public Intent SetPackage(string packageName)
+        {
+            Package = packageName;
+            return this;
+        }
+
+        public Intent SetType(string type)
+        {
+            Type = type;
+            return this;
+        }
+
+        public Intent PutExtra(string name, string[] value)
+        {
+            extras[name] = value;
+            return this;
+        }
+
+        public string[] GetStringArrayExtra(string name)
+        {
+            return extras.TryGetValue(name, out var value) ? value as string[] : null;
+        }
 
         public ActivityFlags Flags { get; private set; }
 

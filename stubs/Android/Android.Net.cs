@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Net: ConnectivityManager and NetworkInfo. The active network
+// Stand-in for Mono.Android's Android.Net: ConnectivityManager, NetworkInfo and Uri. The active network
 // is the machine's: a Wi-Fi connection while any of its network interfaces is up (the loopback
 // counts, as the servers this device talks to may be on it), none otherwise; or the one the host plays.
 using System.Linq;
@@ -50,5 +50,25 @@ namespace Android.Net
         }
 
         public ConnectivityType Type { get; }
+    }
+
+    public sealed class Uri : Java.Lang.Object
+    {
+        private readonly string uriString;
+
+        private Uri(string uriString)
+        {
+            this.uriString = uriString;
+        }
+
+        public static Uri Parse(string uriString)
+        {
+            return new Uri(uriString);
+        }
+
+        public override string ToString()
+        {
+            return uriString;
+        }
     }
 }

@@ -8,6 +8,7 @@ namespace FFImageLoading.Work
 {
     public enum ImageSource
     {
+        Url = 1,
         CompiledResource = 3,
     }
 
@@ -40,12 +41,15 @@ namespace FFImageLoading.Work
 
     public class TaskParameter
     {
-        internal TaskParameter(string path)
+        internal TaskParameter(string path, ImageSource source)
         {
             Path = path;
+            Source = source;
         }
 
         public string Path { get; }
+
+        public ImageSource Source { get; }
 
         public int DelayInMs { get; private set; }
 

@@ -24,7 +24,12 @@ namespace FFImageLoading
 
         public TaskParameter LoadUrl(string url)
         {
-            return new TaskParameter(url);
+            return new TaskParameter(url, ImageSource.Url);
+        }
+
+        public TaskParameter LoadCompiledResource(string resourceName)
+        {
+            return new TaskParameter(resourceName, ImageSource.CompiledResource);
         }
     }
 

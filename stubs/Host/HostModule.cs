@@ -30,13 +30,16 @@ namespace EvdaLor.Host
             var db = new SQLiteConnection(FileRepository.GetDbPath());
             host.Database = db;
 
-            // As DroidModule: the screen manager, file repository and image resizer are also the
-            // dependency service's (fresh ones for each app built in this process).
+            // As DroidModule: the screen manager, file repository, image resizer, game app manager
+            // and mail sender are also the dependency service's (fresh ones for each app built in
+            // this process).
             var deviceScreenManager = new DeviceScreenManager();
             var fileRepository = new FileRepository();
             DependencyService.RegisterSingleton<IDeviceScreenManager>(deviceScreenManager);
             DependencyService.RegisterSingleton<IFileRepository>(fileRepository);
             DependencyService.RegisterSingleton<IImageResizer>(new ImageResizer());
+            DependencyService.RegisterSingleton<IGameAppManager>(new GameAppManager());
+            DependencyService.RegisterSingleton<IMailSender>(new MailSender());
 
             var networkConnectionManager = new NetworkConnectionManager(activity);
             var appsFlyer = new AppsFlyer(activity);

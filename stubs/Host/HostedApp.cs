@@ -77,10 +77,8 @@ namespace EvdaLor.Host
                 Environment.SetEnvironmentVariable(DocumentsVariable, FilesFolder);
                 Activity = Loop.Invoke(() => new MainActivity());
 
-                // MainActivity.Init (Localize) and the platform services 002 asks for that 004 lacks.
+                // MainActivity.Init (Localize).
                 DependencyService.RegisterSingleton<EvdaLor.Localization.ILocalize>(new Localize());
-                DependencyService.RegisterSingleton<IMailSender>(MailSender);
-                DependencyService.RegisterSingleton<EvdaLor.Services.IGameAppManager>(GameAppManager);
 
                 // SplashActivity's loggers, then MainActivity's Logger.Init and main thread helper.
                 Logger.SetLoggers(logger, new Logger.CustomStorageLogger(new Logger.InMemoryLogStorage(100)));
@@ -134,8 +132,6 @@ namespace EvdaLor.Host
         internal PlatformAlerts Alerts => alerts;
         internal VkSignIn VkSignIn { get; }
         internal FacebookSignIn FacebookSignIn { get; }
-        internal HostMailSender MailSender { get; } = new HostMailSender();
-        internal HostGameAppManager GameAppManager { get; } = new HostGameAppManager();
         internal HostPlatformServices PlatformServices => platformServices;
 
         /// <summary>The network the device is on ("wifi", "mobile", "none"; null: the machine's), as Android's

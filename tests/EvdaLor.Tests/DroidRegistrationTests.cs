@@ -57,5 +57,13 @@ namespace EvdaLor.Tests
 
             Assert.Equal(new[] { EvdaLor.Effects.BorderEffect.EffectId, EvdaLor.Effects.RoundedCornerEffect.EffectId }, ids.OrderBy(id => id));
         }
+
+        [Fact]
+        public void AnImageNamedByFileLoadsFromTheAppAndOneByAddressFromTheWeb()
+        {
+            // A free single's ribbon (Single.GetDiscountOfFreeUrl), a cover from the backend.
+            Assert.Equal(FFImageLoading.Work.ImageSource.CompiledResource, EvdaLor.Droid.Infrastructure.FFImageLoadingExtensions.LoadImage("ico_ribbon_discount_free.png").Source);
+            Assert.Equal(FFImageLoading.Work.ImageSource.Url, EvdaLor.Droid.Infrastructure.FFImageLoadingExtensions.LoadImage("http://127.0.0.1:5180/images/cover.png").Source);
+        }
     }
 }

@@ -328,6 +328,21 @@ namespace EvdaLor.Tests
         }
 
         [Fact]
+        public void QuickTapsUnderTheVersionMailTheLogToSupport()
+        {
+            var me = backend.NewUser();
+            Start(me);
+            Tap("Settings");
+
+            // SendLogWidget, the invisible button under the version.
+            for (var i = 0; i < EvdaLor.Const.Config.TapToShowHiddenCount; i++)
+                app.Tap("button");
+            app.WaitIdle();
+            Tap(AppResources.Yes);
+            Assert.Contains($"(mail handed to the mail app: to {EvdaLor.Const.Config.SuppurtEmailPath} — {AppResources.SupportMailTitle}(user: keeper{me.Id}))", app.Snapshot());
+        }
+
+        [Fact]
         public void WifiOnlyDownloadsAndTheGameBannerAreStoredAtOnce()
         {
             Start(backend.NewUser());

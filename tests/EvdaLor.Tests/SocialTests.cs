@@ -203,7 +203,8 @@ namespace EvdaLor.Tests
                 Assert.Contains("• 12 Vessa Quill — Fight! — Your energy is full!\n  [Discard] [GotoGame]", app.Snapshot());
 
                 Do(app, "tap GotoGame");
-                Assert.Contains("(opened outside the app: the game's store page)", app.Snapshot());
+                // The game isn't installed: its store page.
+                Assert.Contains("(opened outside the app: market://details?id=" + Const.Config.DroidGamePackageName + ")", app.Snapshot());
 
                 Do(app, "tap Discard", "tap Keep");
                 Assert.Contains("Vessa Quill", app.Snapshot());

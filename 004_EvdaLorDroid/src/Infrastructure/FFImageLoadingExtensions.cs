@@ -12,13 +12,14 @@ namespace EvdaLor.Droid.Infrastructure
     static class FFImageLoadingExtensions
     {
         /// <summary>
-        /// A load of the image at the url. A kept image stays in the memory cache too (badges,
-        /// icons, skins, shown again and again); others are cached on disk only. A positive delay
-        /// starts the load that many milliseconds later.
+        /// A load of the image at the url, or of the image bundled with the app by a name without a
+        /// scheme. A kept image stays in the memory cache too (badges, icons, skins, shown again and
+        /// again); others are cached on disk only. A positive delay starts the load that many
+        /// milliseconds later.
         /// </summary>
         public static TaskParameter LoadImage(this string url, bool keepInMemory = false, int delayMs = 0)
         {
-            return ImageService.Instance.LoadUrl(url)
+            return (url?.Contains("://") == false ? ImageService.Instance.LoadCompiledResource(url) : ImageService.Instance.LoadUrl(url))
                 .WithCache(keepInMemory ? CacheType.All : CacheType.Disk)
                 .Delay(Math.Max(0, delayMs));
         }

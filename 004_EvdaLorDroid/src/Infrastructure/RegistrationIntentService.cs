@@ -3,6 +3,7 @@ using Android.App;
 using Android.Content;
 using Android.Gms.Gcm;
 using Android.Gms.Gcm.Iid;
+using EvdaLor.Const;
 using Logger = EvdaLor.Utils.Logger;
 
 namespace EvdaLor.Droid.Infrastructure
@@ -15,9 +16,6 @@ namespace EvdaLor.Droid.Infrastructure
     [Service(Exported = false)]
     class RegistrationIntentService : IntentService
     {
-        // placeholder for the GCM sender id (the Google project number)
-        private const string GcmSenderId = "YOUR_GCM_SENDER_ID";
-
         private static readonly object Locker = new object();
 
         public RegistrationIntentService() : base("RegistrationIntentService")
@@ -32,7 +30,7 @@ namespace EvdaLor.Droid.Infrastructure
                 lock (Locker)
                 {
                     var instanceId = InstanceID.GetInstance(this);
-                    var token = instanceId.GetToken(GcmSenderId, GoogleCloudMessaging.InstanceIdScope, null);
+                    var token = instanceId.GetToken(Config.NotificationAppId, GoogleCloudMessaging.InstanceIdScope, null);
 
                     Logger.Info("GCM token received", "OnHandleIntent");
                     App.NotificationToken = token;

@@ -129,10 +129,14 @@ namespace EvdaLor.Host.Rendering
 
             foreach (var uri in host.PlatformServices.OpenedUris.ToList())
                 Add("(opened outside the app: " + uri + ")");
-            if (host.GameAppManager.MarketOpened > 0)
-                Add("(opened outside the app: the game's store page)");
-            if (host.GameAppManager.GameOpened > 0)
-                Add("(opened outside the app: the game)");
+            // What the Android head asked Android to start: a page to view, an app, a mail to send.
+            foreach (var intent in host.Activity.StartedActivities.ToList())
+            {
+                if (intent.Action == Android.Content.Intent.ActionSend)
+                    Add($"(mail handed to the mail app: to {string.Join(", ", intent.GetStringArrayExtra(Android.Content.Intent.ExtraEmail) ?? new string[0])} — {intent.GetStringExtra(Android.Content.Intent.ExtraSubject)})");
+                else
+                    Add("(opened outside the app: " + (intent.Data?.ToString() ?? intent.Package) + ")");
+            }
             return inputFrom;
         }
 

@@ -97,6 +97,8 @@ namespace EvdaLor.Views.Profile.SettingsParts
             
             // The app version is always the last line of the footer.
             Children.Add(new ExtLabel { Text = Config.AppVersion, Style = (Style) Application.Current.Resources["MediumSansRegularDarkLabelStyle"] });
+            // Invisible: quick taps under the version send the log to support.
+            Children.Add(new Widgets.SendLogWidget());
         }
 
         /// <summary>
