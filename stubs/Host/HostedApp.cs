@@ -40,6 +40,8 @@ namespace EvdaLor.Host
         private readonly (CultureInfo, CultureInfo) previousCultures;
         private Page shownPage;
         private bool disposed;
+        /// <summary>Set while the app is built (new App(...)).</summary>
+        private bool building;
 
         /// <summary>Builds and starts the app for the settings (the environment's when null).</summary>
         public HostedApp(HostSettings settings = null, bool errorsToConsole = false)
@@ -78,7 +80,7 @@ namespace EvdaLor.Host
                 Activity = Loop.Invoke(() => new MainActivity());
 
                 // MainActivity.Init (Localize).
-                DependencyService.RegisterSingleton<EvdaLor.Localization.ILocalize>(new Localize());
+                DependencyService.RegisterSingleton<EvdaLor.Localization.ILocalize>(new HostLocalize(this));
 
                 // SplashActivity's loggers, then MainActivity's Logger.Init and main thread helper.
                 Logger.SetLoggers(logger, new Logger.CustomStorageLogger(new Logger.InMemoryLogStorage(100)));
@@ -270,16 +272,13 @@ namespace EvdaLor.Host
             logger.ErrorLogged -= OnErrorLogged;
             logger.ErrorLogged += OnErrorLogged;
             Starts++;
-            // The app's sections live in a static (ScreenSectionConfig.Instance), new in each process on a
-            // phone: a new app here gets new ones (no pages of the last app, the platform's shop).
-            var fresh = (IScreenSectionConfig)Activator.CreateInstance(typeof(ScreenSectionConfig), nonPublic: true);
-            typeof(ScreenSectionConfig).GetProperty(nameof(IScreenSectionConfig.Sections)).SetValue(ScreenSectionConfig.Instance, fresh.Sections);
-            // So is the culture the XAML texts are read in (TranslateExtension's static): the language now set.
-            SetStatic(typeof(EvdaLor.Localization.TranslateExtension).GetField("ci", BindingFlags.NonPublic | BindingFlags.Static),
-                DependencyService.Get<EvdaLor.Localization.ILocalize>().GetCurrentCultureInfo());
             var deviceInfo = new DeviceInfo(Settings.DeviceId, Settings.IsIos ? "iOS 12.0 (host)" : "Android 9 (host)", "EvdaLor Host",
                 Screen.Width, Screen.Height, Screen.Scale, Screen.CarrierHeight, Screen.MenuHeight, Screen.ShadowSize);
+            // The app sets its saved language as it is built, before it reads its sections and XAML texts
+            // (HostLocalize then makes them anew in it).
+            building = true;
             var app = new App(deviceInfo, Restart, new HostModule(this));
+            building = false;
             App = app;
             app.PropertyChanging += (sender, args) =>
             {
@@ -294,6 +293,39 @@ namespace EvdaLor.Host
             // FormsApplicationActivity: the page is attached (appearing), then the activity starts.
             Appear();
             app.SendStart();
+        }
+
+        /// <summary>The statics a new process reads afresh in the language the app sets as it is built.</summary>
+        private void FreshStatics(CultureInfo culture)
+        {
+            // The app's sections live in a static (ScreenSectionConfig.Instance), new in each process on a
+            // phone: a new app here gets new ones (no pages of the last app, the platform's shop).
+            var fresh = (IScreenSectionConfig)Activator.CreateInstance(typeof(ScreenSectionConfig), nonPublic: true);
+            typeof(ScreenSectionConfig).GetProperty(nameof(IScreenSectionConfig.Sections)).SetValue(ScreenSectionConfig.Instance, fresh.Sections);
+            // So is the culture the XAML texts are read in (TranslateExtension's static).
+            SetStatic(typeof(EvdaLor.Localization.TranslateExtension).GetField("ci", BindingFlags.NonPublic | BindingFlags.Static), culture);
+        }
+
+        /// <summary>MainActivity.Init's Localize (004's); a culture the app sets while it is built makes
+        /// the statics it then reads anew in that culture.</summary>
+        private sealed class HostLocalize : EvdaLor.Localization.ILocalize
+        {
+            private readonly Localize localize = new Localize();
+            private readonly HostedApp host;
+
+            public HostLocalize(HostedApp host)
+            {
+                this.host = host;
+            }
+
+            public CultureInfo GetCurrentCultureInfo() => localize.GetCurrentCultureInfo();
+
+            public void SetCultureInfo(CultureInfo cultureInfo)
+            {
+                localize.SetCultureInfo(cultureInfo);
+                if (host.building)
+                    host.FreshStatics(cultureInfo);
+            }
         }
 
         /// <summary>Sets a static field (a static readonly one too) as a new process would have it.</summary>

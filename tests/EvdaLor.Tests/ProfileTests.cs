@@ -319,8 +319,14 @@ namespace EvdaLor.Tests
             Assert.Contains(Text("Settings", "ru"), russian);
             Assert.Contains(Text("ProfilePersonalData", "ru"), russian);
 
+            // The next start (a new process) is wholly in Russian too.
+            Start();
+            Tap(Text("Profile", "ru"));
+            Tap("Settings");
+            Assert.Contains(Text("Settings", "ru"), app.Snapshot());
+
             Tap(Text("ProfileSettingLanguageEn", "ru"));
-            Assert.Equal(3, app.Starts);
+            Assert.Equal(2, app.Starts);
             Tap(Text("Profile", "en"));
             Tap("Settings");
             Assert.Contains(Text("Settings", "en"), app.Snapshot());
@@ -518,10 +524,8 @@ namespace EvdaLor.Tests
 
             Tap("Shop");
             Tap("The Lantern Keepers");
-            var series = app.ViewModel<ShopSeriesViewModel>();
             // The series cell's switch (004's FullSeriesCell).
-            app.Run(() => series.Series.NotifyOnNewSingles = true);
-            app.WaitIdle();
+            Tap("off");
             Assert.Equal(new[] { 10 }, User(me.Id, u => u.SeriesNotifications.Where(n => n.Value).Select(n => n.Key).ToArray()));
 
             Back();

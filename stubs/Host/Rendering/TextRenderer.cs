@@ -72,6 +72,8 @@ namespace EvdaLor.Host.Rendering
         private readonly Stack<Action> tapContext = new Stack<Action>();
         private readonly HashSet<object> visited = new HashSet<object>(ReferenceEqualityComparer.Instance);
         private int indent;
+        /// <summary>The line limit of the description in a page's header row (its DescriptionMaxLines).</summary>
+        private int? descriptionLines;
 
         private TextRenderer(HostedApp host)
         {
@@ -241,7 +243,8 @@ namespace EvdaLor.Host.Rendering
                     // The date dialog: `type Date 1990-05-17` (or the placeholder the app's picker shows without a date).
                     var extPicker = datePicker as ExtDatePicker;
                     AddEntry(extPicker?.Placeholder ?? "Date", extPicker != null && extPicker.NullableDate == null ? "" : datePicker.Date.ToString(string.IsNullOrEmpty(datePicker.Format) ? "d" : datePicker.Format), false,
-                        value => datePicker.Date = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture), datePicker);
+                        value => datePicker.Date = DateTime.TryParse(value, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var date)
+                            ? date : throw new InputException($"\"{value}\" is no date (as 1990-05-17)"), datePicker);
                     return;
                 case Picker picker:
                     AddText((picker.Title ?? "Pick") + ": " + (picker.SelectedItem ?? "-"), picker);
@@ -601,15 +604,25 @@ namespace EvdaLor.Host.Rendering
                         Add(string.Join(" — ", header));
                     foreach (var data in DataOf(item))
                         RenderItem(data, pageViewModel, depth + 1);
-                    // The series or single the page is about (004's FullSeriesCell, the single's cell).
+                    // The series or single the page is about (004's FullSeriesCell, the single's cell),
+                    // its description as many lines as the page lets it.
+                    descriptionLines = SafeGet(item.GetType().GetProperty("DescriptionMaxLines"), item) as int?;
                     foreach (var widget in WrappedItems(item).OfType<IWidget>().Where(w => !(w is ViewModels.Widgets.ShelfWidget)))
                         RenderItem(widget, pageViewModel, depth + 1);
+                    descriptionLines = null;
                     // A series or single page's header cell shows the title's rating.
                     foreach (var data in WrappedItems(item).OfType<IWidget>().SelectMany(DataOf))
                     {
                         var rating = (data as DataModel.Series)?.Rating ?? (data as DataModel.Single)?.Rating;
                         if (rating != null)
                             Add($"Rating {rating.Rating:0.##} ({rating.Count})");
+                    }
+                    // FullSeriesCell's notification switch with its label; "ended" for a finished series.
+                    foreach (var series in WrappedItems(item).OfType<ViewModels.Widgets.SeriesWidget>())
+                    {
+                        Add(series.Data.IsFinished ? Localization.AppResources.SeriesWasEnded : Localization.AppResources.SeriesNovelsNotify);
+                        if (!series.Data.IsFinished)
+                            AddTappable(series.NotifyOnNewSingles ? "on" : "off", () => series.NotifyOnNewSingles = !series.NotifyOnNewSingles, null, "(", ")");
                     }
                     return;
                 }
@@ -637,6 +650,16 @@ namespace EvdaLor.Host.Rendering
                 }
 
                 var commands = ItemCommands(item, pageViewModel);
+                // 004's NewsDetailsPageRenderer makes the news cell with the page's like command.
+                if (item is DataModel.News news && pageViewModel is ViewModels.Main.NewsDetailsViewModel details)
+                {
+                    var like = commands.FindIndex(c => c.Name == "Like");
+                    var pageLike = new ItemCommand { Name = "Like", Command = details.LikeNewsCommand, Parameter = news };
+                    if (like >= 0)
+                        commands[like] = pageLike;
+                    else
+                        commands.Add(pageLike);
+                }
                 // 004 draws a friend action's comment link only in a page comment's cell.
                 if (item is DataModel.FriendAction action && action.ResultType != DataModel.FriendActionResult.PageComment)
                     commands.RemoveAll(c => c.Name == "NavigateToComment");
@@ -1097,11 +1120,20 @@ namespace EvdaLor.Host.Rendering
                 if (string.IsNullOrWhiteSpace(value))
                     continue;
                 value = OneLine(value);
-                if (value.Length > 90)
+                // Cut where the native view's line limit cuts it (0 = no limit): the item's own
+                // MaxLines (a review's, a comment's), the page's for the description in its header.
+                if (value.Length > 90 && LineLimit(target, property.Name) != 0)
                     value = value.Substring(0, 89).TrimEnd() + "…";
                 if (!result.Contains(value))
                     result.Add(value);
             }
+        }
+
+        private int LineLimit(object target, string name)
+        {
+            if (SafeGet(target.GetType().GetProperty("MaxLines"), target) is int own)
+                return own;
+            return name == "Description" ? descriptionLines ?? -1 : -1;
         }
 
         /// <summary>An object with no text of its own (a promotion banner): its kind and what it points to.</summary>
