@@ -214,10 +214,9 @@ namespace EvdaLor.Const
                 CommentTopPanelWidth - ReviewHeaderHeight - CommentSendWidth - General.Spacing, PageCommentBadgeSize);
             CommentAvatarBounds = new Rectangle(0, 0, ReviewHeaderHeight, ReviewHeaderHeight);
 
-            // Height is assigned from the bounds' Width and Width from its Height; callers depend
-            // on these exactly as assigned.
-            InSeriesNameHeight = InSeriesNameBounds.Width;
-            InSeriesNameWidth = InSeriesNameBounds.Height;
+            // Height and Width are taken from the matching dimensions of the bounds.
+            InSeriesNameHeight = InSeriesNameBounds.Height;
+            InSeriesNameWidth = InSeriesNameBounds.Width;
 
             SingleNameWidth = SingleNameBounds.Width;
             SingleNameHeight = SingleNameBounds.Height;
