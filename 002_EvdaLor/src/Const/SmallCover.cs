@@ -127,12 +127,11 @@ namespace EvdaLor.Const
             SeriesOneInRowHeight = (SeriesOneInRowWidth / 2) * SeriesRatio;
 
             SeriesTwoInRowSubPageWidth = (SubPage.Width - 3 * spacing) / 2;
-            // Height is derived from the root panel width, not the sub-page width computed just
-            // above.
-            SeriesTwoInRowSubPageHeight = SeriesTwoInRowWidth * SeriesRatio;
+            // Height is derived from the sub-page width computed just above.
+            SeriesTwoInRowSubPageHeight = SeriesTwoInRowSubPageWidth * SeriesRatio;
             SeriesOneInRowSubPageWidth = SubPage.Width - 2 * spacing;
-            // Height is derived from the root panel width, not the sub-page width.
-            SeriesOneInRowSubPageHeight = (SeriesOneInRowWidth / 2) * SeriesRatio;
+            // Height is derived from the sub-page width.
+            SeriesOneInRowSubPageHeight = (SeriesOneInRowSubPageWidth / 2) * SeriesRatio;
 
             // Two covers side by side across the landscape width, with five double spacings of
             // margin.
