@@ -71,16 +71,18 @@ namespace EvdaLor.Controls.Collections
             if (args.NewItems != null && args.OldItems != null && args.NewItems.Count != args.OldItems.Count)
                 throw new ArgumentException("args.NewItems.Count != args.OldItems.Count");
 
-            // Only Add and Reset are handled; Remove, Replace and Move leave the grid as it was,
-            // so cells can drift from the source.
+            // Add appends new cells; every other change rebuilds all columns from the source.
             if(args.Action == NotifyCollectionChangedAction.Add)
                 for (var i = 0; i < args.NewItems.Count; i++)
                     panel.Children.Add(CreateControl(args.NewItems[i]));
 
-            if(args.Action == NotifyCollectionChangedAction.Reset)
+            else
             {
                 panel.Children.Clear();
                 panel.ColumnDefinitions.Clear();     
+                if (ItemsSource != null)
+                    foreach (var item in ItemsSource)
+                        panel.Children.Add(CreateControl(item));
             }
         }
 
