@@ -69,7 +69,7 @@ namespace EvdaLor.Controls.Collections
                 }
 
                 var width = Children.Count * (childSize.Width + Spacing) - Spacing;
-                return new SizeRequest(new Size(width, childSize.Height), new Size(width + Padding.HorizontalThickness, childSize.Height));
+                return new SizeRequest(new Size(width, childSize.Height), new Size(width, childSize.Height));
             }
 
             return base.OnSizeRequest(widthConstraint, Padding.VerticalThickness);
@@ -79,8 +79,8 @@ namespace EvdaLor.Controls.Collections
         {
             var orientation = GetOrientation();
 
-            // Assumes at least one child; with no children Children[0] throws.
-            if(childSize.IsZero)
+            // The child size is measured only once at least one child exists.
+            if(childSize.IsZero && Children.Count > 0)
             {
                 childSize = Children[0].GetSizeRequest(double.PositiveInfinity, double.PositiveInfinity).Request;
             }
@@ -142,9 +142,10 @@ namespace EvdaLor.Controls.Collections
                     break;
 
                 case NotifyCollectionChangedAction.Remove:
-                    // Removes the view but not the item from addedItems, so the same item cannot
-                    // be re-added until a Reset.
+                    // Removes the view and the item from addedItems, so the same item can be
+                    // added again later.
                     this.Children.RemoveAt(idndex);
+                    addedItems.Remove(item);
                     break;
             }
         }
