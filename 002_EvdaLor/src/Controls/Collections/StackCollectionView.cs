@@ -20,8 +20,7 @@ namespace EvdaLor.Controls.Collections
         /// </summary>
         HashSet<T> addedItems = new HashSet<T>();
         /// <summary>
-        /// Views already placed; LayoutChildren skips them, so a view keeps its first position even
-        /// after an earlier item is removed.
+        /// Views already placed; LayoutChildren skips them.
         /// </summary>
         HashSet<View> displayedItems = new HashSet<View>();
         Size childSize = Size.Zero;
@@ -75,8 +74,8 @@ namespace EvdaLor.Controls.Collections
                 }
 
                 var width = Children.Count * (childSize.Width + Spacing) - Spacing;
-                // The minimum size adds horizontal padding while the request does not.
-                return new SizeRequest(new Size(width, childSize.Height), new Size(width + Padding.HorizontalThickness, childSize.Height));
+                // Neither size adds the padding; the layout adds it to both.
+                return new SizeRequest(new Size(width, childSize.Height), new Size(width, childSize.Height));
             }
 
             return base.OnSizeRequest(widthConstraint, Padding.VerticalThickness);
@@ -84,8 +83,8 @@ namespace EvdaLor.Controls.Collections
 
         protected override void LayoutChildren(double x, double y, double width, double height)
         {
-            // Assumes at least one child; with no children Children[0] throws.
-            if(childSize.IsZero)
+            // The child size is measured from the first child when there is one.
+            if(childSize.IsZero && Children.Count > 0)
             {
                 childSize = RequestChildSize(Children[0], width, height).Request;
             }
@@ -135,9 +134,17 @@ namespace EvdaLor.Controls.Collections
                     break;
 
                 case NotifyCollectionChangedAction.Remove:
-                    // Removes the view but not the item from addedItems, so re-adding the same
-                    // item is ignored until a Reset.
+                    // Removes the view and the item, then places the remaining views again.
                     this.Children.RemoveAt(idndex);
+                    addedItems.Remove(item);
+                    displayedItems.Clear();
+                    if (!childSize.IsZero)
+                    {
+                        for (int i = 0; i < Children.Count; i++)
+                        {
+                            DrawItem(Children[i], i);
+                        }
+                    }
                     break;
             }
         }
