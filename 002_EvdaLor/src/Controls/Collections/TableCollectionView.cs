@@ -77,7 +77,7 @@ namespace EvdaLor.Controls.Collections
 
         protected override void LayoutChildren(double x, double y, double width, double height)
         {
-            if (childSize.IsZero)
+            if (childSize.IsZero && Children.Count > 0)
             {
                 childSize = RequestChildSize(Children[0], width).Request;
             }
