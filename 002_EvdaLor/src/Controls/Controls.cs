@@ -69,9 +69,12 @@ namespace EvdaLor.Controls
 			else
 			{
 				// Keep the real format before Format is swapped for Placeholder, so a later
-				// non-null date can restore it; a second null pass would store the placeholder
-				// instead.
-				format = Format;
+				// non-null date can restore it; a second null pass keeps the format already
+				// stored.
+				if (Format != Placeholder)
+				{
+					format = Format;
+				}
 				Format = Placeholder;
 			}
 		}
