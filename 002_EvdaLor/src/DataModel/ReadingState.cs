@@ -68,8 +68,8 @@ namespace EvdaLor.DataModel {
         public int ReadingPercents {
             // Percent of pages passed, rounded down by integer division. For example, page 10 of
             // 37 gives 100*9/36 = 25. When TotalPages is 0 (unknown), 36 pages are assumed. A read
-            // issue at page 1 reports 100.
-            get { return IsRead && PageNumber == 1 ? 100 : 100 * (PageNumber - 1) / ((TotalPages == 0 ? 36 : TotalPages) - 1); }
+            // issue at page 1 reports 100. A single-page issue reports 100 when read, else 0.
+            get { return IsRead && PageNumber == 1 ? 100 : TotalPages == 1 ? (IsRead ? 100 : 0) : 100 * (PageNumber - 1) / ((TotalPages == 0 ? 36 : TotalPages) - 1); }
         }
 
         /// <summary>
