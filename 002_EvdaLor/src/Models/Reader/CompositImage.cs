@@ -64,7 +64,7 @@ namespace EvdaLor.Models.Reader
         {
             // Skips disposal when the cached image is the background's own native image, since
             // that image is owned elsewhere.
-            if (lastEffectiveImage != null && !Equals(lastEffectiveImage, lastUsedImages[lastUsedImages.Length - 1]))
+            if (lastEffectiveImage != null && lastUsedImages.Length > 1)
             {
                 disposer(lastEffectiveImage);
             }
