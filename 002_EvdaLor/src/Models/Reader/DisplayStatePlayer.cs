@@ -50,6 +50,7 @@ namespace EvdaLor.Models.Reader
             {
                 if (isStoped)
                 {
+                    currState = null;
                     return;
                 }
                 await Play(lastState, currState);
@@ -76,7 +77,7 @@ namespace EvdaLor.Models.Reader
                 return false;
             }
             isForcing = true;
-            currentAction.Force();
+            currentAction?.Force();
             return true;
         }
 
