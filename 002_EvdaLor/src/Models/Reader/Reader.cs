@@ -226,7 +226,7 @@ namespace EvdaLor.Models.Reader
                             Transform(frame.Position, width, page.InCanvasIndex), page.Canvas);
                         readerFrames.Add(newFrame);
                         page.Canvas.Frames.Add(newFrame);
-                        nextPageIndex = pageIndex + 1;
+                        nextPageIndex = Math.Max(nextPageIndex, pageIndex + 1);
                     }
                 }
                 for (var i = nextPageIndex; i < pages.Count; i++)
