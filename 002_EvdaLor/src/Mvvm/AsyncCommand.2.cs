@@ -36,8 +36,11 @@ namespace EvdaLor.Mvvm
 			}
 
 			onExecutingChanged?.Invoke(true);
-			await onExecuteAsync((T)parameter);
-			onExecutingChanged?.Invoke(false);
+			try {
+				await onExecuteAsync((T)parameter);
+			} finally {
+				onExecutingChanged?.Invoke(false);
+			}
 		}
 
 		protected override bool CanExecuteImpl (object parameter)
