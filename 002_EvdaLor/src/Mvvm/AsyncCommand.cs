@@ -30,10 +30,16 @@ namespace EvdaLor.Mvvm
 		protected override async Task ExecuteImpl (object parameter)
 		{
             onExecutingChanged?.Invoke(true);
-            await onExecuteAsync();
-            // Not reached if the delegate throws, so a busy flag driven by this callback stays
-            // true.
-            onExecutingChanged?.Invoke(false);
+            try
+            {
+                await onExecuteAsync();
+            }
+            finally
+            {
+                // Reached even if the delegate throws, so a busy flag driven by this callback is
+                // cleared.
+                onExecutingChanged?.Invoke(false);
+            }
 		}
 
 		protected override bool CanExecuteImpl (object parameter)
