@@ -214,12 +214,16 @@ namespace EvdaLor.Navigation
 			// request is ignored; adding the timeout cannot overflow.
 			lastNavigateRequestTime = DateTime.MaxValue - minNaviagtionTimeout;
 
-			screenManager.HideKeyboard();
-			await action();
-
-			// If the action throws, the stamp is never reset and every later navigation is
-			// ignored.
-			lastNavigateRequestTime = currentTime;
+			try
+			{
+				screenManager.HideKeyboard();
+				await action();
+			}
+			finally
+			{
+				// The stamp is reset even if the action throws, so later navigation still runs.
+				lastNavigateRequestTime = currentTime;
+			}
 		}
 
 		private void OnDeviceDetached(EvdaLor.Services.INetworkService network)
