@@ -70,6 +70,11 @@ namespace EvdaLor.Services
             // from inside GetSeries do not deadlock.
             lock (this.seriesCache)
             {
+                if (initialized)
+                {
+                    return;
+                }
+
                 this.seriesCache.Clear();
                 this.singleCache.Clear();
 
