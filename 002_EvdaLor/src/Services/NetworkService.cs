@@ -239,7 +239,8 @@ namespace EvdaLor.Services
         }
 
         /// <summary>
-        /// Runs outside apiLocker, so it reads login and Authorized without holding the lock.
+        /// Runs outside apiLocker except for the sign-in, so it reads login and Authorized without
+        /// holding the lock.
         /// </summary>
         public async Task<byte[]> GetByteArrayAsync(string url)
         {
@@ -247,7 +248,13 @@ namespace EvdaLor.Services
                 throw new UnauthorizedAccessException();
 
             // Attempts a sayHello on a worker thread once before giving up on the download.
-            if (!Authorized && !await Task.Run(()=> SayHelloImpl(login).IsSuccess))
+            if (!Authorized && !await Task.Run(() =>
+                {
+                    lock (apiLocker)
+                    {
+                        return SayHelloImpl(login).IsSuccess;
+                    }
+                }))
                 throw new UnauthorizedAccessException();
             if (NetworkState == NetworkState.Disconnected)
             {
