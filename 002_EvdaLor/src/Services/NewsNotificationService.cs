@@ -48,14 +48,14 @@ namespace EvdaLor.Services
 			else
 			{
 				this.localRepository.Drop<NotificationSeries>();
-				this.seriesToNotify.Clear();
+				lock (this.seriesToNotify) this.seriesToNotify.Clear();
 			}
 		}
 
 		public bool IsNeedNotification(int seriesId)
 		{
 			// Logged-out users always read as not subscribed, whatever the set holds.
-			return this.userService.IsLoggedIn && this.seriesToNotify.Contains(seriesId);
+			lock (this.seriesToNotify) return this.userService.IsLoggedIn && this.seriesToNotify.Contains(seriesId);
 		}
 
 		public async Task<bool> IsNewsletterSubscribed()
@@ -70,11 +70,11 @@ namespace EvdaLor.Services
 		{
 			if (needNotify)
 			{
-				this.seriesToNotify.Add(seriesId);
+				lock (this.seriesToNotify) this.seriesToNotify.Add(seriesId);
 			}
 			else
 			{
-				this.seriesToNotify.Remove(seriesId);
+				lock (this.seriesToNotify) this.seriesToNotify.Remove(seriesId);
 			}
 
 		    // A local storage failure is only logged; memory and server are still updated, so the
@@ -103,11 +103,11 @@ namespace EvdaLor.Services
 			{
 				if (state.Item2)
 				{
-					this.seriesToNotify.Add(state.Item1);
+					lock (this.seriesToNotify) this.seriesToNotify.Add(state.Item1);
 				}
 				else
 				{
-					this.seriesToNotify.Remove(state.Item1);
+					lock (this.seriesToNotify) this.seriesToNotify.Remove(state.Item1);
 				}
 
                 try
@@ -139,7 +139,8 @@ namespace EvdaLor.Services
 			{
                 // Starts as every locally flagged id; ids the server confirms are removed, leaving
                 // only those the server no longer has.
-                HashSet<int> seriesToRemove = new HashSet<int>(this.seriesToNotify);
+                HashSet<int> seriesToRemove;
+                lock (this.seriesToNotify) seriesToRemove = new HashSet<int>(this.seriesToNotify);
 				foreach (var id in response.Data)
 				{
 				    // Remove returns false for ids not held locally, which are the only ones that
@@ -148,12 +149,12 @@ namespace EvdaLor.Services
 				    {
                         this.localRepository.InsertOrReplace(new NotificationSeries() { SeriesId = id, Notify = true });
                     }
-					this.seriesToNotify.Add(id);
+					lock (this.seriesToNotify) this.seriesToNotify.Add(id);
 				}
 			    foreach (var id in seriesToRemove)
 			    {
 			        this.localRepository.Delete<NotificationSeries>(id);
-			        this.seriesToNotify.Remove(id);
+			        lock (this.seriesToNotify) this.seriesToNotify.Remove(id);
 			    }
 			}
 		}
