@@ -125,7 +125,8 @@ namespace EvdaLor.Services
 			MainThread.Enqueue(async () =>
 			{
 				await this.semaphore.WaitAsync();
-
+				try
+				{
 				foreach (var message in newMessages)
 				{
 					var dialogResult = await this.uiFacadeService.DialogService.DisplayDialogAsync<SupprotMessageDialogViewModel>(vm => vm.Message = message);
@@ -146,9 +147,13 @@ namespace EvdaLor.Services
 					}
 				}
 
-				// Not released in a finally block, so an exception above leaves later notification
-				// queues waiting forever.
+				}
+				finally
+				{
+				// Released in a finally block, so an exception above does not leave later
+				// notification queues waiting.
 				this.semaphore.Release();
+				}
 			});
 		}
 
@@ -157,7 +162,8 @@ namespace EvdaLor.Services
 			MainThread.Enqueue(async () =>
 			{
 				await this.semaphore.WaitAsync();
-
+				try
+				{
 				// Drains everything queued, including items added while earlier alerts are on
 				// screen.
 				while (this.singleQueue.Count > 0)
@@ -174,7 +180,11 @@ namespace EvdaLor.Services
 					}
 				}
 
+				}
+				finally
+				{
 				this.semaphore.Release();
+				}
 			});
 		}
 
