@@ -127,11 +127,19 @@ namespace EvdaLor.Services.Purchses
                 return;
             }
 
-            await UpdateInAppsAsync(force);
-
-            // Reset only after the await finishes; if the update throws, async void means updating
-            // stays 1.
-            updating = 0;
+            try
+            {
+                await UpdateInAppsAsync(force);
+            }
+            catch
+            {
+                // A failed refresh keeps the current cache; the next refresh tries again.
+            }
+            finally
+            {
+                // Reset only after the await finishes, whether or not the update threw.
+                updating = 0;
+            }
         }
     }
 }
