@@ -53,9 +53,8 @@ namespace EvdaLor.Services
 				this.purchaseFacadeService.RegisterSingleToUpdatePrice(single);
 			}
 
-			// Max over an empty sequence of non-nullable dates throws, so a series with no
-			// non-foliant main story episode never reaches the callback.
-			var lastStoryReleaseDate = allSinglesInSeries.Where(s => !s.IsFoliant && s.GetEpisodeType(seriesId) == EpisodeType.MainStory).Max(s => s.ReleaseDate);
+			// A series with no non-foliant main story episode yields the default date.
+			var lastStoryReleaseDate = allSinglesInSeries.Where(s => !s.IsFoliant && s.GetEpisodeType(seriesId) == EpisodeType.MainStory).Select(s => s.ReleaseDate).DefaultIfEmpty().Max();
 
 			callback(nextSingle, currentSeries, relatedSingles, lastStoryReleaseDate);
 		}
