@@ -40,7 +40,13 @@ namespace EvdaLor.Utils
         {
             if (!onlyCahced && this.dirtyItems.Count != 0)
             {
-                this.LoadRemoteData(this.dirtyItems, new List<T>());
+                List<int> dirtyIds;
+                lock (this.cache)
+                {
+                    dirtyIds = this.dirtyItems.ToList();
+                }
+
+                this.LoadRemoteData(dirtyIds, new List<T>());
             }
 
             lock (this.cache)
@@ -229,8 +235,11 @@ namespace EvdaLor.Utils
             }
             finally
             {
-                // Runs on both paths that took the lock.
-                Monitor.Exit(this.remoteLocker);
+                // Releases the lock only on the paths that took it.
+                if (Monitor.IsEntered(this.remoteLocker))
+                {
+                    Monitor.Exit(this.remoteLocker);
+                }
             }
         }
 
