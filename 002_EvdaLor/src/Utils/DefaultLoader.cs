@@ -71,8 +71,8 @@ namespace EvdaLor.Utils
         }
 
         /// <summary>
-        /// async void: an exception thrown by the delegate is not caught here, and isLoading then
-        /// stays true.
+        /// async void: an exception thrown by the delegate is caught here and sets NetworkError, and
+        /// isLoading is always reset.
         /// </summary>
         private async void LoadMoreImpl()
         {
@@ -82,8 +82,18 @@ namespace EvdaLor.Utils
             }
 
             this.isLoading = true;
-            await this.loadMore();
-            this.isLoading = false;
+            try
+            {
+                await this.loadMore();
+            }
+            catch (Exception)
+            {
+                this.State = LoaderState.NetworkError;
+            }
+            finally
+            {
+                this.isLoading = false;
+            }
         }
 
         private async void ReloadImpl()
@@ -94,8 +104,18 @@ namespace EvdaLor.Utils
             }
 
             this.isLoading = true;
-            await this.reload();
-            this.isLoading = false;
+            try
+            {
+                await this.reload();
+            }
+            catch (Exception)
+            {
+                this.State = LoaderState.NetworkError;
+            }
+            finally
+            {
+                this.isLoading = false;
+            }
         }
 
         private async void OnErrorImpl()
@@ -106,8 +126,18 @@ namespace EvdaLor.Utils
             }
 
             this.isLoading = true;
-            await this.onError();
-            this.isLoading = false;
+            try
+            {
+                await this.onError();
+            }
+            catch (Exception)
+            {
+                this.State = LoaderState.NetworkError;
+            }
+            finally
+            {
+                this.isLoading = false;
+            }
         }
 
         /// <summary>
