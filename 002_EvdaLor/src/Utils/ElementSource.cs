@@ -41,9 +41,8 @@ namespace EvdaLor.Utils
             var rootObject = service.RootObject as Element;
             if (rootObject == null)
                 return null;
-            // An unknown name makes this dereference fail with an exception instead of returning
-            // null.
-            var elm = ((BindableObject) rootObject.FindByName<Element>(ElementName)).BindingContext;
+            // An unknown name yields null.
+            var elm = ((BindableObject) rootObject.FindByName<Element>(ElementName))?.BindingContext;
             return elm;
         }
     }
