@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using Xamarin.Forms;
 
@@ -16,7 +17,7 @@ namespace EvdaLor.Utils
                 return;
             }
 
-            typeof(View).GetRuntimeMethod("InvalidateMeasure", new System.Type[] { }).Invoke(view, null);
+            typeof(View).GetRuntimeMethods().First(m => m.Name == "InvalidateMeasure" && !m.IsStatic && m.GetParameters().Length == 0).Invoke(view, null);
         }
 
         public static void InvalidateLayout(this Layout view)
@@ -26,7 +27,7 @@ namespace EvdaLor.Utils
                 return;
             }
 
-            typeof(Layout).GetRuntimeMethod("InvalidateLayout", new System.Type[] { }).Invoke(view, null);
+            typeof(Layout).GetRuntimeMethods().First(m => m.Name == "InvalidateLayout" && !m.IsStatic && m.GetParameters().Length == 0).Invoke(view, null);
         }
     }
 }
