@@ -66,9 +66,9 @@ namespace EvdaLor.Utils
             foreach (var index in starNodeIndex)
                 nodes[index.Index] = new SizeNode(index.Index, (totalSize - allNodeSize) / starNodeIndex.Count, index.Key);
 
-            // Only half the padding is used as the start offset, while the size budget above
+            // The full padding is used as the start offset, matching the size budget above, which
             // reserved the full padding on both sides.
-            double nextOffset = padding / 2;
+            double nextOffset = padding;
             foreach (var node in nodes)
             {
                 var nodeSize = node.Size;
