@@ -228,9 +228,7 @@ namespace EvdaLor.Utils
                     }
                     else
                     {
-                        this.loader.State = response.Data.Count > this.moreCount
-                                                ? LoaderState.CanLoadMore
-                                                : LoaderState.Completed;
+                        this.loader.State = LoaderState.NetworkError;
                     }
                 }
 
