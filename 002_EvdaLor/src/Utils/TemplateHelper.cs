@@ -34,7 +34,7 @@ namespace EvdaLor.Utils
                 foreach (PropertyInfo pi in propertyInfos)
                 {
                     var dt = (DataTemplate)pi.GetValue(selector);
-                    dict[dt] = pi.Name;
+                    if (dt != null) dict[dt] = pi.Name;
                 }
                 TemplatesDictionary[selector] = dict;
             }
