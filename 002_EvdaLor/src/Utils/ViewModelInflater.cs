@@ -201,16 +201,15 @@ namespace EvdaLor.Utils
             public int Index { get; }
 
             /// <summary>
-            /// Calls the source on every read, so it can differ from what was last shown until
-            /// OnChanged runs.
+            /// Reflects the item last shown, as recorded by enumeration or OnChanged.
             /// </summary>
             public int Count
             {
                 get
                 {
-                    var item = getSource();
+                    var item = lastItem;
 
-                    if (!getNeedShow(item))
+                    if (item == null)
                     {
                         return 0;
                     }
@@ -532,6 +531,8 @@ namespace EvdaLor.Utils
 
             public override void ItemUpdated(object item)
             {
+                base.ItemUpdated(item);
+                LeftInflater.ItemUpdated(item);
                 RightInflater.ItemUpdated(item);
             }
 
@@ -539,13 +540,13 @@ namespace EvdaLor.Utils
             {
                 base.NodeChanged(nodeKey);
 
-                // Mirror nodes are only refreshed on the right pane, so their left copy does not
-                // update.
-                if (leftNodes.Contains(nodeKey))
+                // Mirror nodes are refreshed on both panes.
+                if (leftNodes.Contains(nodeKey) || mirrorNodes.Contains(nodeKey))
                 {
                     LeftInflater.NodeChanged(nodeKey);
                 }
-                else
+
+                if (!leftNodes.Contains(nodeKey) || mirrorNodes.Contains(nodeKey))
                 {
                     RightInflater.NodeChanged(nodeKey);
                 }
