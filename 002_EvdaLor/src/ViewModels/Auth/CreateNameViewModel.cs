@@ -78,8 +78,8 @@ namespace EvdaLor.ViewModels.Auth
 
             string message;
 
-            var nickName = Nickname;
-            // Trim throws on a null nickname. The validator message is not used; a fixed too-short
+            var nickName = Nickname ?? string.Empty;
+            // A null nickname is treated as empty. The validator message is not used; a fixed too-short
             // text is shown instead.
             if (!InputValidator.CheckNickname(nickName.Trim(), out message))
             {
