@@ -33,8 +33,8 @@ namespace EvdaLor.ViewModels.Dialogs
 		}
 
 		/// <summary>
-		/// Runs on every show and allBadges is never cleared, so a second show adds an Id already
-		/// present and Add throws.
+		/// Runs on every show and allBadges is never cleared, so a second show overwrites the entry
+		/// for an Id already present.
 		/// </summary>
 		public override async void OnWillShow (bool isFirstTime)
 		{
@@ -50,7 +50,7 @@ namespace EvdaLor.ViewModels.Dialogs
 				// Matching is by reference, so the repository must return the same instance for
 				// the current badge and in the list.
 				itemViewModels.Add (new ItemViewModel (this, bage.Id, bage.IsEnabled, bage.SelectUrl) { IsSelected = selectedBadge == bage });
-				allBadges.Add (bage.Id, bage);
+				allBadges[bage.Id] = bage;
 			}
 
 			Items = itemViewModels;
