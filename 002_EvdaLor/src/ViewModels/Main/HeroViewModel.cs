@@ -363,7 +363,7 @@ namespace EvdaLor.ViewModels.Main
             {
                 // Rows are added or replaced in place instead of swapping the collection, which
                 // keeps the list view from redrawing completely. Rows at an index past the new
-                // count are never removed.
+                // count are removed after the loop.
                 if (this.Rows.Count == i)
                 {
                     this.Rows.Add(orderedRows[i]);
@@ -372,6 +372,11 @@ namespace EvdaLor.ViewModels.Main
                 {
                     this.Rows[i] = orderedRows[i];
                 }
+            }
+
+            while (this.Rows.Count > orderedRows.Count)
+            {
+                this.Rows.RemoveAt(this.Rows.Count - 1);
             }
 
             // Update self row
