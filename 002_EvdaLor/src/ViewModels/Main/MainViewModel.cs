@@ -157,27 +157,37 @@ namespace EvdaLor.ViewModels.Main
             if (loadingState == LoadState.NotLoaded)
                 loadingState = LoadState.Loading;
             
-            await userService.CheckAuthAsync();
-            if (loadingState == LoadState.Loading)
+            try
             {
-                var user = userService.GetMyData();
-                await Task.Run(() => privateContentService.Initialize(user, userService.GetMySettings()));
-                await subscriptionService.Initialize();
-            }
-
-            if (userService.IsLoggedIn)
-            {
-                var newAchievements = await themeRepository.GetNewAchievementsAsync();
-                if (newAchievements.Count > 0) {
-                    foreach (var achievement in newAchievements) {
-                        // Each new achievement gets its own dialog, shown one after another. The
-                        // list is refetched once at the end.
-                        await uiFacadeService.DialogService.DisplayDialogAsync<AchievementNewViewModel>(vm => {
-                            vm.Achievement = achievement;
-                        });
-                    }
-                    await themeRepository.GetMyActualAchieventsAsync();
+                await userService.CheckAuthAsync();
+                if (loadingState == LoadState.Loading)
+                {
+                    var user = userService.GetMyData();
+                    await Task.Run(() => privateContentService.Initialize(user, userService.GetMySettings()));
+                    await subscriptionService.Initialize();
                 }
+
+                if (userService.IsLoggedIn)
+                {
+                    var newAchievements = await themeRepository.GetNewAchievementsAsync();
+                    if (newAchievements.Count > 0) {
+                        foreach (var achievement in newAchievements) {
+                            // Each new achievement gets its own dialog, shown one after another. The
+                            // list is refetched once at the end.
+                            await uiFacadeService.DialogService.DisplayDialogAsync<AchievementNewViewModel>(vm => {
+                                vm.Achievement = achievement;
+                            });
+                        }
+                        await themeRepository.GetMyActualAchieventsAsync();
+                    }
+                }
+            }
+            catch
+            {
+                if (loadingState == LoadState.Loading)
+                    loadingState = LoadState.NotLoaded;
+                IsBusy = false;
+                throw;
             }
             IsBusy = false;
             loadingState = LoadState.Loaded;
