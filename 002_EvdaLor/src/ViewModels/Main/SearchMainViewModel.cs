@@ -101,18 +101,24 @@ namespace EvdaLor.ViewModels.Main
 
 	    public override async Task ReloadDataAysnc()
 	    {
-	        // Skips overlapping reloads from login, refresh and OnDidShow. IsBusy is never reset
-	        // if ReloadShopAsync throws, so later reloads would be skipped.
+	        // Skips overlapping reloads from login, refresh and OnDidShow. IsBusy is reset even
+	        // if ReloadShopAsync throws, so later reloads still run.
 	        if (IsBusy)
 	            return;
 
             IsBusy = true;
+            try
+            {
             State = ShopPageState.Shop;
             // Clearing the text also forces the Shop state and resets the search view model
             // through the SerachText setter.
             SerachText = string.Empty;
             await ReloadShopAsync();
-            IsBusy = false;
+            }
+            finally
+            {
+                IsBusy = false;
+            }
         }
 
 	    #endregion
