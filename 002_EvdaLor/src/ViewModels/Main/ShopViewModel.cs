@@ -72,6 +72,8 @@ namespace EvdaLor.ViewModels.Main
 				return;
 			}
 			IsBusy = true;
+			try
+			{
 			// Stamped at start, so the ten second refresh throttle counts from when a reload
 			// began.
 			lastRefreshTime = DateTime.Now;
@@ -158,8 +160,12 @@ namespace EvdaLor.ViewModels.Main
 			}
 
 			CachedDataInited = true;
-			// Any exception above leaves IsBusy true, blocking later reloads.
+			}
+			finally
+			{
+			// IsBusy is cleared even if a step above throws, so later reloads still run.
 			IsBusy = false;
+			}
 		}
 
 		public override void OnWillShow(bool isFirstTime)
@@ -359,6 +365,10 @@ namespace EvdaLor.ViewModels.Main
 			// Forces a reload even if the layout loaded, and makes the next show reload again if
 			// this one fails.
 			needReload = true;
+			if (AllItemsCollection == null)
+			{
+				return;
+			}
 			await ReloadDataAysnc();
 		}
 
