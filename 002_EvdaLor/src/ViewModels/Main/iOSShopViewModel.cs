@@ -61,41 +61,52 @@ namespace EvdaLor.ViewModels.Main
 				return;
 
 			IsBusy = true;
-			// Cleared before the awaits, so a change event arriving mid-load sets it again and the
-			// next OnDidShow reloads.
-			needReload = false;
-			lastRefreshTime = DateTime.Now;
-
-			var allSeries = await contentService.GetAllSeriesAsync();
-			// Only real bubble series are listed; fake series are dropped before widgets and
-			// subscriptions are fetched.
-			var bubbles = allSeries.Where(s => s.IsBubble && !s.IsFake).ToList();
-
-			var widgets = bubbles.Select(s => layoutFactory.GetWiget(s)).ToList();
-
-			var allSubscriptions = await subscriptionService.GetSubscriptoins(bubbles);
-			var subscriptions = allSubscriptions.ToList();
-			foreach (var widget in widgets)
+			try
 			{
-				// The cast assumes the layout factory returns a SeriesWidget for every series; any
-				// other widget type throws here.
-				var seriesWidget = (SeriesWidget)widget;
-				await seriesWidget.LoadData(false);
-				var seriesSubscriptions = subscriptions.Where(s => s.SeriesId == seriesWidget.Data.Id).ToList();
+				// Cleared before the awaits, so a change event arriving mid-load sets it again and the
+				// next OnDidShow reloads.
+				needReload = false;
+				lastRefreshTime = DateTime.Now;
 
-				// The first active subscription is shown, and buying is offered if any
-				// subscription of the series allows it.
-				seriesWidget.ActiveSubscription = seriesSubscriptions.FirstOrDefault(s => s.IsActive);
-				seriesWidget.CanSubscribe = seriesSubscriptions.Any(s => s.CanSubscribe);
+				var allSeries = await contentService.GetAllSeriesAsync();
+				// Only real bubble series are listed; fake series are dropped before widgets and
+				// subscriptions are fetched.
+				var bubbles = allSeries.Where(s => s.IsBubble && !s.IsFake).ToList();
+
+				var widgets = bubbles.Select(s => layoutFactory.GetWiget(s)).ToList();
+
+				var allSubscriptions = await subscriptionService.GetSubscriptoins(bubbles);
+				var subscriptions = allSubscriptions.ToList();
+				foreach (var widget in widgets)
+				{
+					// The cast assumes the layout factory returns a SeriesWidget for every series; any
+					// other widget type throws here.
+					var seriesWidget = (SeriesWidget)widget;
+					await seriesWidget.LoadData(false);
+					var seriesSubscriptions = subscriptions.Where(s => s.SeriesId == seriesWidget.Data.Id).ToList();
+
+					// The first active subscription is shown, and buying is offered if any
+					// subscription of the series allows it.
+					seriesWidget.ActiveSubscription = seriesSubscriptions.FirstOrDefault(s => s.IsActive);
+					seriesWidget.CanSubscribe = seriesSubscriptions.Any(s => s.CanSubscribe);
+				}
+
+				// The grouper is filled before AllSeriesWidgets is set, so both lists hold the same
+				// widgets when the portrait node is notified.
+				groupper.SetCollection(widgets);
+				AllSeriesWidgets = widgets;
+
+				CachedDataInited = true;
 			}
-
-			// The grouper is filled before AllSeriesWidgets is set, so both lists hold the same
-			// widgets when the portrait node is notified.
-			groupper.SetCollection(widgets);
-			AllSeriesWidgets = widgets;
-
-			CachedDataInited = true;
-			IsBusy = false;
+			catch (Exception)
+			{
+				// A failed load is retried on the next show.
+				needReload = true;
+			}
+			finally
+			{
+				IsBusy = false;
+			}
 		}
 
 		public override void OnWillShow(bool isFirstTime)
