@@ -267,8 +267,7 @@ namespace EvdaLor.ViewModels.Profile
 
         /// <summary>
         /// Does nothing while logged out or while a reload is already running. IsBusy is set back
-        /// to false only at the end, so an exception in between leaves it true and blocks later
-        /// reloads.
+        /// to false when the reload ends, whether or not it throws.
         /// </summary>
         public override async Task ReloadDataAysnc()
         {
@@ -276,6 +275,7 @@ namespace EvdaLor.ViewModels.Profile
                 return;
 
             this.IsBusy = true;
+            try {
             // Stamped before any await so the refresh throttle counts from the start of this load.
             this.lastRefreshTime = DateTime.Now;
 
@@ -346,7 +346,9 @@ namespace EvdaLor.ViewModels.Profile
                 selectedNickName = null;
             }
 
-            this.IsBusy = false;
+            } finally {
+                this.IsBusy = false;
+            }
         }
 
         /// <summary>
@@ -510,14 +512,6 @@ namespace EvdaLor.ViewModels.Profile
         void UpdateCollection(IList<AchievementViewModel> currentCollection, IEnumerable<Achievement> newCollection)
         {
             var newItems = newCollection.OrderBy (a => a.Id).ToList ();
-            
-            // Trims the tail first so the list is never longer than the new set. For example, with
-            // 5 current rows and 3 new items, the last two rows are dropped before matching
-            // begins.
-            while (currentCollection.Count > newItems.Count)
-            {
-                currentCollection.RemoveAt(currentCollection.Count - 1);
-            }
 
             for (var i = 0; i < newItems.Count; i++)
             {
@@ -543,6 +537,13 @@ namespace EvdaLor.ViewModels.Profile
                 {
                     currentCollection.Add (CreateAchievementViewModel (newAchievement));
                 }
+            }
+
+            // Trims the tail after matching, so rows left beyond the new set are dropped and the
+            // list ends exactly as long as the new set.
+            while (currentCollection.Count > newItems.Count)
+            {
+                currentCollection.RemoveAt(currentCollection.Count - 1);
             }
         }
 
