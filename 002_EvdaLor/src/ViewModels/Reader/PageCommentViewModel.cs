@@ -91,7 +91,7 @@ namespace EvdaLor.ViewModels.Reader
             CurrentBadges = new UICollection<ISelectableBadgeViewModel>(result);
 
             // Comments are fetched only when no collection exists, that is, on first load without
-            // comments passed to Setup or after OnDidHide cleared it.
+            // comments passed to Setup or after OnDidHide cleared it, or after a failed request.
             if (NeedReload())
             {
                 collection = GetCollection();
@@ -348,7 +348,7 @@ namespace EvdaLor.ViewModels.Reader
 
         private bool NeedReload()
         {
-            return collection == null;
+            return collection == null || loader.State == LoaderState.NetworkError;
         }
 
         private ObservableCollection<object> GetCollection(IList<PageComment> comments = null)
