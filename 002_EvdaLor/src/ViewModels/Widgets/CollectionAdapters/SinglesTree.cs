@@ -72,8 +72,8 @@ namespace EvdaLor.ViewModels.Widgets.CollectionAdapters
                 var res = new SinglesGroup(widgets, year, tree);
                 res.Title = string.Format(AppResources.EpisodesFormat, year);
                 res.SubTitle = res.GetSubTitle(widgets);
-                // The current year's group shows no header.
-                res.ShowHeader = year != DateTime.Now.Year;
+                // The headerless group shows no header.
+                res.ShowHeader = year != NoHeaderGroupYear;
                 return res;
             }
 
