@@ -69,6 +69,8 @@ namespace EvdaLor.ViewModels.Widgets
 
 			isProcessing = true;
 
+			try
+			{
 			var target = newData.ToList();
 
 			// Unpurchased issues come first, purchased ones after; Union also drops duplicates.
@@ -141,8 +143,12 @@ namespace EvdaLor.ViewModels.Widgets
                 WigetsCountChanged?.Invoke(oldCount, singlesToDisplay.Count);
 			}
 
-			// An exception above leaves this flag set, and every later load is then ignored.
+			}
+			finally
+			{
+			// The flag is cleared even when the load above throws.
 			isProcessing = false;
+			}
 		}
 
 		protected override Task OnExecutedNavigateToContent()
