@@ -263,6 +263,7 @@ namespace EvdaLor.Views.Main.Phone
 					{
 						BottomPanel.TranslationX = 0;
 						ShowBottomPanel();
+						BottomPanel.InputTransparent = false;
 					}
 					else
 					{
@@ -285,6 +286,7 @@ namespace EvdaLor.Views.Main.Phone
 
 		public async Task SwipePagesAsync(ISection section, NavigationPage oldPage, NavigationPage newPage, bool isBack = false)
 		{
+			var showedByGesture = gestureState.ShowedByGesture;
 			gestureState.Lock();
 			var tasks = new List<Task>();
 			var shouldShowBottomPanel = newPage.DisplayType != PageType.SubPage || !newPage.IsFullScreen;
@@ -294,9 +296,9 @@ namespace EvdaLor.Views.Main.Phone
 				var newView = (VisualElement)newPage.View;
 				var oldView = (VisualElement)oldPage.View;
 
-				if (gestureState.ShowedByGesture == oldView)
+				if (showedByGesture != null && showedByGesture == oldView)
 				{
-					Children.Remove(gestureState.ShowedByGesture);	
+					Children.Remove(showedByGesture);	
 					gestureState.Reset();
 					return;
 				}
