@@ -279,8 +279,7 @@ namespace EvdaLor.Views.Main.Tablet
                 
                 tasks.Add(topContainerFrame.FadeTo(1, 250, Easing.Linear));
             }
-
-            if(oldElement != null)
+            else if(oldElement != null)
             {
                 topContainerFrame.Opacity = 1;
                 tasks.Add(topContainerFrame.FadeTo(0, 250, Easing.Linear));
