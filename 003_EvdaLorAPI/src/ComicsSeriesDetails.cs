@@ -513,17 +513,17 @@ namespace EvdaLor.API {
         int hashcode = 0;
         // A flagged field's hash comes from calling GetHashCode on its value, so a flagged
         // reference field is hashed only when it holds an object.
-        hashcode = (hashcode * 397) ^ (__isset.localizedSeriesId ? LocalizedSeriesId.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.localizedSeriesId && LocalizedSeriesId != null) ? LocalizedSeriesId.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ (__isset.seriesId ? SeriesId.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ (__isset.languageId ? LanguageId.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ (__isset.title ? Title.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ (__isset.rating ? Rating.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ (__isset.description ? Description.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ (__isset.fullCoverUrl ? FullCoverUrl.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ (__isset.smallCoverUrl ? SmallCoverUrl.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ (__isset.logoUrl ? LogoUrl.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.title && Title != null) ? Title.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.rating && Rating != null) ? Rating.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.description && Description != null) ? Description.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.fullCoverUrl && FullCoverUrl != null) ? FullCoverUrl.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.smallCoverUrl && SmallCoverUrl != null) ? SmallCoverUrl.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.logoUrl && LogoUrl != null) ? LogoUrl.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ (__isset.numberOfSingles ? NumberOfSingles.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ (__isset.owner ? Owner.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ ((__isset.owner && Owner != null) ? Owner.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ (__isset.isFake ? IsFake.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ (__isset.isFinished ? IsFinished.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ (__isset.isVisible ? IsVisible.GetHashCode() : 0);
