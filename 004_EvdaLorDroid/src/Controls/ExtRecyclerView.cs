@@ -21,9 +21,8 @@ namespace EvdaLor.Droid.Controls
         {
             try
             {
-                // GetAdapter can be null here, which throws NullReferenceException, not
-                // ArgumentException, so that case is not caught.
-                GetAdapter().Dispose();
+                // GetAdapter can be null here, in which case there is nothing to dispose.
+                GetAdapter()?.Dispose();
             }
             catch (ArgumentException)
             {
