@@ -29,6 +29,9 @@ namespace Android.Support.V4.View
 
     public abstract class PagerAdapter : Java.Lang.Object
     {
+        public const int PositionUnchanged = -1;
+        public const int PositionNone = -2;
+
         public abstract int Count { get; }
 
         public abstract bool IsViewFromObject(Android.Views.View view, Java.Lang.Object @object);
@@ -40,6 +43,11 @@ namespace Android.Support.V4.View
 
         public virtual void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
         {
+        }
+
+        public virtual int GetItemPosition(Java.Lang.Object @object)
+        {
+            return PositionUnchanged;
         }
 
         public void NotifyDataSetChanged()

@@ -168,6 +168,11 @@ namespace EvdaLor.Droid.Controls
                 {
                     container.RemoveView((View)objectValue);
                 }
+
+                public override Int32 GetItemPosition(Java.Lang.Object objectValue)
+                {
+                    return PagerAdapter.PositionNone;
+                }
             }
         }
     }
