@@ -329,6 +329,11 @@ namespace EvdaLor.Droid.Controls
                     Post(() =>
                     {
                         var comicPageImages = new ComicPageImages<Bitmap>(pageBitmap, hiddens, DisposeBitmap, () => new ImageCanvas());;
+                        if (!ReferenceEquals(canvas, Canvas))
+                        {
+                            comicPageImages.Dispose();
+                            return;
+                        }
                         SetBitmap(comicPageImages, true);
                         ZoomToAbs(lastRequeqstRect.ConvertToAbs(pageRect));
                     });
