@@ -158,7 +158,7 @@ namespace EvdaLor.Droid.Controls
 
         private void UpdateBounds(float bmpWidth, float bmpHeight)
         {
-            if (curentBitmap == null)
+            if (bmpWidth <= 0 || bmpHeight <= 0)
                 return;
 
             // The smaller scale factor is the one at which the bitmap just covers the square on
