@@ -35,10 +35,10 @@ namespace EvdaLor.Droid.Controls
 			this.delete = new CommandButton(context);
 			this.delete.SetBackgroundResource(Resource.Drawable.download_7);
 
-            // From API 18 the four-argument constructor takes the horizontal style attribute plus
-            // a style resource; older levels use the three-argument form with the style resource
-            // alone.
-            if ((int)Build.VERSION.SdkInt >= 18) {
+            // From API 21 the four-argument constructor takes the horizontal style attribute plus
+            // a style resource; older levels use the three-argument form with the horizontal style
+            // attribute alone.
+            if ((int)Build.VERSION.SdkInt >= 21) {
                 // Max of 10000 gives progress at hundredths of a percent; UpdateState scales by
                 // the same 10000.
                 this.progres = new ProgressBar(context, null, Android.Resource.Attribute.ProgressBarStyleHorizontal, Resource.Style.SmallProgressBar) {
@@ -46,7 +46,7 @@ namespace EvdaLor.Droid.Controls
                     Indeterminate = false
                 };
             } else {
-                this.progres = new ProgressBar(context, null, Resource.Style.SmallProgressBar) {
+                this.progres = new ProgressBar(context, null, Android.Resource.Attribute.ProgressBarStyleHorizontal) {
                     Max = 10000,
                     Indeterminate = false
                 };
