@@ -82,9 +82,11 @@ namespace EvdaLor.Droid
             }
 
             var androidLocale = Java.Util.Locale.Default;
-            // Java locales use underscores while .NET culture names use hyphens, e.g. "en_US"
-            // becomes "en-US".
-            var netLanguage = androidLocale.ToString().Replace("_", "-");
+            // The BCP-47 language tag of the Java locale (API 21 and later) matches .NET culture
+            // names, e.g. "en_US" becomes "en-US"; older levels have only the underscore form.
+            var netLanguage = (int)Android.OS.Build.VERSION.SdkInt >= 21
+                ? androidLocale.ToLanguageTag()
+                : androidLocale.ToString().Replace("_", "-");
 
             return new System.Globalization.CultureInfo(netLanguage);
         }

@@ -20,5 +20,10 @@ namespace Java.Util
         {
             return name;
         }
+
+        public string ToLanguageTag()
+        {
+            return name.Replace("_", "-");
+        }
     }
 }
