@@ -23,6 +23,7 @@ namespace EvdaLor.Droid.Infrastructure.Loggers
         private int state;
 
         private List<string> messages = new List<string>();
+        private readonly object sync = new object();
 
         public FileLogger()
         {
@@ -46,7 +47,7 @@ namespace EvdaLor.Droid.Infrastructure.Loggers
         {
             try
             {
-                messages.Add(message);
+                lock (sync) messages.Add(message);
             }
             catch (System.Exception)
             {
@@ -57,7 +58,7 @@ namespace EvdaLor.Droid.Infrastructure.Loggers
         {
             try
             {
-                messages.Add(message);
+                lock (sync) messages.Add(message);
             }
             catch (System.Exception)
             {
@@ -68,7 +69,7 @@ namespace EvdaLor.Droid.Infrastructure.Loggers
         {
             try
             {
-                messages.Add(message);
+                lock (sync) messages.Add(message);
             }
             catch (System.Exception)
             {
@@ -85,16 +86,21 @@ namespace EvdaLor.Droid.Infrastructure.Loggers
             var newMessages = new List<string>();
             // Swapping in a fresh list lets new messages go to it while the old list is written
             // outside the swap.
-            var oldMessages = Interlocked.Exchange(ref messages, newMessages);
+            List<string> oldMessages;
+            lock (sync) oldMessages = Interlocked.Exchange(ref messages, newMessages);
 
-            if (oldMessages.Count > 0)
+            try
             {
-                WriteToFile(oldMessages);
+                if (oldMessages.Count > 0)
+                {
+                    WriteToFile(oldMessages);
+                }
             }
-
-            // The flag is reset only after a normal return; if the write throws, the flag stays
-            // busy and no later flush runs.
-            state = Free;
+            finally
+            {
+                // The flag is reset whether or not the write succeeds, so later flushes still run.
+                state = Free;
+            }
         }
 
         void WriteToFile(IEnumerable<string> lines)
