@@ -79,8 +79,9 @@ namespace EvdaLor.Droid.Infrastructure
 	        gradient.SetColor(backgroundColor);
 
 	        var result = new LayerDrawable(new[] { gradient });
-	        // Each side is then inset by its own converted thickness.
-	        result.SetLayerInset(0, thickness.Left.ToPixels(), thickness.Top.ToPixels(), thickness.Right.ToPixels(), thickness.Bottom.ToPixels());
+	        // Each side is then inset by its own converted thickness; a side with zero thickness gets
+	        // a negative inset that pushes its stroke outside the bounds.
+	        result.SetLayerInset(0, thickness.Left > 0 ? thickness.Left.ToPixels() : -borderThickness.ToPixels(), thickness.Top > 0 ? thickness.Top.ToPixels() : -borderThickness.ToPixels(), thickness.Right > 0 ? thickness.Right.ToPixels() : -borderThickness.ToPixels(), thickness.Bottom > 0 ? thickness.Bottom.ToPixels() : -borderThickness.ToPixels());
 	        return result;
 	    }
 
