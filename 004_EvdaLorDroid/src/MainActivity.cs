@@ -119,8 +119,9 @@ namespace EvdaLor.Droid
 
             Config.VerisionNoText = pInfo.VersionName;
 
-            // Portrait is requested directly, but lockedOrientation is left at its default, so
-            // OnConfigurationChanged can overwrite this until SetOrientation is called.
+            // Portrait is requested directly and recorded in lockedOrientation, so
+            // OnConfigurationChanged keeps it until SetOrientation is called.
+            lockedOrientation = ScreenOrientation.Portrait;
             RequestedOrientation = ScreenOrientation.Portrait;
             
             LoadApplication(new App(GetDeviceInfo(), Restart, new DroidModule(this)));
@@ -198,6 +199,7 @@ namespace EvdaLor.Droid
                 {
                     NotificationPublisher.NeedShowRegister = false;
                     Xamarin.Forms.MessagingCenter.Send(new EvdaLor.Services.NotificationsNeedRegister(true), "NotificationRegister");
+                    Intent.RemoveExtra("messageType");
                     return true;
                 }
             }
@@ -243,6 +245,8 @@ namespace EvdaLor.Droid
                 // Cleared on every path, so a cached notification is delivered at most once.
                 MyGcmListenerService.SeriesId = -1;
                 MyGcmListenerService.SingleId = -1;
+                Intent?.RemoveExtra("localizedSingleId");
+                Intent?.RemoveExtra("localizedSeriesId");
             }
             return false;
 

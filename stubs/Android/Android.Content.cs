@@ -271,6 +271,11 @@ namespace Android.Content
         {
             return extras.TryGetValue(name, out var value) && value is int number ? number : defaultValue;
         }
+
+        public void RemoveExtra(string name)
+        {
+            extras.Remove(name);
+        }
     }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
