@@ -115,6 +115,12 @@ namespace EvdaLor.Droid.Renderers
                 imm.HideSoftInputFromWindow(currentFocus.WindowToken, HideSoftInputFlags.None);
             }
 
+            if (!this.dismissing)
+            {
+                this.dismissing = true;
+                this.viewModel.OnWillHide();
+            }
+
             base.OnDismiss(dialog);
             (this.formsView as DialogViewBase)?.OnClose();
             // Only closes not started through CloseDialog play the sound, e.g. back button or
