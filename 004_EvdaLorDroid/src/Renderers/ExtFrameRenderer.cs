@@ -12,12 +12,12 @@ namespace EvdaLor.Droid.Renderers {
     internal class ExtFrameRenderer : VisualElementRenderer<ExtFrame>
     {
 		/// <summary>
-		/// The background is set before the base call. NewElement is used without a null check, so
-		/// this runs only when an element is attached, and later colour or radius changes are not
-		/// applied again.
+		/// The background is set before the base call, only when a new element is attached, and
+		/// later colour or radius changes are not applied again.
 		/// </summary>
 		protected override void OnElementChanged(ElementChangedEventArgs<ExtFrame> e) {
 			var element = e.NewElement;
+			if (element == null) { base.OnElementChanged(e); return; }
 		    var drawable = new GradientDrawable();
 		    drawable.SetColor((int)element.BackgroundColor.ToAndroid());
 		    drawable.SetCornerRadius(element.CornerRadius.DpToPixels());
