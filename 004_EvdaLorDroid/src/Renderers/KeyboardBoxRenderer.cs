@@ -24,7 +24,6 @@ namespace EvdaLor.Droid.Renderers
                 // A near-zero height keeps the box in layout without taking visible space; the
                 // same .001 floor is used when the keyboard hides.
                 Element.HeightRequest = .001f;
-                RegisterForKeyboardNotifications();
             }
             else
             {
@@ -32,9 +31,22 @@ namespace EvdaLor.Droid.Renderers
             }
         }
 
+        // Subscribed while in a window, whose observer is the one the handler is removed from.
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            RegisterForKeyboardNotifications();
+        }
+
+        protected override void OnDetachedFromWindow()
+        {
+            UnregisterForKeyboardNotifications();
+            base.OnDetachedFromWindow();
+        }
+
         protected override void Dispose(bool disposing)
         {
-            if (!disposing)
+            if (disposing)
             {
                 UnregisterForKeyboardNotifications();
             }
