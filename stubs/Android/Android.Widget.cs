@@ -314,8 +314,11 @@ namespace Android.Widget
 
         public int LastVisiblePosition { get; private set; } = -1;
 
+        public int HeaderViewsCount { get; private set; }
+
         public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable)
         {
+            HeaderViewsCount++;
         }
 
         public void SetSelection(int position)

@@ -82,10 +82,10 @@ namespace EvdaLor.Droid.Renderers.NativeCollections
 
 		private void OnViewRequested()
 		{
-			// Without a control both bounds are 0. Positions include the header row, so they are
-			// clamped to the item range below.
-			int visibleStart = Control?.FirstVisiblePosition ?? 0;
-			int visibleEnd = Control?.LastVisiblePosition ?? 0;
+			// Without a control both bounds are 0. Positions include the header row, so the header
+			// count is taken off and they are clamped to the item range below.
+			int visibleStart = Control != null ? Control.FirstVisiblePosition - Control.HeaderViewsCount : 0;
+			int visibleEnd = Control != null ? Control.LastVisiblePosition - Control.HeaderViewsCount : 0;
 
 			var items = Element?.ItemsSource;
 			if (items == null || items.Count == 0) return;
@@ -109,13 +109,12 @@ namespace EvdaLor.Droid.Renderers.NativeCollections
 				}
 				else if (position == ScrollToPosition.End)
 				{
-					// itemHeight is already in pixels here and is converted again through
-					// DpToPixels.
-					itemPos = myHeight - itemHeight.DpToPixels();
+					// itemHeight is already in pixels here.
+					itemPos = myHeight - itemHeight;
 				}
 				else if (position == ScrollToPosition.Center)
 				{
-					itemPos = (myHeight - itemHeight.DpToPixels()) / 2;
+					itemPos = (myHeight - itemHeight) / 2;
 				}
 
 				// -1 marks MakeVisible or any other position, which scrolls without a top offset.
@@ -123,22 +122,22 @@ namespace EvdaLor.Droid.Renderers.NativeCollections
 				{
 					if (itemPos == -1)
 					{
-						Control.SmoothScrollToPosition(index);
+						Control.SmoothScrollToPosition(index + Control.HeaderViewsCount);
 					}
 					else
 					{
-						Control.SmoothScrollToPositionFromTop(index, itemPos);
+						Control.SmoothScrollToPositionFromTop(index + Control.HeaderViewsCount, itemPos);
 					}
 				}
 				else
 				{
 					if (itemPos == -1)
 					{
-						Control.SetSelection(index);
+						Control.SetSelection(index + Control.HeaderViewsCount);
 					}
 					else
 					{
-						Control.SetSelectionFromTop(index, itemPos);
+						Control.SetSelectionFromTop(index + Control.HeaderViewsCount, itemPos);
 					}
 				}
 			});
@@ -208,7 +207,7 @@ namespace EvdaLor.Droid.Renderers.NativeCollections
 				var cell = convertView as CellView ?? cellFactory();
 				// Binding is posted, so a recycled cell briefly shows its old data; the item is
 				// looked up when the post runs.
-				cell.Post(() => cell.UpdateData(this[position]));
+				cell.Post(() => { if (position < Count) cell.UpdateData(this[position]); });
 				// Runs on every row request, so the element is told the visible range as the list
 				// scrolls.
 				onViewRequested();
