@@ -122,6 +122,10 @@ namespace EvdaLor.Droid.Renderers.NativeViews
         {
             lock (locker)
             {
+                if (disposing && adapter != null)
+                {
+                    adapter.AllSeries = null;
+                }
                 disposed = true;
             }
             base.Dispose(disposing);
