@@ -137,6 +137,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
                 // The listener is detached first so no refresh callback can reach this renderer
                 // while its views are being torn down.
                 mainLayout?.SetOnRefreshListener(null);
+                recycler?.SetCollection(null);
                 mainLayout?.Dispose();
                 recycler?.Dispose();
                 provider?.Dispose();
@@ -381,6 +382,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
         {
             if (disposing && !Disposed)
             {
+                recycler?.SetCollection(null);
                 provider?.Dispose();
 
                 recycler = null;
