@@ -578,6 +578,11 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
                 // The flag is set before base disposal, so callbacks fired during teardown return
                 // early.
                 Disposed = true;
+                if (disposing && ViewModel != null)
+                {
+                    ViewModel.PropertyChanged -= OnViewModelPropertyChanged;
+                }
+
                 base.Dispose(disposing);
             }
             catch (Exception ex)
