@@ -160,6 +160,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             }
             catch (Exception)
             {
+                if (refresher != null)
+                    refresher.Refreshing = false;
             }
         }
 
