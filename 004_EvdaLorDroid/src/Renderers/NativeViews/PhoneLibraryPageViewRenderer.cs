@@ -165,7 +165,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 				if (disposed) return;
 				// Nothing is shown until cached data exists, so the grid and the prompt are not
 				// toggled on an uninitialised model.
-				if (!viewModel.CachedDataInited) return;
+				if (viewModel == null || !viewModel.CachedDataInited) return;
 				// Order matters: RecentlyShelf is set before MySeries because the series offset
 				// depends on whether row 0 is a shelf.
 				adapter.RecentlyShelf = viewModel.RecentlyShelf;
@@ -197,6 +197,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 					try
 					{
 						Control.SetOnRefreshListener(null);
+						adapter.MySeries = null;
 					}
 					catch (Exception e)
 					{
@@ -417,10 +418,10 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 					collection.CollectionChanged -= OnCollectionChanged;
 				}
 
-				if (mySeries != null)
+				if (mySeries != null && mySeries.Count > 0)
 				{
 					// Removing or adding the series block counts mySeries.Count + 1 rows to
-					// include the header, even when the list is empty.
+					// include the header; an empty list has no rows.
 					NotifyChanged(System.Collections.Specialized.NotifyCollectionChangedAction.Remove, offset, mySeries.Count + 1);
 				}
 
@@ -434,7 +435,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 					collection.CollectionChanged += OnCollectionChanged;
 				}
 
-				if (mySeries != null)
+				if (mySeries != null && mySeries.Count > 0)
 				{
 					NotifyChanged(System.Collections.Specialized.NotifyCollectionChangedAction.Add, offset, mySeries.Count + 1);
 				}
@@ -449,7 +450,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 				if ( visionsShelf == value) return;
 
 				// ItemCount is read before the field changes, so on removal this is the shelf's
-				// own last position, and on adding it is the index it will take.
+				// own last position; on adding the position is taken after the field changes.
 				var position = ItemCount - 1;
 				if (visionsShelf != null)
 				{
@@ -460,7 +461,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 
 				if (visionsShelf != null)
 				{
-					NotifyChanged(System.Collections.Specialized.NotifyCollectionChangedAction.Add, position, 1);
+					NotifyChanged(System.Collections.Specialized.NotifyCollectionChangedAction.Add, ItemCount - 1, 1);
 				}
 			}
 		}
@@ -552,7 +553,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 			if (Loader != null)
 				offset++;
 
-			// List changes are forwarded shifted by the rows above the series block.
+			offset++; //Header
+
+			// List changes are forwarded shifted by the rows above the first series.
 			NotifyChanged(e, offset);
 		}
 	}
