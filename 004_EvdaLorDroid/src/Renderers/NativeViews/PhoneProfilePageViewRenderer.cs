@@ -254,6 +254,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             }
             catch (Exception ex)
             {
+                if (!disposed)
+                    Control.Refreshing = false;
     #if DEBUG
                 AndroidExtensions.LongToast(ex.ToDetailsString());
     #endif
@@ -324,6 +326,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             {
                 if (!disposed)
                 {
+                    if (adapter != null) adapter.Badges = null;
                     try { Control.SetOnRefreshListener(null); }
                     catch (Exception) { /*avoid crash with "MotionEventCompat + JavaProxyThrowable + NullReferenceException"*/ }
                 }
