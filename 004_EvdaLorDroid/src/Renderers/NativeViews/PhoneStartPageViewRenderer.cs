@@ -263,6 +263,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 						return;
 					// ReadingNow's row sits after Featured when Featured is present.
 					var offset = Featured == null ? 0 : 1;
+					if (GameWiget != null)
+						offset++;
 
 					if (readingNow == null) {
 						readingNow = value;
@@ -288,11 +290,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 					if (gameWiget == value)
 						return;
 
-					// The offset counts Featured and ReadingNow, while GetItemViewType places the
+					// The offset counts Featured only, since GetItemViewType places the
 					// game widget before ReadingNow.
 					var offset = Featured == null ? 0 : 1;
-					if (ReadingNow != null)
-						offset++;
 
 					if (gameWiget == null) {
 						gameWiget = value;
@@ -358,6 +358,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 
 					if (newsAndActions is INotifyCollectionChanged newCollection)
 						newCollection.CollectionChanged += OnCollectionChanged;
+
+					NotifyChanged();
 				}
 			}
 
