@@ -332,6 +332,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                     if (SeriesWidget != null) count++;
                     if (SortType != SortType.None) count++;
                     if (Foliants != null) count++;
+                    if (Loader != null) count++;
                     return count;
                 }
             }
