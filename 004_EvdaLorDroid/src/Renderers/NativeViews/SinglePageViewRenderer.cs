@@ -190,7 +190,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 
 					if (singleWidget == null) {
 						singleWidget = value;
-						NotifyChanged(NotifyCollectionChangedAction.Add, 0, 1);
+						NotifyChanged(NotifyCollectionChangedAction.Replace, 0, 1);
 					} else {
 						singleWidget = value;
 						NotifyChanged(NotifyCollectionChangedAction.Replace, 0, 1);
@@ -211,7 +211,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 
 					// Changes to the own review are always sent as a Replace, because row 1 exists
 					// whether it shows the review or the write prompt.
-					var index = SingleWidget == null ? 0 : 1;
+					var index = 1;
 					myReview = value;
 					NotifyChanged(NotifyCollectionChangedAction.Replace, index, 1);
 				}
@@ -228,10 +228,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 					if (sortType == value)
 						return;
 
-					// The switcher row follows row 1, plus one more when SingleWidget is set.
-					var index = 1;
-					if (SingleWidget != null)
-						index++;
+					// The switcher row follows row 1.
+					var index = 2;
 
 					// Moving between two sorts rebinds the row, moving from None inserts it, and
 					// moving to None removes it, so ItemCount stays consistent.
@@ -333,9 +331,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 			{
 				get
 				{
-					var index = 1;
-					if (SingleWidget != null)
-						index++;
+					var index = 2;
 					if (sortType != SortType.None)
 						index++;
 					return index;
