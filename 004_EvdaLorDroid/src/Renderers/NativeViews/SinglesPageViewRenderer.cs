@@ -224,6 +224,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                 // Set under the same lock as UpdateData, so an update either finishes before
                 // disposal or sees the flag and returns.
                 disposed = true;
+
+                if (disposing && adapter != null)
+                    adapter.AllSingles = null;
             }
 
             base.Dispose(disposing);
