@@ -222,6 +222,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 
             private GradientDrawable gradient;
 
+            private bool attached;
+
             public SupportMessagePanelWidget(Context context)
                 : base(context)
             {
@@ -276,9 +278,13 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 
             public void SetViewModel(SupportMessageViewModel vm)
             {
-                // The send button runs the view model's SaveCommand. The view model has to be set
-                // before the panel is attached, or Subscribe gets null.
+                // The send button runs the view model's SaveCommand. If the panel is already
+                // attached, the handlers move from the old view model to the new one.
                 this.sendButtonView.Command = vm.SaveCommand;
+                if (this.attached)
+                {
+                    this.Subscribe(vm);
+                }
                 this.viewModel = vm;
             }
 
@@ -295,6 +301,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                 // Subscribing happens here instead of in SetViewModel. The handlers then live only
                 // while the panel is in a window, and OnDetachedFromWindow removes them again.
                 this.Subscribe(this.viewModel);
+                this.attached = true;
             }
 
             protected override void OnDetachedFromWindow()
@@ -304,6 +311,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                 this.gradient.Dispose();
 
                 this.Subscribe(null);
+                this.attached = false;
             }
 
             private void OnTextChanged(object sender, TextChangedEventArgs args)
