@@ -109,12 +109,26 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 			if (hasContent)
 			{
 				Control.Visibility = ViewStates.Visible;
+				SetListVisibility(ViewStates.Visible);
 				noContentView.Visibility = ViewStates.Invisible;
 				return;
 			}
 
-			Control.Visibility = ViewStates.Invisible;
+			Control.Visibility = ViewStates.Visible;
+			SetListVisibility(ViewStates.Invisible);
 			noContentView.Visibility = ViewStates.Visible;
+		}
+
+		void SetListVisibility(ViewStates state)
+		{
+			// Only swaps Visible and Invisible, so a column the layout made Gone stays Gone.
+			var from = state == ViewStates.Visible ? ViewStates.Invisible : ViewStates.Visible;
+			for (int i = 0; i < Control.ChildCount; i++)
+			{
+				var child = Control.GetChildAt(i);
+				if (child != noContentView && child.Visibility == from)
+					child.Visibility = state;
+			}
 		}
 		#endregion
 
