@@ -123,6 +123,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             lock (locker)
             {
                 disposed = true;
+                if (disposing && adapter != null)
+                    adapter.Badges = null;
             }
             base.Dispose(disposing);
         }
