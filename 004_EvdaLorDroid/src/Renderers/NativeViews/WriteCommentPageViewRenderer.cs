@@ -87,7 +87,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews
         protected override void OnViewModelChanged(WriteCommentViewModel oldValue, WriteCommentViewModel newValue)
         {
             // The panel is bound only when the view model changes; property changes refresh just
-            // the list.
+            // the list. Without a view model there is nothing to bind.
+            if (newValue == null)
+                return;
             bottomPanel.SetViewModel(newValue);
             UpdateData(newValue);
         }
