@@ -18,9 +18,9 @@ namespace EvdaLor.Droid.Renderers
         protected override void OnElementChanged(ElementChangedEventArgs<RoundedBoxView> e)
         {
             base.OnElementChanged(e);
-            // The native control is created once for the first element; later element swaps keep
-            // the existing one.
-            if (e.OldElement != null || e.NewElement == null)
+            // A native control is created for each new element, so it always reads the current
+            // element.
+            if (e.NewElement == null)
             {
                 return;
             }
