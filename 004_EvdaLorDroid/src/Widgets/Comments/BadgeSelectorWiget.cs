@@ -70,8 +70,8 @@ namespace EvdaLor.Droid.Widgets.Comments {
         badge.Badge.SelectUrl.BeginLoadInto(image, true);
 
         fadeButton.Command = badge.BadgeCommand;
-        // Subscribes here as well as on attach. A first attach after construction therefore adds
-        // the handler twice, and detach removes only one of the two.
+        // Subscribes here as well as on attach. Attach removes any earlier subscription before
+        // adding it, so the handler is held only once and detach removes it.
         badge.SelectedChanded += OnSelectedChanded;
       }
 
@@ -91,8 +91,10 @@ namespace EvdaLor.Droid.Widgets.Comments {
       protected override void OnAttachedToWindow() {
         base.OnAttachedToWindow();
 
-        if (badge != null)
+        if (badge != null) {
+          badge.SelectedChanded -= OnSelectedChanded;
           badge.SelectedChanded += OnSelectedChanded;
+        }
       }
 
       private static Xamarin.Forms.Color GetColor(bool isSelected) {
