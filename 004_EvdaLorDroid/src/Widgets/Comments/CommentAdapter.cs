@@ -58,8 +58,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
 
     /// <summary>
     /// Setting the post from null inserts the header row. Replacing one post with another only
-    /// rebinds row 0. Setting it to null goes through the Replace branch with no Remove notice, so
-    /// the count still drops by one.
+    /// rebinds row 0. Setting it to null removes the header row.
     /// </summary>
     public News News {
       get {
@@ -76,7 +75,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
         else {
           news = value;
 
-          NotifyChanged(NotifyCollectionChangedAction.Replace, 0);
+          NotifyChanged(value == null ? NotifyCollectionChangedAction.Remove : NotifyCollectionChangedAction.Replace, 0);
         }
       }
     }
