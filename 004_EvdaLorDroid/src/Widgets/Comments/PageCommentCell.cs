@@ -81,6 +81,8 @@ namespace EvdaLor.Droid.Widgets.Comments
       {
          var review = (PageComment)data;
          userInfoView.Update(review.Author, review.ElapsedTime, review.Badge.Url);
+         isExpanded = false;
+         textView.SetMaxLines(4);
          textView.Text = review.Text;
          readMoreView.CommandParameter = review;
       }
