@@ -43,6 +43,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
     protected readonly ImageWithTextButton LikesView;
 
     private bool isExpanded;
+    private Layout checkedTextLayout;
 
     protected RewiewCommentBase(Context context, ICommand profileCommand, ICommand voteForCommand) : base(context) {
       // Tapping the text and the "read more" button both toggle between expanded and collapsed.
@@ -123,10 +124,10 @@ namespace EvdaLor.Droid.Widgets.Comments {
     protected override void OnLayout(bool changed, int l, int t, int r, int b) {
       base.OnLayout(changed, l, t, r, b);
 
-      if (!changed) return;
-
       var textLayout = TextView.Layout;
+      if (!changed && textLayout == checkedTextLayout) return;
       if (textLayout == null) return;
+      checkedTextLayout = textLayout;
 
       var lineCount = textLayout.LineCount;
       if (lineCount > 0 && textLayout.GetEllipsisCount(lineCount - 1) > 0) {
