@@ -237,6 +237,12 @@ namespace EvdaLor.Droid.Widgets.Profile
 			// With no user data the nickname, level and bar keep their previous values.
 			if (viewModel.UserData != null)
 			{
+				if (userData != null)
+				{
+					userData.PropertyChanged -= OnUserDataPropertyChanged;
+				}
+				userData = viewModel.UserData;
+				userData.PropertyChanged += OnUserDataPropertyChanged;
 				nickNameView.Text = viewModel.UserData?.Nickname;
 				levelView.Text = viewModel.UserData.Level.ToString();
 				progressBar.SetProgress(viewModel.UserData.LevelStartScore, viewModel.UserData.LevelEndScore, viewModel.UserData.Score);
