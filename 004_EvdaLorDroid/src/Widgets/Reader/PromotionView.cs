@@ -234,7 +234,10 @@ namespace EvdaLor.Droid.Widgets.Reader
                 }
                 PostDelayed(() =>
                 {
-                    AddView(layout, new LayoutParams(-2, -2, GravityFlags.Center));
+                    if (layout.Parent == null)
+                    {
+                        AddView(layout, new LayoutParams(-2, -2, GravityFlags.Center));
+                    }
                 }, 50);
             }
             base.OnLayout(changed, left, top, right, bottom);
