@@ -21,6 +21,7 @@ namespace EvdaLor.Droid.Widgets.Shelves
 	sealed class FeaturedWigetView : FrameLayout, ICellView
 	{
 		readonly FeaturedPager pager;
+		ArrowsWiget arrows;
 
 		public FeaturedWigetView(Context context) : base(context)
 		{
@@ -106,12 +107,18 @@ namespace EvdaLor.Droid.Widgets.Shelves
 
 				public override int Count => Items?.Count ?? 0;
 
+				public override int GetItemPosition(Java.Lang.Object objectValue)
+				{
+					return PositionNone;
+				}
+
 				public IList<Promotion> Items
 				{
 					get { return items; }
 					set
 					{
 						items = value;
+						views.Clear();
 						NotifyDataSetChanged();
 					}
 				}
@@ -159,8 +166,13 @@ namespace EvdaLor.Droid.Widgets.Shelves
 		public void UpdateData(object data)
 		{
 			var newWidget = (FeaturedWidget)data;
+			if (arrows != null)
+			{
+				RemoveView(arrows);
+				arrows = null;
+			}
 			if (newWidget.Data.Count > 1)
-				AddView(new ArrowsWiget(Context));
+				AddView(arrows = new ArrowsWiget(Context));
 			pager.SetWidget(newWidget);
 		}
 	}
