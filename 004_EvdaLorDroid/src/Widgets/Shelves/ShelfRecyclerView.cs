@@ -260,6 +260,8 @@ namespace EvdaLor.Droid.Widgets.Shelves
 			{
 				disposed = true;
 			}
+			if (disposing)
+				adapter.Items = null;
 			base.Dispose(disposing);
 		}
 	}
