@@ -183,8 +183,7 @@ namespace EvdaLor.Droid.Widgets.SingleCells
       {
         FFImageLoadingExtensions.LoadImage("ico_ribbon_discount_free.png", true, 250)
                 .Into(discountView);
-        // The icon URL branch below never changes visibility, so the badge shows only if it was
-        // made visible earlier.
+        // The icon URL branch below also makes the badge visible.
         discountView.Visibility = ViewStates.Visible;
       }
       else if (string.IsNullOrWhiteSpace(inApp.IconImageUrl))
@@ -195,6 +194,7 @@ namespace EvdaLor.Droid.Widgets.SingleCells
       {
         FFImageLoadingExtensions.LoadImage(inApp.IconImageUrl, true, 250)
                 .Into(discountView);
+        discountView.Visibility = ViewStates.Visible;
       }
     }
 
