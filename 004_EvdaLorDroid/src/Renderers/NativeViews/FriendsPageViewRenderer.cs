@@ -110,7 +110,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             }
             catch (Exception)
             {
-                // ignored
+                if (!disposed)
+                    Control.Refreshing = false;
             }
         }
 

@@ -96,6 +96,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 			}
 			catch (Exception e)
 			{
+				if (!disposed)
+					Control.Refreshing = false;
 			}
 		}
 

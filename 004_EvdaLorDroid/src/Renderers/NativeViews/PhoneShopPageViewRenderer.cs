@@ -93,6 +93,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 			}
 			catch (Exception)
 			{
+				if (!disposed)
+					Control.Refreshing = false;
 			}
 		}
 

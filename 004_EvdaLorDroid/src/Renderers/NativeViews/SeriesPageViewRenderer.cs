@@ -130,7 +130,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             }
             catch (Exception)
             {
-                // ignored
+                if (!Disposed)
+                    Control.Refreshing = false;
             }
         }
 

@@ -109,7 +109,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 				else
 					Control.FakeRefresh();
 			} catch (Exception) {
-				// ignored
+				if (!disposed)
+					Control.Refreshing = false;
 			}
 		}
 

@@ -70,6 +70,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
             }
             catch (Exception ex)
             {
+                if (!Disposed)
+                    mainLayout.Refreshing = false;
                 Logger.Debug(ex.ToString(), nameof(OnRefresh));
             }
         }
