@@ -183,6 +183,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                 {
                 }
             }
+            if (disposing)
+                adapter.Items = null;
             base.Dispose(disposing);
         }
 

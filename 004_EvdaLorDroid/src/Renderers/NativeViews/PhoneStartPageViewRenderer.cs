@@ -151,6 +151,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 					}
 				}
 				disposed = true;
+
+				if (disposing && adapter != null)
+					adapter.NewsAndActions = null;
 			}
 			base.Dispose(disposing);
 		}

@@ -152,6 +152,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews
                         // ignored
                     }
                 }
+
+                if (disposing && adapter != null)
+                    adapter.Reviews = null;
             }
             base.Dispose(disposing);
         }

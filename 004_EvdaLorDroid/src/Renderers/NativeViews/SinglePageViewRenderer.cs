@@ -127,6 +127,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 					}
 				}
 				disposed = true;
+
+				if (disposing && adapter != null)
+					adapter.Reviews = null;
 			}
 			base.Dispose(disposing);
 		}

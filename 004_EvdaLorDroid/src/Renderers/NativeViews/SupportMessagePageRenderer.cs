@@ -135,6 +135,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
             // call does nothing.
             if (disposing && !this.Disposed)
             {
+                this.recycler?.SetCollection(null);
                 this.recycler?.Dispose();
                 this.provider?.Dispose();
                 this.recycler = null;

@@ -233,6 +233,8 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
             {
                 mainLayout?.SetOnRefreshListener(null);
                 mainLayout?.Dispose();
+                leftRecyclerView?.SetCollection(null);
+                mainRecyclerView?.SetCollection(null);
                 leftRecyclerView?.Dispose();
                 mainRecyclerView?.Dispose();
                 rightProvider?.Dispose();
