@@ -26,6 +26,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
 			comment          =  (Comment)data;
 			comment.PropertyChanged += OnNewsPropertyChanged;
 			UserInfoView.Update(comment.Author, comment.ElapsedTime, comment.Badge.Url);
+			CollapseDescription();
 			TextView.Text        = comment.Text;
 			LikesView.SetState($"  {comment.Power}", comment.IsLiked ? Themes.BlueFontColor : Themes.DarkFontColor, comment.IsLiked ? LikeOn : LikeOff);
 			LikesView.CommandParameter = comment;

@@ -30,6 +30,7 @@ namespace EvdaLor.Droid.Widgets.Comments
       private readonly TextButton textView;
       private readonly WithArrowButton readMoreView;
       private bool isExpanded;
+      private Layout checkedTextLayout;
 
       public PageCommentCell(Context context) : base(context)
       {
@@ -95,11 +96,12 @@ namespace EvdaLor.Droid.Widgets.Comments
       {
          base.OnLayout(changed, l, t, r, b);
          // иначе получаем петлю изменений
-         if (!changed) return;
+         if (!changed && textView.Layout == checkedTextLayout) return;
          // проверка, все ли строки уместились в текст
          Layout layout = textView.Layout;
          if (layout != null)
          {
+            checkedTextLayout = layout;
             int ellipsisLines = layout.LineCount;
             // Only the last visible line is checked for ellipsis. If it was truncated, the text
             // does not fit in the clamped height.

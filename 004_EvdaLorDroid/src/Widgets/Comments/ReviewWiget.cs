@@ -30,6 +30,7 @@ namespace EvdaLor.Droid.Widgets.Comments {
 			review.PropertyChanged          += OnNewsPropertyChanged;
 			UserInfoView.Update(review.Author, review.ElapsedTime, review.Badge.Url);
 			ratingView.SetRating((int)review.Stars);
+			CollapseDescription();
 			TextView.Text        = review.Text;
 			LikesView.SetState($"  {review.Power}", review.IsLiked ? Themes.BlueFontColor : Themes.DarkFontColor, review.IsLiked ? LikeOn : LikeOff);
 			LikesView.CommandParameter = review;

@@ -142,6 +142,12 @@ namespace EvdaLor.Droid.Widgets.Comments {
 
     public abstract void UpdateData(object data);
 
+    // A reused cell starts collapsed for its new item.
+    protected void CollapseDescription() {
+      if (isExpanded)
+        ExpandCollapseDescription();
+    }
+
     private void ExpandCollapseDescription() {
       if (isExpanded) {
         TextView.SetMaxLines(4);
