@@ -87,7 +87,7 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 			// the adapter after the renderer is torn down.
 			lock(locker) 
 			{
-				if (disposed) return;
+				if (disposed || viewModel == null) return;
 
 				adapter.News = viewModel.News;
 				// The sort type is set before the comments so the adapter already knows the order

@@ -42,6 +42,12 @@ namespace EvdaLor.Droid.Renderers.NativeViews
 
 			public override int Count => Items?.Count ?? 0;
 
+			// Pages already shown are made again, so new items replace their images.
+			public override int GetItemPosition(Java.Lang.Object objectValue)
+			{
+				return PositionNone;
+			}
+
 			public IList<string> Items
 			{
 				get => items;
