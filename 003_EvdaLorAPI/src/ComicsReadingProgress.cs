@@ -439,16 +439,16 @@ namespace EvdaLor.API
     public override int GetHashCode() {
       unchecked {
         int hashcode = 0;
-        hashcode = (hashcode * 397) ^ ((!__isset.localizedSingleId) ? (0) : LocalizedSingleId.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.localizedSingleId || LocalizedSingleId == null) ? (0) : LocalizedSingleId.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.readingStatus) ? (0) : ReadingStatus.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.lastReadPageNumber) ? (0) : LastReadPageNumber.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.currentPageNumber) ? (0) : CurrentPageNumber.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.currentFrameNumber) ? (0) : CurrentFrameNumber.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.readingMode) ? (0) : ReadingMode.GetHashCode());
         hashcode = (hashcode * 397) ^ ((!__isset.hiddenObjects) ? (0) : TCollections.GetHashCode(HiddenObjects));
-        hashcode = (hashcode * 397) ^ ((!__isset.lastOpenAt) ? (0) : LastOpenAt.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.touchedAt) ? (0) : TouchedAt.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((!__isset.purchasedAt) ? (0) : PurchasedAt.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.lastOpenAt || LastOpenAt == null) ? (0) : LastOpenAt.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.touchedAt || TouchedAt == null) ? (0) : TouchedAt.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.purchasedAt || PurchasedAt == null) ? (0) : PurchasedAt.GetHashCode());
         return hashcode;
       }
     }

@@ -927,22 +927,22 @@ namespace EvdaLor.API
         // multiplication by 397 wrap on overflow instead of throwing. For example, with only
         // singleId = 5 and languageId = 2 set, hash is 0 after field 1, 5 after field 2, and 5 *
         // 397 ^ 2 = 1985 ^ 2 = 1987 after field 3.
-        hash = (hash * 397) ^ (__isset.localizedSingleId ? LocalizedSingleId.GetHashCode() : 0);
+        hash = (hash * 397) ^ ((__isset.localizedSingleId && LocalizedSingleId != null) ? LocalizedSingleId.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.singleId ? SingleId.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.languageId ? LanguageId.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.defaultLocalizedSeriesId ? DefaultLocalizedSeriesId.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.episodeNumbers ? TCollections.GetHashCode(EpisodeNumbers) : 0);
-        hash = (hash * 397) ^ (__isset.title ? Title.GetHashCode() : 0);
-        hash = (hash * 397) ^ (__isset.rating ? Rating.GetHashCode() : 0);
-        hash = (hash * 397) ^ (__isset.description ? Description.GetHashCode() : 0);
-        hash = (hash * 397) ^ (__isset.wideCoverUrl ? WideCoverUrl.GetHashCode() : 0);
-        hash = (hash * 397) ^ (__isset.coverUrl ? CoverUrl.GetHashCode() : 0);
-        hash = (hash * 397) ^ (__isset.releasedAt ? ReleasedAt.GetHashCode() : 0);
+        hash = (hash * 397) ^ ((__isset.title && Title != null) ? Title.GetHashCode() : 0);
+        hash = (hash * 397) ^ ((__isset.rating && Rating != null) ? Rating.GetHashCode() : 0);
+        hash = (hash * 397) ^ ((__isset.description && Description != null) ? Description.GetHashCode() : 0);
+        hash = (hash * 397) ^ ((__isset.wideCoverUrl && WideCoverUrl != null) ? WideCoverUrl.GetHashCode() : 0);
+        hash = (hash * 397) ^ ((__isset.coverUrl && CoverUrl != null) ? CoverUrl.GetHashCode() : 0);
+        hash = (hash * 397) ^ ((__isset.releasedAt && ReleasedAt != null) ? ReleasedAt.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.numberOfPages ? NumberOfPages.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.numberOfImages ? NumberOfImages.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.priceCategoryId ? PriceCategoryId.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.isBook ? IsBook.GetHashCode() : 0);
-        hash = (hash * 397) ^ (__isset.ageRating ? AgeRating.GetHashCode() : 0);
+        hash = (hash * 397) ^ ((__isset.ageRating && AgeRating != null) ? AgeRating.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.contentPreviews ? TCollections.GetHashCode(ContentPreviews) : 0);
         hash = (hash * 397) ^ (__isset.contentVersion ? ContentVersion.GetHashCode() : 0);
         hash = (hash * 397) ^ (__isset.authors ? TCollections.GetHashCode(Authors) : 0);

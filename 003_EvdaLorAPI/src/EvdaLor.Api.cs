@@ -551,7 +551,7 @@ namespace EvdaLor.API
         hashcode = (hashcode * 397) ^ (PageNumber.GetHashCode());
         hashcode = (hashcode * 397) ^ (Author.GetHashCode());
         // An unset badge adds 0, in step with Equals ignoring it.
-        hashcode = (hashcode * 397) ^ (!__isset.badge ? 0 : Badge.GetHashCode());
+        hashcode = (hashcode * 397) ^ ((!__isset.badge || Badge == null) ? 0 : Badge.GetHashCode());
         hashcode = (hashcode * 397) ^ (Text.GetHashCode());
         hashcode = (hashcode * 397) ^ (CreatedAt.GetHashCode());
         hashcode = (hashcode * 397) ^ (IsViewed.GetHashCode());

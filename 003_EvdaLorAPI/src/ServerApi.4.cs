@@ -108,7 +108,7 @@ namespace EvdaLor.API {
           int hashcode = 0;
           // With one field the multiplication by 397 has no effect. The hash is the Ex hash, or 0
           // when unset.
-          hashcode = (hashcode * 397) ^ (__isset.ex ? Ex.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ ((__isset.ex && Ex != null) ? Ex.GetHashCode() : 0);
           return hashcode;
         }
       }
@@ -222,7 +222,7 @@ namespace EvdaLor.API {
       public override int GetHashCode() {
         unchecked {
           int hashcode = 0;
-          hashcode = (hashcode * 397) ^ (__isset.sessionId ? SessionId.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ ((__isset.sessionId && SessionId != null) ? SessionId.GetHashCode() : 0);
           return hashcode;
         }
       }
@@ -452,7 +452,7 @@ namespace EvdaLor.API {
       public override int GetHashCode() {
         unchecked {
           int hashcode = 0;
-          hashcode = (hashcode * 397) ^ (__isset.sessionId ? SessionId.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ ((__isset.sessionId && SessionId != null) ? SessionId.GetHashCode() : 0);
           return hashcode;
         }
       }
@@ -772,7 +772,7 @@ namespace EvdaLor.API {
           // Each field is folded in as (h * 397) ^ fieldHash, and unchecked lets the product wrap
           // instead of throwing. Example: if SessionId hashes to 5, UserId is 7 and the set is
           // unset, the steps are 5, then (5*397)^7 = 1985^7 = 1990, then 1990*397 ^ 0 = 790030.
-          hashcode = (hashcode * 397) ^ (__isset.sessionId ? SessionId.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ ((__isset.sessionId && SessionId != null) ? SessionId.GetHashCode() : 0);
           hashcode = (hashcode * 397) ^ (__isset.userId ? UserId.GetHashCode() : 0);
           hashcode = (hashcode * 397) ^ (__isset.localizedSingleIds ? Thrift.Collections.TCollections.GetHashCode(LocalizedSingleIds) : 0);
           return hashcode;
@@ -947,7 +947,7 @@ namespace EvdaLor.API {
           // Success and Ex are hashed in the same order that Equals compares them. Unset fields
           // add 0 before the next multiplication.
           hashcode = (hashcode * 397) ^ (__isset.success ? Thrift.Collections.TCollections.GetHashCode(Success) : 0);
-          hashcode = (hashcode * 397) ^ (__isset.ex ? Ex.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ ((__isset.ex && Ex != null) ? Ex.GetHashCode() : 0);
           return hashcode;
         }
       }
@@ -1056,7 +1056,7 @@ namespace EvdaLor.API {
       public override int GetHashCode() {
         unchecked {
           int hashcode = 0;
-          hashcode = (hashcode * 397) ^ (__isset.sessionId ? SessionId.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ ((__isset.sessionId && SessionId != null) ? SessionId.GetHashCode() : 0);
           return hashcode;
         }
       }

@@ -42,7 +42,7 @@ namespace EvdaLor.API
         // Unset fields add 0, and the running value is multiplied by 397 before each XOR, so the
         // field order changes the result. With only UserId set to 5 the steps run 0, then 5, then
         // 5*397 = 1985, then 1985*397 = 788045.
-        hashcode = (hashcode * 397) ^ ((!__isset.sessionId) ? (0) : (SessionId.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.sessionId || SessionId == null) ? (0) : (SessionId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.userId) ? (0) : (UserId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.localizedSingleId) ? (0) : (LocalizedSingleId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.pageNumbers) ? (0) : (Thrift.Collections.TCollections.GetHashCode(PageNumbers)));
@@ -252,7 +252,7 @@ namespace EvdaLor.API
         // This is a content-based hash of the set, which keeps it consistent with the
         // content-based Equals above.
         hashcode = (hashcode * 397) ^ ((!__isset.success) ? (0) : (Thrift.Collections.TCollections.GetHashCode(Success)));
-        hashcode = (hashcode * 397) ^ ((!__isset.ex) ? (0) : (Ex.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.ex || Ex == null) ? (0) : (Ex.GetHashCode()));
         return hashcode;
       }
     }
@@ -453,7 +453,7 @@ namespace EvdaLor.API
     public override int GetHashCode() {
       unchecked {
         int hashcode = 0;
-        hashcode = (hashcode * 397) ^ ((!__isset.sessionId) ? (0) : (SessionId.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.sessionId || SessionId == null) ? (0) : (SessionId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.userId) ? (0) : (UserId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.ids) ? (0) : (Thrift.Collections.TCollections.GetHashCode(Ids)));
         return hashcode;
@@ -629,7 +629,7 @@ namespace EvdaLor.API
       unchecked {
         int hashcode = 0;
         hashcode = (hashcode * 397) ^ ((!__isset.success) ? (0) : (Thrift.Collections.TCollections.GetHashCode(Success)));
-        hashcode = (hashcode * 397) ^ ((!__isset.ex) ? (0) : (Ex.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.ex || Ex == null) ? (0) : (Ex.GetHashCode()));
         return hashcode;
       }
     }
@@ -808,9 +808,9 @@ namespace EvdaLor.API
     public override int GetHashCode() {
       unchecked {
         int hashcode = 0;
-        hashcode = (hashcode * 397) ^ ((!__isset.sessionId) ? (0) : (SessionId.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.sessionId || SessionId == null) ? (0) : (SessionId.GetHashCode()));
         hashcode = (hashcode * 397) ^ ((!__isset.userId) ? (0) : (UserId.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.request) ? (0) : (Request.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.request || Request == null) ? (0) : (Request.GetHashCode()));
         return hashcode;
       }
     }
@@ -968,7 +968,7 @@ namespace EvdaLor.API
         int hashcode = 0;
         // A Success or Ex that is unset contributes 0 before the next multiply.
         hashcode = (hashcode * 397) ^ ((!__isset.success) ? (0) : (Success.GetHashCode()));
-        hashcode = (hashcode * 397) ^ ((!__isset.ex) ? (0) : (Ex.GetHashCode()));
+        hashcode = (hashcode * 397) ^ ((!__isset.ex || Ex == null) ? (0) : (Ex.GetHashCode()));
         return hashcode;
       }
     }
