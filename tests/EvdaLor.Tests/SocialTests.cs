@@ -151,8 +151,9 @@ namespace EvdaLor.Tests
         [Fact]
         public void LeaderboardRanksPlayersAndOpensAnothersProfileButNotOnesOwn()
         {
-            backend.NewReader("rookwillow", score: 5);
+            var rook = backend.NewReader("rookwillow", score: 5);
             var me = backend.NewReader("tallowjay");
+            string folder;
             using (var app = backend.Start(me))
             {
                 Do(app, "tap Heroes");
@@ -170,6 +171,20 @@ namespace EvdaLor.Tests
 
                 Do(app, "tap Mirela Tovan");
                 Assert.Equal(2, app.Run(() => app.ViewModel<UserProfileViewModel>().UserData.Id));
+                folder = app.DataFolder;
+            }
+
+            // The next start shows the stored rows first; a player who has left the ranking then
+            // leaves the rows too.
+            backend.Server.Read(store => store.Users[rook.Id].Nickname = null);
+            using (var app = new HostedApp(new HostSettings { ApiUrl = backend.Server.ApiUrl, DataFolder = folder }))
+            {
+                app.WaitIdle();
+                Do(app, "tap Heroes");
+                var heroes = app.ViewModel<HeroViewModel>();
+                var ranked = backend.Server.Read(store => store.Users.Values.Where(u => !string.IsNullOrEmpty(u.Nickname))
+                    .OrderByDescending(u => u.Score).ThenBy(u => u.Id).Select(u => u.Id).ToList());
+                Assert.Equal(ranked.Skip(3), app.Run(() => heroes.Rows.Select(r => r.User.Id)));
             }
         }
 
