@@ -3,7 +3,7 @@ namespace EvdaLor.API
 {
   public partial class ServerApi {
 
-    // changeCurrentSkin_result (ServerApi.4.cs) lacks its backing field and isset flags.
+    // changeCurrentSkin_result (ServerApi.BadgesSkinsContentArgs.cs) lacks its backing field and isset flags.
     public partial class changeCurrentSkin_result
     {
       private APIException _ex;
@@ -14,7 +14,7 @@ namespace EvdaLor.API
       }
     }
 
-    // loadAvailableSeries_result (ServerApi.4.cs) ends after Read.
+    // loadAvailableSeries_result (ServerApi.BadgesSkinsContentArgs.cs) ends after Read.
     public partial class loadAvailableSeries_result
     {
       [System.Runtime.Serialization.DataContractAttribute]
@@ -61,7 +61,7 @@ namespace EvdaLor.API
       }
     }
 
-    // getPageComments_args (ServerApi.5.cs) has only its Isset struct, Equals, GetHashCode and
+    // getPageComments_args (ServerApi.PageCommentsArgs.cs) has only its Isset struct, Equals, GetHashCode and
     // ToString.
     public partial class getPageComments_args
     {
