@@ -127,32 +127,31 @@ namespace EvdaLor.Services
 				await this.semaphore.WaitAsync();
 				try
 				{
-				foreach (var message in newMessages)
-				{
-					var dialogResult = await this.uiFacadeService.DialogService.DisplayDialogAsync<SupprotMessageDialogViewModel>(vm => vm.Message = message);
-
-					// Accepting one message opens the full support thread with every message and
-					// skips the rest; declining moves on to the next.
-					if (dialogResult.Result)
+					foreach (var message in newMessages)
 					{
-						var viewModel = await this.uiFacadeService.MainPageNavigator.PushSubStackAsync<SupportMessageViewModel>(vm => vm.SetInitialMessages(newMessagesResponse.Data));
-						await viewModel.GetResultAsync;
-						// The pause separates consecutive dialogs and navigation.
-						await Task.Delay(350);
-						break;
-					}
-					else
-					{
-						await Task.Delay(350);
-					}
-				}
+						var dialogResult = await this.uiFacadeService.DialogService.DisplayDialogAsync<SupprotMessageDialogViewModel>(vm => vm.Message = message);
 
+						// Accepting one message opens the full support thread with every message and
+						// skips the rest; declining moves on to the next.
+						if (dialogResult.Result)
+						{
+							var viewModel = await this.uiFacadeService.MainPageNavigator.PushSubStackAsync<SupportMessageViewModel>(vm => vm.SetInitialMessages(newMessagesResponse.Data));
+							await viewModel.GetResultAsync;
+							// The pause separates consecutive dialogs and navigation.
+							await Task.Delay(350);
+							break;
+						}
+						else
+						{
+							await Task.Delay(350);
+						}
+					}
 				}
 				finally
 				{
-				// Released in a finally block, so an exception above does not leave later
-				// notification queues waiting.
-				this.semaphore.Release();
+					// Released in a finally block, so an exception above does not leave later
+					// notification queues waiting.
+					this.semaphore.Release();
 				}
 			});
 		}
@@ -164,26 +163,25 @@ namespace EvdaLor.Services
 				await this.semaphore.WaitAsync();
 				try
 				{
-				// Drains everything queued, including items added while earlier alerts are on
-				// screen.
-				while (this.singleQueue.Count > 0)
-				{
-					var info = this.singleQueue.Dequeue();
-					var single = await Task.Run(() => this.contentService.GetSingle(info.SingleId));
-					var series = await Task.Run(() => this.contentService.GetSeries(info.SeriesId));
-
-					var shouldNavigate = await this.uiFacadeService.DialogService.DisplayAlert(series.Name, string.Format(AppResources.NotificationNewSingleMessageFormat, single.GetInSeriesNumber(series.Id)), AppResources.Read, AppResources.Cancel);
-
-					if (shouldNavigate)
+					// Drains everything queued, including items added while earlier alerts are on
+					// screen.
+					while (this.singleQueue.Count > 0)
 					{
-						await this.uiFacadeService.ContentItemsNavigator.NavigateToAsync(single);
-					}
-				}
+						var info = this.singleQueue.Dequeue();
+						var single = await Task.Run(() => this.contentService.GetSingle(info.SingleId));
+						var series = await Task.Run(() => this.contentService.GetSeries(info.SeriesId));
 
+						var shouldNavigate = await this.uiFacadeService.DialogService.DisplayAlert(series.Name, string.Format(AppResources.NotificationNewSingleMessageFormat, single.GetInSeriesNumber(series.Id)), AppResources.Read, AppResources.Cancel);
+
+						if (shouldNavigate)
+						{
+							await this.uiFacadeService.ContentItemsNavigator.NavigateToAsync(single);
+						}
+					}
 				}
 				finally
 				{
-				this.semaphore.Release();
+					this.semaphore.Release();
 				}
 			});
 		}

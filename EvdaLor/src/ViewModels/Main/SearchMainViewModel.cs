@@ -109,11 +109,11 @@ namespace EvdaLor.ViewModels.Main
             IsBusy = true;
             try
             {
-            State = ShopPageState.Shop;
-            // Clearing the text also forces the Shop state and resets the search view model
-            // through the SerachText setter.
-            SerachText = string.Empty;
-            await ReloadShopAsync();
+                State = ShopPageState.Shop;
+                // Clearing the text also forces the Shop state and resets the search view model
+                // through the SerachText setter.
+                SerachText = string.Empty;
+                await ReloadShopAsync();
             }
             finally
             {

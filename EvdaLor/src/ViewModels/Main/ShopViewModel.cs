@@ -74,97 +74,97 @@ namespace EvdaLor.ViewModels.Main
 			IsBusy = true;
 			try
 			{
-			// Stamped at start, so the ten second refresh throttle counts from when a reload
-			// began.
-			lastRefreshTime = DateTime.Now;
-			layoutLoader.State = LoaderState.Loading;
-			layoutLoader.RaiseStateChanged();
-			Loader = layoutLoader;
-			// Library is invalidated first so widgets reload against fresh private content.
-			await privateContentService.InvalidateLibrary();
+				// Stamped at start, so the ten second refresh throttle counts from when a reload
+				// began.
+				lastRefreshTime = DateTime.Now;
+				layoutLoader.State = LoaderState.Loading;
+				layoutLoader.RaiseStateChanged();
+				Loader = layoutLoader;
+				// Library is invalidated first so widgets reload against fresh private content.
+				await privateContentService.InvalidateLibrary();
 			
 			 
-			// Widgets are created once and reused; later reloads only refresh their data.
-			featuredWidget = featuredWidget ?? layoutFactory.GetFeatured() as FeaturedWidget;
-			if (featuredWidget != null)
-			{
-				await featuredWidget.ReloadData(false);
-				// An empty featured list hides the row by setting the property to null.
-				Featured = featuredWidget.Data.Count > 0 ? featuredWidget : null;
-			}
-			else
-			{
-				Featured = null;
-			}
+				// Widgets are created once and reused; later reloads only refresh their data.
+				featuredWidget = featuredWidget ?? layoutFactory.GetFeatured() as FeaturedWidget;
+				if (featuredWidget != null)
+				{
+					await featuredWidget.ReloadData(false);
+					// An empty featured list hides the row by setting the property to null.
+					Featured = featuredWidget.Data.Count > 0 ? featuredWidget : null;
+				}
+				else
+				{
+					Featured = null;
+				}
 
-			novelsWidget = novelsWidget ?? layoutFactory.GetNovelsShelf() as ShelfWidget;
-			if (novelsWidget != null)
-			{
-				await novelsWidget.ReloadData(false);
-				NovelsShelf = novelsWidget.Wigets.Count > 0 ? novelsWidget : null;
-			}
-			else
-			{
-				NovelsShelf = null;
-			}
+				novelsWidget = novelsWidget ?? layoutFactory.GetNovelsShelf() as ShelfWidget;
+				if (novelsWidget != null)
+				{
+					await novelsWidget.ReloadData(false);
+					NovelsShelf = novelsWidget.Wigets.Count > 0 ? novelsWidget : null;
+				}
+				else
+				{
+					NovelsShelf = null;
+				}
 
 			
-			var series = await contentService.GetAllSeriesAsync();
-			// Only bubble series that are not fake appear on the shelf.
-			var ser =
-				series.Where(s => s.IsBubble && !s.IsFake)
-					.Select(s => layoutFactory.GetWiget(s))
-					.ToList();
-			foreach (IWidget widget in ser)
-			{
-				await widget.LoadData(false);
-			}
-			// A new shelf instance is assigned each reload, so the Series setter always reports a
-			// change.
-			Series = new SeriesShelf(ser, NavigateToBubbleSeriesCommand);
+				var series = await contentService.GetAllSeriesAsync();
+				// Only bubble series that are not fake appear on the shelf.
+				var ser =
+					series.Where(s => s.IsBubble && !s.IsFake)
+						.Select(s => layoutFactory.GetWiget(s))
+						.ToList();
+				foreach (IWidget widget in ser)
+				{
+					await widget.LoadData(false);
+				}
+				// A new shelf instance is assigned each reload, so the Series setter always reports a
+				// change.
+				Series = new SeriesShelf(ser, NavigateToBubbleSeriesCommand);
 
 
-			visionsWiget = visionsWiget ?? layoutFactory.GetVisionShelf(false) as ShelfWidget;
-			if (visionsWiget != null)
-			{
-				await visionsWiget.ReloadData(false);
-				VisionShelf = visionsWiget?.Wigets.Count > 0 ? visionsWiget : null;
-			}
-			else
-			{
-				VisionShelf = null;
-			}
+				visionsWiget = visionsWiget ?? layoutFactory.GetVisionShelf(false) as ShelfWidget;
+				if (visionsWiget != null)
+				{
+					await visionsWiget.ReloadData(false);
+					VisionShelf = visionsWiget?.Wigets.Count > 0 ? visionsWiget : null;
+				}
+				else
+				{
+					VisionShelf = null;
+				}
 
-			var rec = new List<IWidget>();
-			rec.AddRange(await layoutFactory.GetShelves(WigetsPage.Recomendations));
-			foreach (IWidget widget in rec)
-			{
-				await widget.LoadData(false);
-			}
+				var rec = new List<IWidget>();
+				rec.AddRange(await layoutFactory.GetShelves(WigetsPage.Recomendations));
+				foreach (IWidget widget in rec)
+				{
+					await widget.LoadData(false);
+				}
 
-			WigetsRecomendation = new ObservableCollection<IWidget>(rec);
+				WigetsRecomendation = new ObservableCollection<IWidget>(rec);
 
-			// If the shop layout did not load, the page shows a network error and retries on the
-			// next OnDidShow.
-			needReload = !layoutFactory.IsShopLayoutLoaded;
-			ServerTimeout = needReload;
+				// If the shop layout did not load, the page shows a network error and retries on the
+				// next OnDidShow.
+				needReload = !layoutFactory.IsShopLayoutLoaded;
+				ServerTimeout = needReload;
 
-			if (ServerTimeout)
-			{
-				layoutLoader.State = LoaderState.NetworkError;
-				layoutLoader.RaiseStateChanged();
-			}
-			else
-			{
-				Loader = null;
-			}
+				if (ServerTimeout)
+				{
+					layoutLoader.State = LoaderState.NetworkError;
+					layoutLoader.RaiseStateChanged();
+				}
+				else
+				{
+					Loader = null;
+				}
 
-			CachedDataInited = true;
+				CachedDataInited = true;
 			}
 			finally
 			{
-			// IsBusy is cleared even if a step above throws, so later reloads still run.
-			IsBusy = false;
+				// IsBusy is cleared even if a step above throws, so later reloads still run.
+				IsBusy = false;
 			}
 		}
 

@@ -275,78 +275,80 @@ namespace EvdaLor.ViewModels.Profile
                 return;
 
             this.IsBusy = true;
-            try {
-            // Stamped before any await so the refresh throttle counts from the start of this load.
-            this.lastRefreshTime = DateTime.Now;
-
-
-            // Cached values are shown first so the screen fills before the server answers.
-            // CachedDataInited becomes true only after the cached lists are applied.
-            this.UserData = this.userService.GetMyData ();
-            // Raised explicitly as well as by the setter, so listeners are notified even when the
-            // same instance comes back.
-            OnPropertyChanged ("UserData");
-
-            this.Skin = this.themeRepository.GetMySkinCached ();
-            this.Badge = this.themeRepository.GetMyBadgeCached ();
-
-            var cachedAchievements = this.themeRepository.GetCachedAchievements ();
-            UpdateCollection (this.Skins, cachedAchievements.Where(a=>a.Type == AchivemtType.Skin));
-            UpdateCollection (this.Badges, cachedAchievements.Where(a=>a.Type == AchivemtType.Badge));
-            this.CachedDataInited = true;
-
-            this.UserData = await this.userService.GetUserDataAsync (true);
-            OnPropertyChanged("UserData");
-            Skin =  await this.themeRepository.GetMySkinAsync (UserData);
-            Badge =  await this.themeRepository.GetMyBageAsync (UserData);
-
-            // Each new achievement is shown one at a time, and each dialog is awaited before the
-            // next opens. The rest of the reload waits until all of them are closed.
-            var unviewedAchievements = await themeRepository.GetNewAchievementsAsync ();
-            if (unviewedAchievements.Count > 0)
+            try
             {
-                foreach (var achievement in unviewedAchievements)
+                // Stamped before any await so the refresh throttle counts from the start of this load.
+                this.lastRefreshTime = DateTime.Now;
+
+
+                // Cached values are shown first so the screen fills before the server answers.
+                // CachedDataInited becomes true only after the cached lists are applied.
+                this.UserData = this.userService.GetMyData ();
+                // Raised explicitly as well as by the setter, so listeners are notified even when the
+                // same instance comes back.
+                OnPropertyChanged ("UserData");
+
+                this.Skin = this.themeRepository.GetMySkinCached ();
+                this.Badge = this.themeRepository.GetMyBadgeCached ();
+
+                var cachedAchievements = this.themeRepository.GetCachedAchievements ();
+                UpdateCollection (this.Skins, cachedAchievements.Where(a=>a.Type == AchivemtType.Skin));
+                UpdateCollection (this.Badges, cachedAchievements.Where(a=>a.Type == AchivemtType.Badge));
+                this.CachedDataInited = true;
+
+                this.UserData = await this.userService.GetUserDataAsync (true);
+                OnPropertyChanged("UserData");
+                Skin =  await this.themeRepository.GetMySkinAsync (UserData);
+                Badge =  await this.themeRepository.GetMyBageAsync (UserData);
+
+                // Each new achievement is shown one at a time, and each dialog is awaited before the
+                // next opens. The rest of the reload waits until all of them are closed.
+                var unviewedAchievements = await themeRepository.GetNewAchievementsAsync ();
+                if (unviewedAchievements.Count > 0)
                 {
-                    await uiFacadeService.DialogService.DisplayDialogAsync<AchievementNewViewModel>(
-                        vm =>
-                        {
-                            vm.Achievement = achievement;
-                        });
+                    foreach (var achievement in unviewedAchievements)
+                    {
+                        await uiFacadeService.DialogService.DisplayDialogAsync<AchievementNewViewModel>(
+                            vm =>
+                            {
+                                vm.Achievement = achievement;
+                            });
+                    }
+                }
+
+                var achievements = await this.themeRepository.GetMyActualAchieventsAsync ();
+            
+                UpdateCollection (this.Skins, achievements.Where (a => a.Type == AchivemtType.Skin));
+                UpdateCollection (this.Badges, achievements.Where (a => a.Type == AchivemtType.Badge));
+
+                // The server-timeout flag is taken from the repository's sync state once the fresh
+                // lists are applied.
+                this.ServerTimeout = !themeRepository.Syncronized;
+            
+            
+                // Choices made in the edit dialogs during this reload would be overwritten by the
+                // server values just fetched. They are re-applied here once and then cleared.
+                if (this.selectedBadge != null)
+                {
+                    this.Badge = this.selectedBadge;
+                    this.selectedBadge = null;
+                }
+
+                if (this.selectedSkin != null)
+                {
+                    this.Skin = this.selectedSkin;
+                    this.selectedSkin = null;
+                }
+
+                if (! string.IsNullOrWhiteSpace(selectedNickName))
+                {
+                    // This assumes UserData is not null; it was set from GetUserDataAsync above.
+                    UserData.Nickname = selectedNickName;
+                    selectedNickName = null;
                 }
             }
-
-            var achievements = await this.themeRepository.GetMyActualAchieventsAsync ();
-            
-            UpdateCollection (this.Skins, achievements.Where (a => a.Type == AchivemtType.Skin));
-            UpdateCollection (this.Badges, achievements.Where (a => a.Type == AchivemtType.Badge));
-
-            // The server-timeout flag is taken from the repository's sync state once the fresh
-            // lists are applied.
-            this.ServerTimeout = !themeRepository.Syncronized;
-            
-            
-            // Choices made in the edit dialogs during this reload would be overwritten by the
-            // server values just fetched. They are re-applied here once and then cleared.
-            if (this.selectedBadge != null)
+            finally
             {
-                this.Badge = this.selectedBadge;
-                this.selectedBadge = null;
-            }
-
-            if (this.selectedSkin != null)
-            {
-                this.Skin = this.selectedSkin;
-                this.selectedSkin = null;
-            }
-
-            if (! string.IsNullOrWhiteSpace(selectedNickName))
-            {
-                // This assumes UserData is not null; it was set from GetUserDataAsync above.
-                UserData.Nickname = selectedNickName;
-                selectedNickName = null;
-            }
-
-            } finally {
                 this.IsBusy = false;
             }
         }

@@ -71,83 +71,82 @@ namespace EvdaLor.ViewModels.Widgets
 
 			try
 			{
-			var target = newData.ToList();
+				var target = newData.ToList();
 
-			// Unpurchased issues come first, purchased ones after; Union also drops duplicates.
-			var singlesToDisplay = target
-				.Where(s => s.Single.PurchasedSingle == null)
-				.Union(target.Where(s => s.Single.PurchasedSingle != null))
-				.ToList();
+				// Unpurchased issues come first, purchased ones after; Union also drops duplicates.
+				var singlesToDisplay = target
+					.Where(s => s.Single.PurchasedSingle == null)
+					.Union(target.Where(s => s.Single.PurchasedSingle != null))
+					.ToList();
 			
-			// Throws if two entries share a single id.
-			var newSingles = singlesToDisplay.ToDictionary(s => s.Single.Id);
+				// Throws if two entries share a single id.
+				var newSingles = singlesToDisplay.ToDictionary(s => s.Single.Id);
 
-			var addingWigets = new List<IWidget>();
+				var addingWigets = new List<IWidget>();
 
-			var oldCount = Wigets.Count;
+				var oldCount = Wigets.Count;
 
-			Wigets.Title = Title;
+				Wigets.Title = Title;
 
-			// After this loop newSingles holds only issues not yet shown; those already mapped are
-			// removed from it and kept, and the rest are dropped from view.
-			foreach(var key in wigetsMap.Keys.ToList())
-			{
-				if(!newSingles.Remove(key))
+				// After this loop newSingles holds only issues not yet shown; those already mapped are
+				// removed from it and kept, and the rest are dropped from view.
+				foreach(var key in wigetsMap.Keys.ToList())
 				{
-					Wigets.Remove(wigetsMap[key]);
+					if(!newSingles.Remove(key))
+					{
+						Wigets.Remove(wigetsMap[key]);
 
-					wigetsMap.Remove(key);
+						wigetsMap.Remove(key);
+					}
 				}
-			}
 
-			foreach(var single in newSingles.Values)
-			{
-                var wiget = (SingleWidget)LayoutFactory.GetWiget(single.Single, single.LocalizedSeriesId,ShelfType);
+				foreach(var single in newSingles.Values)
+				{
+	                var wiget = (SingleWidget)LayoutFactory.GetWiget(single.Single, single.LocalizedSeriesId,ShelfType);
               
-                wiget.RecommenderAvatar = single.AvatrUrl;
-				wiget.RecommenderNick = single.Nickname;
-				wiget.RecommenderStars = single.Stars;
-				wiget.IsNew = single.Single.IsNovel;
+	                wiget.RecommenderAvatar = single.AvatrUrl;
+					wiget.RecommenderNick = single.Nickname;
+					wiget.RecommenderStars = single.Stars;
+					wiget.IsNew = single.Single.IsNovel;
 
-                addingWigets.Add(wiget);
+	                addingWigets.Add(wiget);
 
-                wigetsMap.Add(single.Single.Id, wiget);
-			}
-
-		    if (addingWigets.Count > 0)
-			{
-			    // New widgets load their data before being inserted, so they appear filled in.
-			    await Task.WhenAll(addingWigets.Select(w => w.LoadData(false)));
-			}
-
-			// Walking the target order and inserting at i leaves Wigets in the same order as
-			// singlesToDisplay.
-			for(var i = 0; i < singlesToDisplay.Count; i++)
-			{
-				var  key = singlesToDisplay[i].Single.Id;
-
-				if(newSingles.ContainsKey(key))
-				{
-					Wigets.Insert(i, wigetsMap[key]);
+	                wigetsMap.Add(single.Single.Id, wiget);
 				}
-				else if(Wigets.IndexOf(wigetsMap[key]) != i)
+
+			    if (addingWigets.Count > 0)
 				{
-					Wigets.Remove(wigetsMap[key]);
-					Wigets.Insert(i, wigetsMap[key]);
+				    // New widgets load their data before being inserted, so they appear filled in.
+				    await Task.WhenAll(addingWigets.Select(w => w.LoadData(false)));
 				}
-			}	
 
-			if(oldCount != singlesToDisplay.Count)
-			{
-                // Raised with old and new counts only when the number of shown issues changed.
-                WigetsCountChanged?.Invoke(oldCount, singlesToDisplay.Count);
-			}
+				// Walking the target order and inserting at i leaves Wigets in the same order as
+				// singlesToDisplay.
+				for(var i = 0; i < singlesToDisplay.Count; i++)
+				{
+					var  key = singlesToDisplay[i].Single.Id;
 
+					if(newSingles.ContainsKey(key))
+					{
+						Wigets.Insert(i, wigetsMap[key]);
+					}
+					else if(Wigets.IndexOf(wigetsMap[key]) != i)
+					{
+						Wigets.Remove(wigetsMap[key]);
+						Wigets.Insert(i, wigetsMap[key]);
+					}
+				}	
+
+				if(oldCount != singlesToDisplay.Count)
+				{
+	                // Raised with old and new counts only when the number of shown issues changed.
+	                WigetsCountChanged?.Invoke(oldCount, singlesToDisplay.Count);
+				}
 			}
 			finally
 			{
-			// The flag is cleared even when the load above throws.
-			isProcessing = false;
+				// The flag is cleared even when the load above throws.
+				isProcessing = false;
 			}
 		}
 
