@@ -328,7 +328,7 @@ namespace EvdaLor.Droid.Controls
                     // before converting lastRequeqstRect, because SetBitmap updates pageRect.
                     Post(() =>
                     {
-                        var comicPageImages = new ComicPageImages<Bitmap>(pageBitmap, hiddens, DisposeBitmap, () => new ImageCanvas());;
+                        var comicPageImages = new ComicPageImages<Bitmap>(pageBitmap, hiddens, DisposeBitmap, () => new ImageCanvas());
                         if (!ReferenceEquals(canvas, Canvas))
                         {
                             comicPageImages.Dispose();

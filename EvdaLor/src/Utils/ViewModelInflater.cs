@@ -207,9 +207,7 @@ namespace EvdaLor.Utils
             {
                 get
                 {
-                    var item = lastItem;
-
-                    if (item == null)
+                    if (lastItem == null)
                     {
                         return 0;
                     }

@@ -75,7 +75,6 @@ namespace EvdaLor.Controls.Collections
             if(args.Action == NotifyCollectionChangedAction.Add)
                 for (var i = 0; i < args.NewItems.Count; i++)
                     panel.Children.Add(CreateControl(args.NewItems[i]));
-
             else
             {
                 panel.Children.Clear();
