@@ -24,7 +24,7 @@ namespace EvdaLor.Droid.Controls
         private readonly Bitmap placeholder;
 
         private readonly IDataRepository<string, Bitmap> hiddenObjectsRepository;
-        private bool isPlasaholder;
+        private bool isPlaceholder;
         /// <summary>
         /// Upper bound of relScale; DoPinch keeps relScale in 1..MaxScale.
         /// </summary>
@@ -59,7 +59,7 @@ namespace EvdaLor.Droid.Controls
         /// Relative rectangle kept so it can be reapplied after the placeholder is replaced,
         /// because the real page has a different pageRect.
         /// </summary>
-        private Rectangle lastRequeqstRect = Rectangle.Default;
+        private Rectangle lastRequestRect = Rectangle.Default;
 
         public ReaderPageView(Context context, IDataRepository<ReaderCanvas, Bitmap> pageRepository, IDataRepository<string, Bitmap> hiddenObjectsRepository, Bitmap placeholder) : base(context)
         {
@@ -87,9 +87,9 @@ namespace EvdaLor.Droid.Controls
             Canvas = canvas;
 
             canvas.Downloaded += OnDownloaded;
-            isPlasaholder = !canvas.IsDownloaded;
+            isPlaceholder = !canvas.IsDownloaded;
 
-            if (isPlasaholder)
+            if (isPlaceholder)
             {
                 // The no-op disposer means replacing the placeholder never recycles it.
                 await SetBitmapAsync(new ComicPageImages<Bitmap>(placeholder, new List<HiddenObjectImage<Bitmap>>(), _ => { }, () => new ImageCanvas()));
@@ -106,7 +106,7 @@ namespace EvdaLor.Droid.Controls
         public async Task ZoomToAsync(Rectangle rect, int duration)
         {
             // Stored before the early return so OnDownloaded can still apply it.
-            lastRequeqstRect = rect;
+            lastRequestRect = rect;
             var absRect = rect.ConvertToAbs(pageRect);
 
             if (!CheckNeedZoomToRect(absRect))
@@ -318,14 +318,14 @@ namespace EvdaLor.Droid.Controls
 
                 canvas.Downloaded -= OnDownloaded;
 
-                if (isPlasaholder)
+                if (isPlaceholder)
                 {
-                    isPlasaholder = false;
+                    isPlaceholder = false;
                     Bitmap pageBitmap = await pageRepository.GetAsync(canvas);
                     List<HiddenObjectImage<Bitmap>> hiddens = await LoadObjectsAsync(canvas);
 
                     // After the awaits, the view is updated on the UI thread. The bitmap is set
-                    // before converting lastRequeqstRect, because SetBitmap updates pageRect.
+                    // before converting lastRequestRect, because SetBitmap updates pageRect.
                     Post(() =>
                     {
                         var comicPageImages = new ComicPageImages<Bitmap>(pageBitmap, hiddens, DisposeBitmap, () => new ImageCanvas());
@@ -335,7 +335,7 @@ namespace EvdaLor.Droid.Controls
                             return;
                         }
                         SetBitmap(comicPageImages, true);
-                        ZoomToAbs(lastRequeqstRect.ConvertToAbs(pageRect));
+                        ZoomToAbs(lastRequestRect.ConvertToAbs(pageRect));
                     });
                 }
             }

@@ -17,7 +17,7 @@ namespace EvdaLor.Navigation
 		private readonly IViewFactory viewFactory;
 		private readonly Lazy<IUIActionsSerivice> uiActionsService;
 		private readonly IDeviceScreenManager screenManager;
-		private readonly TimeSpan minNaviagtionTimeout = TimeSpan.FromMilliseconds(250);
+		private readonly TimeSpan minNavigationTimeout = TimeSpan.FromMilliseconds(250);
 		private DateTime lastNavigateRequestTime = DateTime.MinValue;
 		public MainPageNavigator(INavigationAnimatonSelector animatonSelector,
 								 IViewFactory viewFactory,
@@ -36,7 +36,7 @@ namespace EvdaLor.Navigation
 		public ISection ActiveSection { get; private set; }
 		public ISection InitialSection { get; private set; }
 
-		public bool IsNavigating => lastNavigateRequestTime + minNaviagtionTimeout > DateTime.Now;
+		public bool IsNavigating => lastNavigateRequestTime + minNavigationTimeout > DateTime.Now;
 
 		public void Initialize(IPagePresenter presenter)
 		{
@@ -205,14 +205,14 @@ namespace EvdaLor.Navigation
 		{
 			var currentTime = DateTime.Now;
 
-			if ((lastNavigateRequestTime + minNaviagtionTimeout) > currentTime)
+			if ((lastNavigateRequestTime + minNavigationTimeout) > currentTime)
 			{
 				return;
 			}
 
 			// While the action runs the stamp is pushed near DateTime.MaxValue, so any overlapping
 			// request is ignored; adding the timeout cannot overflow.
-			lastNavigateRequestTime = DateTime.MaxValue - minNaviagtionTimeout;
+			lastNavigateRequestTime = DateTime.MaxValue - minNavigationTimeout;
 
 			try
 			{
@@ -236,10 +236,10 @@ namespace EvdaLor.Navigation
 					if (ActiveSection.RootViewModelType.IsAssignableTo<IAuthRequest>())
 					{
 						//First need to make pop to root stack
-						await Task.Delay(minNaviagtionTimeout);
+						await Task.Delay(minNavigationTimeout);
 						await PopToRootScreenAsync();
 						//Second need to go to root section
-						await Task.Delay(minNaviagtionTimeout);
+						await Task.Delay(minNavigationTimeout);
 						await ChangeSectionAsync(InitialSection);
 					}
 					else
@@ -248,11 +248,11 @@ namespace EvdaLor.Navigation
 						// need it are popped, one at a time.
 						while(ActiveSection?.CurrentPage?.View?.ViewModel is IAuthRequest)
 						{
-							await Task.Delay(minNaviagtionTimeout);
+							await Task.Delay(minNavigationTimeout);
 							await PopScreenAsync();
 						}
 					}
-					await Task.Delay(minNaviagtionTimeout);
+					await Task.Delay(minNavigationTimeout);
 				}
 				catch(Exception ex)
 				{

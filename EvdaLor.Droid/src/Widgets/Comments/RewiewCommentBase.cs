@@ -47,17 +47,17 @@ namespace EvdaLor.Droid.Widgets.Comments {
 
     protected RewiewCommentBase(Context context, ICommand profileCommand, ICommand voteForCommand) : base(context) {
       // Tapping the text and the "read more" button both toggle between expanded and collapsed.
-      var expandCollapteCommand = new SyncCommand(ExpandCollapseDescription);
+      var expandCollapseCommand = new SyncCommand(ExpandCollapseDescription);
 
       UserInfoView = new UserInfoWidget(context, profileCommand);
       ReadMoreView = new WithArrowButton(context) {
-        Command = expandCollapteCommand
+        Command = expandCollapseCommand
       };
       TextView = new TextButton(context) {
         Gravity = GravityFlags.FillHorizontal,
         Typeface = Themes.Regular,
         Ellipsize = TextUtils.TruncateAt.End,
-        Command = expandCollapteCommand
+        Command = expandCollapseCommand
       };
       TextView.SetBackground(null);
       TextView.SetMaxLines(4);

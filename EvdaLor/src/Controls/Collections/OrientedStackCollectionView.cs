@@ -129,12 +129,12 @@ namespace EvdaLor.Controls.Collections
             }
         }
 
-        void OnCollectionContentChanged(T item, int idndex, NotifyCollectionChangedAction action)
+        void OnCollectionContentChanged(T item, int index, NotifyCollectionChangedAction action)
         {
             switch (action)
             {
                 case NotifyCollectionChangedAction.Add:
-                    DisplayItem(item, idndex, GetOrientation());
+                    DisplayItem(item, index, GetOrientation());
                     break;
 
                 case NotifyCollectionChangedAction.Reset:
@@ -144,7 +144,7 @@ namespace EvdaLor.Controls.Collections
                 case NotifyCollectionChangedAction.Remove:
                     // Removes the view and the item from addedItems, so the same item can be
                     // added again later.
-                    this.Children.RemoveAt(idndex);
+                    this.Children.RemoveAt(index);
                     addedItems.Remove(item);
                     break;
             }

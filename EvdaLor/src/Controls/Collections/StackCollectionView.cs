@@ -121,12 +121,12 @@ namespace EvdaLor.Controls.Collections
         /// The index from the collection is used as the child position, so it must match Children
         /// order.
         /// </summary>
-        void OnCollectionContentChanged(T item, int idndex, NotifyCollectionChangedAction action)
+        void OnCollectionContentChanged(T item, int index, NotifyCollectionChangedAction action)
         {
             switch (action)
             {
                 case NotifyCollectionChangedAction.Add:
-                    DisplayItem(item, idndex);
+                    DisplayItem(item, index);
                     break;
 
                 case NotifyCollectionChangedAction.Reset:
@@ -135,7 +135,7 @@ namespace EvdaLor.Controls.Collections
 
                 case NotifyCollectionChangedAction.Remove:
                     // Removes the view and the item, then places the remaining views again.
-                    this.Children.RemoveAt(idndex);
+                    this.Children.RemoveAt(index);
                     addedItems.Remove(item);
                     displayedItems.Clear();
                     if (!childSize.IsZero)

@@ -110,12 +110,12 @@ namespace EvdaLor.Controls.Collections
             }
         }
 
-        void OnCollectionContentChanged(T item, int idndex, NotifyCollectionChangedAction action)
+        void OnCollectionContentChanged(T item, int index, NotifyCollectionChangedAction action)
         {
             switch (action)
             {
                 case NotifyCollectionChangedAction.Add:
-                    DisplayItem(item, idndex);
+                    DisplayItem(item, index);
                     break;
 
                 case NotifyCollectionChangedAction.Reset:

@@ -310,9 +310,9 @@ namespace EvdaLor.Droid.Renderers.NativeViews.Base
 
         #region Public interface
 
-        public void SetCollection(ObservableCollection<object> collectoin)
+        public void SetCollection(ObservableCollection<object> collection)
         {
-            adapter.Source = collectoin;
+            adapter.Source = collection;
         }
 
         #endregion
