@@ -46,7 +46,7 @@ namespace EvdaLor.Utils
                 return;
             }
 
-            this.LoadMoreImpl();
+            this.LoadImpl(this.loadMore);
         }
 
         public void Reload()
@@ -56,7 +56,7 @@ namespace EvdaLor.Utils
                 return;
             }
 
-            this.ReloadImpl();
+            this.LoadImpl(this.reload);
         }
 
         public void OnError()
@@ -67,14 +67,14 @@ namespace EvdaLor.Utils
                 return;
             }
 
-            this.OnErrorImpl();
+            this.LoadImpl(this.onError);
         }
 
         /// <summary>
         /// async void: an exception thrown by the delegate is caught here and sets NetworkError, and
         /// isLoading is always reset.
         /// </summary>
-        private async void LoadMoreImpl()
+        private async void LoadImpl(Func<Task> load)
         {
             if (this.isLoading)
             {
@@ -84,51 +84,7 @@ namespace EvdaLor.Utils
             this.isLoading = true;
             try
             {
-                await this.loadMore();
-            }
-            catch (Exception)
-            {
-                this.State = LoaderState.NetworkError;
-            }
-            finally
-            {
-                this.isLoading = false;
-            }
-        }
-
-        private async void ReloadImpl()
-        {
-            if (this.isLoading)
-            {
-                return;
-            }
-
-            this.isLoading = true;
-            try
-            {
-                await this.reload();
-            }
-            catch (Exception)
-            {
-                this.State = LoaderState.NetworkError;
-            }
-            finally
-            {
-                this.isLoading = false;
-            }
-        }
-
-        private async void OnErrorImpl()
-        {
-            if (this.isLoading)
-            {
-                return;
-            }
-
-            this.isLoading = true;
-            try
-            {
-                await this.onError();
+                await load();
             }
             catch (Exception)
             {
