@@ -380,6 +380,26 @@ namespace EvdaLor.Tests
             Assert.Equal(4, Progress(101).CurrentPage);
         }
 
+        [Fact]
+        public void TheLibrarysListPlacesAChangeQueuedBeforeAnEarlierBlockGrew()
+        {
+            Start();
+            var earlier = new System.Collections.ObjectModel.ObservableCollection<object> { "a1" };
+            var later = new System.Collections.ObjectModel.ObservableCollection<object> { "b1" };
+            var list = host.Run(() =>
+            {
+                var inflater = new Utils.ViewModelInflater();
+                inflater.AddCollection("earlier", () => earlier);
+                inflater.AddCollection("later", () => later);
+                inflater.Build();
+                later.Add("b2");
+                earlier.Add("a2");
+                return inflater;
+            });
+            host.WaitIdle();
+            Assert.Equal(new object[] { "a1", "a2", "b1", "b2" }, host.Run(() => list.ToArray()));
+        }
+
         #endregion
     }
 

@@ -170,6 +170,12 @@ namespace EvdaLor.Utils
                     {
                         throw new NotImplementedException();
                     }
+
+                    var collectionNode = node as CollectionNode;
+                    if (collectionNode != null)
+                    {
+                        collectionNode.Count += action == NotifyCollectionChangedAction.Add ? 1 : action == NotifyCollectionChangedAction.Remove ? -1 : action == NotifyCollectionChangedAction.Reset ? -oldItemsCount : 0;
+                    }
                 }
                 catch (Exception e)
                 {
@@ -335,10 +341,10 @@ namespace EvdaLor.Utils
             public int Index { get; }
 
             /// <summary>
-            /// Counts the collection seen at the last setup, not the current source, to match what
-            /// the flat list holds.
+            /// Counts what the flat list holds for this node: set at Init, then moved by each queued
+            /// change as it runs, so a change queued before it does not count it early.
             /// </summary>
-            public int Count => lastCollection?.Count ?? 0;
+            public int Count { get; set; }
 
             public void OnChanged()
             {
@@ -353,6 +359,7 @@ namespace EvdaLor.Utils
             public void Init()
             {
                 SetupCollection(getSource(), false);
+                Count = lastCount;
             }
 
             /// <summary>
