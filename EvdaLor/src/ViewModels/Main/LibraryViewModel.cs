@@ -228,8 +228,8 @@ namespace EvdaLor.ViewModels.Main
         }
 
         /// <summary>
-        /// Reloads every block in order. IsBusy drops overlapping calls, and an exception leaves
-        /// IsBusy set, which blocks later reloads.
+        /// Reloads every block in order. IsBusy drops overlapping calls, and is cleared even when a
+        /// step throws.
         /// </summary>
         public override async Task ReloadDataAysnc()
         {
@@ -237,85 +237,99 @@ namespace EvdaLor.ViewModels.Main
                 return;
 
             IsBusy = true;
-            HasContent = true;
-            // Recorded at the start, so the ten-second refresh throttle counts from when a reload
-            // began, not when it ended.
-            lastRefreshTime = DateTime.Now;
-            libraryLoader.State = LoaderState.Loading;
-            libraryLoader.RaiseStateChanged();
-
-            // The library cache is invalidated before any shelf reloads, so every shelf reads
-            // fresh data.
-            await privateContentService.InvalidateLibrary();
-
-            Loader = libraryLoader;
-            recentlyWidget = recentlyWidget ?? layoutFactory.GetResentlyShelf() as ShelfWidget;
-            if (recentlyWidget != null)
+            try
             {
-                await recentlyWidget.ReloadData();
-                RecentlyShelf = recentlyWidget.Wigets.Count > 0 ? recentlyWidget : null;
-            }
-            else
-            {
-                RecentlyShelf = null;
-            }
+                HasContent = true;
+                // Recorded at the start, so the ten-second refresh throttle counts from when a reload
+                // began, not when it ended.
+                lastRefreshTime = DateTime.Now;
+                libraryLoader.State = LoaderState.Loading;
+                libraryLoader.RaiseStateChanged();
 
-            if (Device.OS == TargetPlatform.Android)
-            {
-                freeWidget = freeWidget ?? layoutFactory.GetFreeShelf() as ShelfWidget;
-                // The free shelf is shown only when there is no recent shelf. A library with
-                // recent items gets FreeShelf cleared.
-                if (RecentlyShelf == null && freeWidget != null)
+                // The library cache is invalidated before any shelf reloads, so every shelf reads
+                // fresh data.
+                await privateContentService.InvalidateLibrary();
+
+                Loader = libraryLoader;
+                recentlyWidget = recentlyWidget ?? layoutFactory.GetResentlyShelf() as ShelfWidget;
+                if (recentlyWidget != null)
                 {
-                    await freeWidget.ReloadData();
-                    FreeShelf = freeWidget.Wigets.Count > 0 ? freeWidget : null;
+                    await recentlyWidget.ReloadData();
+                    RecentlyShelf = recentlyWidget.Wigets.Count > 0 ? recentlyWidget : null;
                 }
                 else
                 {
-                    FreeShelf = null;
+                    RecentlyShelf = null;
                 }
-            }
 
-            if (!General.IsPhone)
-            {
-                featuredWidget = featuredWidget ?? layoutFactory.GetFeatured() as FeaturedWidget;
-                if (featuredWidget != null)
-                    await featuredWidget.ReloadData();
-                // The null-conditional compare is false when featuredWidget is null, so Featured
-                // becomes null rather than throwing.
-                Featured = featuredWidget?.Data.Count > 0 ? featuredWidget : null;
-            }
+                if (Device.OS == TargetPlatform.Android)
+                {
+                    freeWidget = freeWidget ?? layoutFactory.GetFreeShelf() as ShelfWidget;
+                    // The free shelf is shown only when there is no recent shelf. A library with
+                    // recent items gets FreeShelf cleared.
+                    if (RecentlyShelf == null && freeWidget != null)
+                    {
+                        await freeWidget.ReloadData();
+                        FreeShelf = freeWidget.Wigets.Count > 0 ? freeWidget : null;
+                    }
+                    else
+                    {
+                        FreeShelf = null;
+                    }
+                }
 
-            await ReloadSeries();
+                if (!General.IsPhone)
+                {
+                    featuredWidget = featuredWidget ?? layoutFactory.GetFeatured() as FeaturedWidget;
+                    if (featuredWidget != null)
+                        await featuredWidget.ReloadData();
+                    // The null-conditional compare is false when featuredWidget is null, so Featured
+                    // becomes null rather than throwing.
+                    Featured = featuredWidget?.Data.Count > 0 ? featuredWidget : null;
+                }
 
-            visionWidget = visionWidget ?? layoutFactory.GetVisionShelf(true) as ShelfWidget;
-            if (visionWidget != null)
-            {
-                await visionWidget.ReloadData();
-                VisionShelf = visionWidget.Wigets.Count > 0 ? visionWidget : null;
-            }
-            else
-            {
-                VisionShelf = null;
-            }
+                await ReloadSeries();
+
+                visionWidget = visionWidget ?? layoutFactory.GetVisionShelf(true) as ShelfWidget;
+                if (visionWidget != null)
+                {
+                    await visionWidget.ReloadData();
+                    VisionShelf = visionWidget.Wigets.Count > 0 ? visionWidget : null;
+                }
+                else
+                {
+                    VisionShelf = null;
+                }
             
-            // This is an assignment: ServerTimeout takes the unsynchronized flag, and then the
-            // branch tests it. When unsynchronized, the loader stays up in the network error
-            // state. Otherwise it is removed.
-            if (ServerTimeout = !privateContentService.Syncronized)
+                // This is an assignment: ServerTimeout takes the unsynchronized flag, and then the
+                // branch tests it. When unsynchronized, the loader stays up in the network error
+                // state. Otherwise it is removed.
+                if (ServerTimeout = !privateContentService.Syncronized)
+                {
+                    libraryLoader.State = LoaderState.NetworkError;
+                    libraryLoader.RaiseStateChanged();
+                }
+                else
+                {
+                    Loader = null;
+                }
+
+                HasContent = privateContentService.HasContent;
+                CachedDataInited = true;
+            }
+            catch (Exception)
             {
+                // A reload that throws ends as an unsynchronized one does: the loader shows the
+                // network error, and its retry or the next show reloads.
+                ServerTimeout = true;
+                Loader = libraryLoader;
                 libraryLoader.State = LoaderState.NetworkError;
                 libraryLoader.RaiseStateChanged();
             }
-            else
+            finally
             {
-                Loader = null;
+                IsBusy = false;
             }
-
-            HasContent = privateContentService.HasContent;
-            CachedDataInited = true;
-
-            IsBusy = false;
         }
 
 
