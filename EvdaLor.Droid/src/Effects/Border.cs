@@ -83,8 +83,8 @@ namespace EvdaLor.Droid.Effects
 
                 var borderColor = BorderEffect.GetColor(Element).ToAndroid();
                 var backColor = Element is Xamarin.Forms.VisualElement ? ((Xamarin.Forms.Color)((Xamarin.Forms.VisualElement)Element).GetValue(Xamarin.Forms.VisualElement.BackgroundColorProperty)).ToAndroid() : Android.Graphics.Color.Transparent;
-                // This background is replaced whenever UpdateShadow runs after it, as it does in
-                // OnAttached, so with both set the shadow or transparent background is the one
+                // This background is replaced whenever UpdateShadow runs after it with a shadow
+                // radius set, as it does in OnAttached, so with both set the shadow is the one
                 // that stays.
                 Container.SetBackground(UIExtensions.GetBordeDrawable(borderColor, backColor, borderThickness));
             }
@@ -99,14 +99,14 @@ namespace EvdaLor.Droid.Effects
             {
                 var shadowRadius = BorderEffect.GetShadowRadius(Element);
 
-                // A NaN radius means no shadow was set and clears the background to transparent.
-                // Any other value, including 0, uses the fixed shadow drawable, and the radius
-                // value itself is not applied.
+                // A NaN radius means no shadow was set and clears the background to transparent,
+                // unless a border is drawn there. Any other value, including 0, uses the fixed
+                // shadow drawable, and the radius value itself is not applied.
                 if (!double.IsNaN(shadowRadius))
                 {
                     Container.SetBackgroundResource(Resource.Drawable.card_shadow_effect);
                 }
-                else
+                else if (BorderEffect.GetThickness(Element).IsZero())
                 {
                     Container.SetBackgroundColor(Android.Graphics.Color.Transparent);
                 }
